@@ -1,0 +1,9 @@
+namespace BrameLinViewer.Forms
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    class Anlytics
+    {
+    }
+}

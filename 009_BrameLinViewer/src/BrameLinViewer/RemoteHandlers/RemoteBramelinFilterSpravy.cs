@@ -1,0 +1,10 @@
+namespace BrameLinViewer.RemoteHandlers
+{
+    /// <summary>
+    /// Filter for message reads. A null TypySprav is sent when no types are given.
+    /// </summary>
+    public class RemoteBramelinFilterSpravy
+    {
+        public ETypSpravy[] TypySprav { get; set; }
+    }
+}

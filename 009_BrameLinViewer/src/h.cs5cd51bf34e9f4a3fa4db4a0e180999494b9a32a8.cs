@@ -1,0 +1,32 @@
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// Immutable set of four longs, fixed at construction and exposed only through the getters.
+/// </summary>
+internal sealed class Extent
+{
+    private readonly long first;
+    private readonly long second;
+    private readonly long third;
+    private readonly long fourth;
+
+    public Extent(long first, long second, long third, long fourth)
+    {
+        this.first = first;
+        this.second = second;
+        this.third = third;
+        this.fourth = fourth;
+    }
+
+    public long GetFirst() => 
+        this.first;
+
+    public long GetSecond() => 
+        this.second;
+
+    public long GetThird() => 
+        this.third;
+
+    public long GetFourth() => 
+        this.fourth;
+}

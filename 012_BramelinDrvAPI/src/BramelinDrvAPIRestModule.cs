@@ -1,0 +1,95 @@
+using System;
+using System.Web;
+
+namespace BramelinDrvAPI
+{
+    /// <summary>
+    /// The Bramelin DRV API Rest HTTP Module
+    /// </summary>
+    public class BramelinDrvAPIRestModule : IHttpModule
+    {
+        private string mAttr = "/taxisdrv.svc/";
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public BramelinDrvAPIRestModule()
+        {
+        }
+
+        private void Context_BeginRequest(object sender, EventArgs e)
+        {
+            HttpContext context = HttpContext.Current;
+            // The URL is lowered before matching, so the API version and action reach the service
+            // in lower case.
+            string path = context.Request.RawUrl.ToLower();
+
+            int pos = path.IndexOf(mAttr);
+            if (pos > -1)
+            {
+                // Keeps only what follows the marker; for example, "/x/taxisdrv.svc/v1/send" gives
+                // "v1/send".
+                path = path.Substring(pos + mAttr.Length);
+                string[] paths = path.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+
+                // Exactly two segments means a version and an action; "kasa" maps to the service
+                // root.
+                if (paths.Length == 2)
+                {
+                    // The version is written to a static field, so it is shared by all requests
+                    // rather than kept per request.
+                    BramelinDrvAPISvc.ApiVer = paths[0];
+                    string action = paths[1];
+                    string newPath = String.Empty;
+
+                    if (action == "kasa")
+                    {
+                        newPath = "/taxisdrv.svc/";
+                    }
+                    else
+                    {
+                        newPath = "/taxisdrv.svc/" + action;
+                    }
+
+                    context.RewritePath(newPath, true);
+                    return;
+                }
+                else if (paths.Length == 0)
+                {
+                    context.RewritePath("/taxisdrv.svc/");
+                    return;
+                }
+
+                // Any other number of segments after the marker ends the request with 404.
+                context.Response.StatusCode = 404;
+                context.Response.End();
+                return;
+            }
+
+            string s = context.Request.AppRelativeCurrentExecutionFilePath;
+            // A request for the application root is served the viewer page.
+            if (s == "~/")
+            {
+                context.RewritePath("api/html/viewer.html");
+            }
+        }
+
+        /// <summary>
+        /// IHttpModule interface
+        /// </summary>
+        public void Dispose()
+        {
+            
+        }
+
+        /// <summary>
+        /// IHttpModule interface
+        /// </summary>
+        /// <param name="context"><seealso cref="HttpApplication"/></param>
+        public void Init(HttpApplication context)
+        {
+            // Rewriting has to happen in BeginRequest, before the request is mapped to a handler.
+            context.BeginRequest += new EventHandler(Context_BeginRequest);
+        }
+    }
+}

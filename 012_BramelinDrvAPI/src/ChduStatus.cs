@@ -1,0 +1,36 @@
+#if !COMPACT_FRAMEWORK
+
+namespace BramelinDrvAPI
+{
+    /// <summary>
+    /// Výčet popisujúci stav CHDU.
+    /// </summary>
+    public enum ChduStatus
+    {
+        /// <summary>
+        /// Neregistrované.
+        /// </summary>
+        Neregistrovane,
+        /// <summary>
+        /// Nenačítane AU.
+        /// </summary>
+        NenahrateAU,
+        /// <summary>
+        /// Nenačítané IU.
+        /// </summary>
+        NenahrateIU,
+        /// <summary>
+        /// Inicializované.
+        /// </summary>
+        Inicializovane,
+        /// <summary>
+        /// Používané.
+        /// </summary>
+        PouzivaneBrameLin,
+        /// <summary>
+        /// Zablokované.
+        /// </summary>
+        ZablokovaneBrameLin
+    }
+}
+#endif

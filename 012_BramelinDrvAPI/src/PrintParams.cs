@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Xml;
+
+namespace BramelinDrvAPI
+{
+    /// <summary>
+    /// Rodovou cestou je odvodená od triedy System.Collections.Generic.Dictionary&lt;string, string&gt; 
+    /// s [Key] a [Value] = string kde [Key] je povinný neprázdny otvorený reťazec.
+    /// Sémantikou použitia [Key] je špecifikácia atribútu, ktorý je potrebné použiť pri
+    /// generovaní príslušného grafického výstupu.
+    /// </summary>
+    public class PrintParams : SerializableDictionary
+    {
+        public PrintParams()
+        {
+        }
+
+        private void CheckKey(string key)
+        {
+            // An empty key also fails, since the pattern needs at least one character; a null key
+            // throws from Regex.
+            if (!Regex.IsMatch(key, @"^[A-Za-z0-9]+$"))
+            {
+                throw new Exception(@"The Key '" + key + @"' contains an invalid character. Only A-Z and 0-9 letters are allowed!");
+            }
+        }
+
+        /// <summary>
+        /// Returns how many pairs were added; a bad key stops midway, leaving earlier pairs added.
+        /// </summary>
+        public int Add(IDictionary<string, string> dic)
+        {
+            int i = 0;
+            foreach (KeyValuePair<string, string> kvp in dic)
+            {
+                Add(kvp.Key, kvp.Value);
+                ++i;
+            }
+            return i;
+        }
+
+        public void Add(string key, string value)
+        {
+            CheckKey(key);
+
+            base.Add(key, value);
+        }
+
+        public PrintParams AddPrintParam(string key, string value)
+        {
+            Add(key, value);
+
+            return this;
+        }
+
+        public void ToXml(XmlWriter xtw, string itemName)
+        {
+            // Nothing is written for an empty set, not even an empty element.
+            if (Count > 0)
+            {
+                xtw.WriteStartElement(itemName);
+                foreach (KeyValuePair<string, string> kvp in this)
+                {
+                    // Null values are skipped, so a key with null disappears from the XML.
+                    if (kvp.Value != null)
+                    {
+                        xtw.WriteAttributeString(kvp.Key, kvp.Value);
+                    }
+                }
+                xtw.WriteEndElement();
+            }
+        }
+
+        internal BramelinDrv.PrintParams GetBramelinDrvPrintParams()
+        {
+            BramelinDrv.PrintParams printParams = new BramelinDrv.PrintParams();
+
+            foreach (KeyValuePair<string, string> kvp in this)
+            {
+                printParams.Add(kvp.Key, kvp.Value);
+            }
+
+            return printParams;
+        }
+
+        /// <summary>
+        /// Converted keys go through CheckKey again and may throw.
+        /// </summary>
+        internal static PrintParams GetPrintParams(BramelinDrv.PrintParams bramelinDrvPrintParams)
+        {
+            PrintParams printParams = new PrintParams();
+
+            foreach (KeyValuePair<string, string> kvp in bramelinDrvPrintParams)
+            {
+                printParams.Add(kvp.Key, kvp.Value);
+            }
+
+            return printParams;
+        }
+    }
+}

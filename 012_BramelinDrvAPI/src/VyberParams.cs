@@ -1,0 +1,40 @@
+using System.Xml.Serialization;
+using BramelinDrv;
+using BramelinDrv.CHDU.Messages;
+using BramelinDrvAPI.APIData;
+
+namespace BramelinDrvAPI
+{
+    /// <summary>
+    /// Trieda, ktorá reprezentuje Výber.
+    /// </summary>
+    [XmlRoot("Vyber")]
+    public class VyberParams : RegisterReceiptRequest
+    {
+        /// <summary>
+        /// Passes the same name as the REST action below.
+        /// </summary>
+        public VyberParams() : base("Vyber")
+        {
+        }
+
+        /// <summary>
+        /// Vráti, alebo nastaví sumu.
+        /// </summary>
+        public double Suma
+        {
+            // No own storage. The amount is held by the base class as a single-rate amount.
+            get { return this.GetSumaVStupnejSadzbe(); }
+            set { this.SetSumaVStupnejSadzbe(value); }
+        }
+
+        /// <summary>
+        /// Vráti akciu.
+        /// </summary>
+        /// <returns>Akcia.</returns>
+        public override string GetRestAction()
+        {
+            return "Vyber";
+        }
+    }
+}
