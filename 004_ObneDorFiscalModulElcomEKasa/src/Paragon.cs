@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 
 using System.Collections.Generic;
+using Platidla = ObneDor.FiscalModul.TordelixBrameLin.Platidla;
 
 namespace ObneDor.FiscalModul.ElcomEKasa
 {

@@ -83,7 +83,7 @@ public sealed class MainForm : Form
 
         // Отправляем команду
         var bytes = request.ToArray();
-        this.serialPort.Write(bytes, 0, bytes.Length);
+        this.serialPort.WriteBytes(bytes, 0, bytes.Length);
 
         // Принимаем ответ
         List<byte> result = this.ReadResponse(ByteConverter.BytesToText(request.GetRange(0, 2)) == "05", request);
@@ -124,7 +124,7 @@ public sealed class MainForm : Form
             // than 8 bytes therefore ends in the timeout branch below.
             for (index = 0; index < 8; index++)
             {
-                int value = this.serialPort.ReadByte();
+                int value = this.serialPort.ReadSingleByte();
                 list.Add((byte)value);
             }
 
@@ -153,7 +153,7 @@ public sealed class MainForm : Form
                 int count;
                 for (count = 0; (long)count < length; count++)
                 {
-                    int value = this.serialPort.ReadByte();
+                    int value = this.serialPort.ReadSingleByte();
                     list.Add((byte)value);
                 }
             }
@@ -208,7 +208,7 @@ public sealed class MainForm : Form
         {
             // After disconnecting, the port object is kept, so a later connect reuses it with its
             // original settings.
-            this.GetSerialPort().Disconnect();
+            this.GetSerialPort().Close();
 
             this.UpdateControls(!this.GetSerialPort().IsOpen());
             this.connectButton.Text = StringLookup.GetString(-964888282);

@@ -66,5 +66,13 @@ public interface ISerialPort : IDisposable
 
 	void Listen();
 
+	void Close();
+
+	int ReadBytes(byte[] buffer, int offset, int count);
+
+	int ReadSingleByte();
+
+	void WriteBytes(byte[] buffer, int offset, int count);
+
 	void WriteLine(string text);
 }

@@ -154,10 +154,10 @@ public sealed partial class MainForm : Form
         grdKasy.DataSource = null;
 
 
-        using (var pgf = new ProgressForm(
-            new ScanWorker(Run, table, _IpAddrFilter, getSearchParamUserDefinedPortNumber()),
-            Constants.findingActive,
-            Constants.findingHeader))
+        using (var pgf = new FormAsync(
+            new AsyncTaskParams(Run, table, _IpAddrFilter, getSearchParamUserDefinedPortNumber()),
+            Constants.findingHeader,
+            Constants.findingActive))
         {
             pgf.ShowDialog(this);
         }
@@ -168,10 +168,10 @@ public sealed partial class MainForm : Form
 
     private object Run(object obj)
     {
-        var sq = obj as ScanTarget;
+        var sq = obj as AsyncTaskParam;
         if (sq != null)
         {
-            var library = sq.Worker.Argument as ResultTable;
+            var library = sq.TaskParams.DataSource as ResultTable;
             if (library != null)
             {
                 library.Clear();

@@ -1,5 +1,4 @@
 using BramelinDrvAPI;
-using DreamCrypt;
 using System.Drawing;
 using System.Windows.Forms;
 

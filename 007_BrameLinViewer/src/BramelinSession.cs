@@ -69,9 +69,24 @@ internal sealed class BramelinSession : System.ComponentModel.INotifyPropertyCha
                 isConnected = value;
                 System.ComponentModel.PropertyChangedEventHandler handler = PropertyChanged;
                 if (handler != null)
+                {
                     handler(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(IsConnected)));
+                    handler(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(ExistsPassword)));
+                }
+                ExistsPasswordChanged?.Invoke(this, EventArgs.Empty);
             }
         }
+    }
+
+    /// <summary>
+    /// The name the main window's bindings use for the connected state. Mono's bindings follow the
+    /// ExistsPasswordChanged event rather than PropertyChanged.
+    /// </summary>
+    public event EventHandler ExistsPasswordChanged;
+
+    public bool ExistsPassword
+    {
+        get { return IsConnected; }
     }
 
     public bool IsSuccess
@@ -227,6 +242,7 @@ internal sealed class BramelinSession : System.ComponentModel.INotifyPropertyCha
         // driver state.
         initStatus = BramelinDriver.Init(settings);
         this.RefreshStatus();
+        PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs("ConfigDir"));
         return initStatus;
     }
 

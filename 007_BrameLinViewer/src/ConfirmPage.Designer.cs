@@ -3,7 +3,7 @@ sealed partial class ConfirmPage
     private System.ComponentModel.IContainer components = null;
 
     private System.Windows.Forms.Label descriptionLabel;
-	private IdentityView identityView;
+	private IdentityPanel identityView;
 	private CashRegisterPanel cashRegisterPanel;
 	private DeviceInfoPanel deviceInfoPanel;
 	private BramelinStatusPanel bramelinStatusPanel;
@@ -12,7 +12,7 @@ sealed partial class ConfirmPage
     {
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConfirmPage));
 		descriptionLabel = new System.Windows.Forms.Label();
-		this.identityView = new IdentityView();
+		this.identityView = new IdentityPanel();
 		this.cashRegisterPanel = new CashRegisterPanel();
 		this.deviceInfoPanel = new DeviceInfoPanel();
 		this.bramelinStatusPanel = new BramelinStatusPanel();

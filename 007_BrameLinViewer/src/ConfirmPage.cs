@@ -19,7 +19,7 @@ public sealed partial class ConfirmPage : WizardPage
         return GetTag() as ChduRecord;
     }
 
-    internal void RefreshState(BramelinSession session)
+    internal void SetSession(BramelinSession session)
     {
         // Null when there is no session or driver; the panels receive it as is.
         BramelinInfoStatus status = session?.BramelinDriver?.BramelinInfo();

@@ -45,7 +45,7 @@ public sealed class ConvertingBinding : Binding
 		// Without a converter, the base Binding formatting applies.
 		if (this.converter != null)
 		{
-			object value = this.converter.Format(cevent.Value, cevent.DesiredType, this.nullValue, this.culture);
+			object value = this.converter.Convert(cevent.Value, cevent.DesiredType, this.nullValue, this.culture);
 			cevent.Value = value;
 			return;
 		}
@@ -56,7 +56,7 @@ public sealed class ConvertingBinding : Binding
 	{
 		if (this.converter != null)
 		{
-			object value = this.converter.Parse(cevent.Value, cevent.DesiredType, this.nullValue, this.culture);
+			object value = this.converter.ConvertBack(cevent.Value, cevent.DesiredType, this.nullValue, this.culture);
 			cevent.Value = value;
 			return;
 		}

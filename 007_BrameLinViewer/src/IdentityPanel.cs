@@ -203,6 +203,23 @@ public sealed class IdentityPanel : UserControl
 		}
 	}
 
+	/// <summary>
+	/// Shows the IU stored in a CHDU message against the given identity, coloured like a loaded
+	/// file.
+	/// </summary>
+	internal void ShowDifferences(IdentifikacneUdaje iu, BramelinDrv.CHDU.ChduMessage message)
+	{
+		this.SetSavedIdentity(iu);
+		string path = string.Empty;
+		if (message != null && !string.IsNullOrEmpty(message.Request))
+		{
+			path = Path.GetTempFileName();
+			File.WriteAllText(path, message.Request);
+		}
+		this.filePathTextBox.Text = path;
+		this.LoadFile();
+	}
+
 	internal void Reload()
 	{
 		this.ResetForClient(this.GetBramelinClient());

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Runtime.Serialization.Json;
 using BramelinDrvAPI;
 using Talterix;
-using DreamCrypt;
 
 internal sealed class LicenseKeyForm : Form
 {

@@ -254,10 +254,10 @@ internal sealed class MainForm : Form
     this.menuItemTestShiftClosure.DataBindings.Add("Enabled", this.session, "ExistsPassword");
     this.menuItemDailyClosure.DataBindings.Add("Enabled", this.session, "ExistsPassword");
     this.menuItemPreliminaryClosure.DataBindings.Add("Enabled", this.session, "ExistsPassword");
-    this.radioButtonCurrentDate.DataBindings.Add(new ConvertingBinding("Checked", this.session, "ExistsPassword", new InvertBoolConverter(), null));
-    this.radioButtonManualDate.DataBindings.Add(new ConvertingBinding("Checked", this.session, "ExistsPassword", new InvertBoolConverter(), null));
-    this.textBoxManualDate.DataBindings.Add(new ConvertingBinding("Text", this.session, "ExistsPassword", new InvertBoolConverter(), null));
-    this.textBoxCachePath.DataBindings.Add("Text", this.session, "ExistsPassword");
+    this.radioButtonCurrentDate.DataBindings.Add(new ConvertingBinding("Enabled", this.session, "ExistsPassword", new InvertBoolConverter(), null));
+    this.radioButtonManualDate.DataBindings.Add(new ConvertingBinding("Enabled", this.session, "ExistsPassword", new InvertBoolConverter(), null));
+    this.textBoxManualDate.DataBindings.Add(new ConvertingBinding("Enabled", this.session, "ExistsPassword", new InvertBoolConverter(), null));
+    this.textBoxCachePath.DataBindings.Add("ReadOnly", this.session, "ExistsPassword");
     this.buttonSelectCachePath.DataBindings.Add(new ConvertingBinding("Enabled", this.session, "ExistsPassword", new InvertBoolConverter(), null));
   }
 

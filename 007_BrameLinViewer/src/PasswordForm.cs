@@ -24,6 +24,14 @@ internal sealed class PasswordForm : Form
         this.Icon = ResourceLoader.LoadResource<Icon>(StringResources.Lookup(1497176950), StringResources.Lookup(1497176934), StringResources.Lookup(1497176726), stream => new Icon(stream));
     }
 
+    /// <summary>
+    /// Opens with the given password already in the box.
+    /// </summary>
+    internal PasswordForm(string password) : this()
+    {
+        this.tbHeslo.Text = password;
+    }
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && components != null)

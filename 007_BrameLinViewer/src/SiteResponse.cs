@@ -1,4 +1,4 @@
-using Talterix.BosConnector;
+using static Talterix.BosConnector;
 using System;
 
 internal sealed class SiteResponse : Talterix.BosSiteResponse

@@ -266,6 +266,245 @@ public class WizardPage : UserControl {
         return new ImageEntry(StringResources.Lookup2(1497203076), null);
     }
 
+    #region Members under the names the wizards and pages call
+
+    // Both wizards and their pages name the members above with other words; each name below
+    // leads to the member of the same role.
+
+    public virtual void Initialize(InitContext context) {
+        this.Initialize();
+        this.OnInitializing(context);
+    }
+
+    public virtual void Reset() {
+    }
+
+    public bool IsUsed() {
+        return this.IsEnabledForUser();
+    }
+
+    public bool IsAvailable() {
+        return this.IsEnabledForUser();
+    }
+
+    public void SetData(object value) {
+        this.SetTag(value);
+    }
+
+    public void SetHeaderText(string value) {
+        this.SetTitle(value);
+    }
+
+    public void AddPreviousAction(Action handler) {
+        this.AddLoading(handler);
+    }
+
+    public void SetBackHandler(Action handler) {
+        this.AddLoading(handler);
+    }
+
+    public void AddExecuteAction(Action handler) {
+        this.AddLoaded(handler);
+    }
+
+    public void SetNextHandler(Action handler) {
+        this.AddLoaded(handler);
+    }
+
+    public void AddUpdatedAction(Action handler) {
+        this.AddContentChanged(handler);
+    }
+
+    private bool isChanged;
+
+    public bool IsChanged() {
+        return this.isChanged;
+    }
+
+    public void OnPageChanged() {
+        this.isChanged = true;
+        this.RaiseContentChanged();
+    }
+
+    public void UpdateNavigation() {
+        this.RaiseContentChanged();
+    }
+
+    /// <summary>
+    /// A page is selected while the wizard shows it.
+    /// </summary>
+    public bool IsSelected() {
+        return this.Parent != null;
+    }
+
+    public bool IsPageActive() {
+        return this.IsSelected();
+    }
+
+    public void Deactive(InitContext context) {
+        this.OnClosing(context);
+    }
+
+    public void OnPageLeaving(InitContext context) {
+        this.OnClosing(context);
+    }
+
+    public void Prerelay(InitContext context) {
+    }
+
+    public void OnStateChanged(InitContext context) {
+    }
+
+    public void Postrelay(InitContext context) {
+        this.Initialize(context);
+        this.OnLoading(context);
+    }
+
+    public void PreparePage(InitContext context) {
+        this.Initialize(context);
+        this.OnLoading(context);
+    }
+
+    public void Active(InitContext context) {
+        this.OnLoaded(context);
+    }
+
+    public virtual void OnPageEntered(InitContext context) {
+        this.OnLoaded(context);
+    }
+
+    public void Wizard() {
+    }
+
+    /// <summary>
+    /// The page hook the wizard host calls on Next; it hides ContainerControl.Validate.
+    /// </summary>
+    public new virtual bool Validate() {
+        return this.CanPrint();
+    }
+
+    public virtual bool ApplyPage() {
+        return true;
+    }
+
+    public virtual bool Apply() {
+        return true;
+    }
+
+    public virtual bool ValidatePage() {
+        return true;
+    }
+
+    public bool IsPreviousUSED() {
+        return this.ApplyPage() && this.Apply() && this.ValidatePage();
+    }
+
+    public virtual bool EnsureDecrypted() {
+        return this.ApplyPage();
+    }
+
+    public virtual bool CanSkip() {
+        return true;
+    }
+
+    public virtual bool IsSkipAllowed() {
+        return this.CanSkip();
+    }
+
+    public virtual bool IsRequired() {
+        return true;
+    }
+
+    public virtual bool RequiresConfirmation() {
+        return true;
+    }
+
+    public virtual bool HasAuthorityUpdate() {
+        return true;
+    }
+
+    public bool IsPaintEnd() {
+        return this.HasAuthorityUpdate();
+    }
+
+    public bool IsCancelUSED() {
+        return this.CanClose();
+    }
+
+    public bool IsNextUSED() {
+        return this.IsRequired();
+    }
+
+    public bool IsBackButtonUsed() {
+        return this.CanSkip();
+    }
+
+    public bool IsNextButtonUsed() {
+        return this.IsRequired();
+    }
+
+    public bool IsFinishButtonUsed() {
+        return this.RequiresConfirmation();
+    }
+
+    public bool IsCancelButtonUsed() {
+        return this.CanClose();
+    }
+
+    public bool IsBackVisible() {
+        return this.CanSkip();
+    }
+
+    public bool IsCaptionVisible() {
+        return this.IsRequired();
+    }
+
+    public bool IsCloseVisible() {
+        return this.CanClose();
+    }
+
+    public virtual ImageEntry GetImage() {
+        return null;
+    }
+
+    public virtual ImageEntry CreateMessage() {
+        return null;
+    }
+
+    public virtual ImageEntry GetImageEntry() {
+        return null;
+    }
+
+    public ImageEntry GetBackButtonEntry() {
+        return this.CreateCaptionItem();
+    }
+
+    public ImageEntry GetNextButtonEntry() {
+        return this.CreateFooterItem();
+    }
+
+    public ImageEntry GetFinishButtonEntry() {
+        return this.GetImage() ?? this.CreateMessage() ?? this.GetImageEntry();
+    }
+
+    public ImageEntry GetCancelButtonEntry() {
+        return this.CreateCloseItem();
+    }
+
+    public ImageEntry GetBackButton() {
+        return this.CreateCaptionItem();
+    }
+
+    public ImageEntry GetNextButton() {
+        return this.CreateSaveItem();
+    }
+
+    public ImageEntry GetCloseButton() {
+        return this.CreateCloseItem();
+    }
+
+    #endregion
+
     protected override void Dispose(bool disposing) {
 
         if (disposing && this.components != null) {

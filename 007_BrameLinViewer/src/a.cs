@@ -407,7 +407,7 @@ public sealed class PasswordPage : WizardPage
     internal PasswordPage(ChduRecord record)
         : this()
     {
-        bcw(record);
+        SetTag(record);
     }
 
     /// <summary>
@@ -425,7 +425,7 @@ public sealed class PasswordPage : WizardPage
 
     internal ChduRecord GetRequest()
     {
-        return big() as ChduRecord;
+        return GetTag() as ChduRecord;
     }
 
     /// <summary>
@@ -536,7 +536,7 @@ public sealed class PasswordPage : WizardPage
         radioButtonByOtp.CheckedChanged += OnInitMethodChanged;
         AutoScaleDimensions = new SizeF(6f, 13f);
         AutoScaleMode = AutoScaleMode.Font;
-        bcx("FInitAuthOTP");
+        SetTitle("FInitAuthOTP");
         Controls.Add(groupBoxInitMethod);
         Controls.Add(labelAttention);
         Name = "SelectAuthTOTP";

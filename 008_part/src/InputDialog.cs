@@ -111,7 +111,7 @@ public sealed class InputDialog : Form
         Controls.Add(inputTextBox);
         Controls.Add(okButton);
         Controls.Add(promptLabel);
-        Icon = (Icon)resources.GetObject("");
+        Icon = (Icon)resources.GetObject("$this.Icon");
         MaximizeBox = false;
         MinimizeBox = false;
         Name = "";

@@ -302,7 +302,7 @@ public sealed class MainForm : Form
         Controls.Add(portLabel);
         Controls.Add(outputTextBox);
         Controls.Add(portTextBox);
-        Icon = (Icon)resources.GetObject("");
+        Icon = (Icon)resources.GetObject("$this.Icon");
         MaximizeBox = false;
         MinimizeBox = false;
         Name = "";

@@ -1,29 +1,46 @@
 using System;
 using BramelinDrv.CHDU;
 
+namespace BrameLinViewer
+{
 /// <summary>
 /// Node in a chain of handlers. A child shares its parent's transform and adds its own cancel
 /// token.
 /// </summary>
-internal class ActionHandler
+public class AsyncTaskParams
 {
     private readonly Func<object, object> transform;
     private readonly CancelationTokenChdu cancelToken;
-    private readonly ActionHandler parent;
+    private readonly AsyncTaskParams parent;
 
     /// <summary>
     /// Root handler. Its parent and cancel token stay null.
     /// </summary>
-    public ActionHandler(Func<object, object> transform)
+    public AsyncTaskParams(Func<object, object> transform)
     {
         this.transform = transform;
     }
 
-    public ActionHandler(ActionHandler parent, CancelationTokenChdu cancelToken)
+    public AsyncTaskParams(AsyncTaskParams parent, CancelationTokenChdu cancelToken)
     {
         this.transform = parent.GetTransform();
         this.parent = parent;
         this.cancelToken = cancelToken;
+    }
+
+    public Func<object, object> Callback
+    {
+        get { return this.transform; }
+    }
+
+    public AsyncTaskParams TaskParams
+    {
+        get { return this.parent; }
+    }
+
+    public CancelationTokenChdu CancelationToken
+    {
+        get { return this.cancelToken; }
     }
 
     public Func<object, object> GetTransform()
@@ -31,7 +48,7 @@ internal class ActionHandler
         return this.transform;
     }
 
-    public ActionHandler GetParent()
+    public AsyncTaskParams GetParent()
     {
         return this.parent;
     }
@@ -40,4 +57,5 @@ internal class ActionHandler
     {
         return this.cancelToken;
     }
+}
 }

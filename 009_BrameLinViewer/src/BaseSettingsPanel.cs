@@ -1,43 +1,46 @@
 using System.Windows.Forms;
+using BrameLinViewer.Core;
 
+namespace BrameLinViewer.Controls.TabControls
+{
 /// <summary>
-/// Base for settings pages; by default it stores nothing and ignores applied settings.
+/// Base for the viewer's tab pages; by default it stores nothing and ignores applied settings.
 /// </summary>
-public class BaseSettingsPanel : UserControl, ConfigurableBase
+public class tabPageBase : UserControl, ISavable
 {
 	// поля
 	string _displayName;
 	private System.ComponentModel.IContainer components;
 
 	// конструкторы
-	public BaseSettingsPanel()
+	public tabPageBase()
 	{
 		InitializeComponent();
 	}
 
-	public string GetDisplayName()
+	/// <summary>
+	/// Identifies the page's entry in the saved settings (TabSettingSer.Id).
+	/// </summary>
+	public string ID
 	{
-		return _displayName;
-	}
-	public void SetDisplayName(string value)
-	{
-		_displayName = value;
+		get { return _displayName; }
+		set { _displayName = value; }
 	}
 
 	public virtual void OnActivated()
 	{
 	}
-	public virtual void OnDeactivated()
+	public virtual void OnDeActivated()
 	{
 	}
 
-	public virtual object GetSettings()
+	public virtual object Save()
 	{
 		// Null means this page has no settings to save; subclasses override this together with
-		// ApplySettings.
+		// Restore.
 		return null;
 	}
-	public virtual void ApplySettings(object settings)
+	public virtual void Restore(object settings)
 	{
 	}
 
@@ -55,4 +58,5 @@ public class BaseSettingsPanel : UserControl, ConfigurableBase
 		this.components = new System.ComponentModel.Container();
 		this.AutoScaleMode = AutoScaleMode.Font;
 	}
+}
 }

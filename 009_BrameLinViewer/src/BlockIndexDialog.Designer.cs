@@ -3,7 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 
-partial class BlockIndexDialog
+namespace BrameLinViewer.Forms
+{
+partial class FormBlockIndex
 {
     private System.ComponentModel.IContainer components;
     private FlowLayoutPanel bitsPanel;
@@ -640,4 +642,5 @@ partial class BlockIndexDialog
         this.PerformLayout();
 
     }
+}
 }

@@ -2,16 +2,19 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using BrameLinViewer.Core;
 
-public sealed partial class BlockIndexDialog : Form
+namespace BrameLinViewer.Forms
 {
-    public BlockIndexDialog()
+public sealed partial class FormBlockIndex : Form
+{
+    public FormBlockIndex()
     {
         InitializeComponent();
-        Icon = ResourceLoader.cat<Icon>(StringTable.eba(-1236747756), StringTable.eba(-1236747774), StringTable.eba(-1236747726), new Func<Stream, Icon>(Converter.abu));
+        Icon = ResourcesHandler.GetResourceFile<Icon>("BrameLinViewer", "Resources", "taxisdrv_viewer.ico", SFunctions.GetIconFromStream);
     }
 
-    public BlockIndexDialog(long blockIndex)
+    public FormBlockIndex(long blockIndex)
         : this()
     {
         // Runs after this() so the designer-built labels exist before their text is set.
@@ -34,8 +37,8 @@ public sealed partial class BlockIndexDialog : Form
         }
 
         startLabel.Text = index.IsStartMessage ? "START" : "REGULAR";
-        messageTypeLabel.Text = string.Format("Msg Type = {0,2}  [{1}]", (int)index.MessageType, Converter.abu(index.MessageType));
-        messagePartLabel.Text = string.Format("Msg Type = {0,2}  [{1}]", (int)index.MessagePart, Converter.abu(index.MessagePart));
+        messageTypeLabel.Text = string.Format("Msg Type = {0,2}  [{1}]", (int)index.MessageType, index.MessageType);
+        messagePartLabel.Text = string.Format("Msg Type = {0,2}  [{1}]", (int)index.MessagePart, index.MessagePart);
         // d8 pads the ID with zeros to eight digits, so 42 shows as "ID = 00000042".
         idLabel.Text = string.Format("ID = {0:d8}", index.ID);
     }
@@ -49,4 +52,5 @@ public sealed partial class BlockIndexDialog : Form
         }
         base.Dispose(disposing);
     }
+}
 }

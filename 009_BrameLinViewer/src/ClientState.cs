@@ -1,27 +1,39 @@
 using System.IO;
 using System.Windows.Forms;
 
-/// <summary>
-/// Selected report mode and store file path, fixed at construction.
-/// </summary>
-internal sealed class ClientState
+namespace BrameLinViewer
 {
-    private ReportKind mode;
+/// <summary>
+/// Selected port type and port name (the image file path for Virtual), fixed at construction.
+/// </summary>
+internal sealed class ConnectionParams
+{
+    private EPortType mode;
 
     private string filePath;
 
-    public ClientState(ReportKind mode, string filePath)
+    public ConnectionParams(EPortType mode, string filePath)
     {
         this.SetMode(mode);
         this.SetFilePath(filePath);
     }
 
-    public ReportKind GetMode()
+    public EPortType PortType
+    {
+        get { return this.mode; }
+    }
+
+    public string PortName
+    {
+        get { return this.filePath; }
+    }
+
+    public EPortType GetMode()
     {
         return this.mode;
     }
 
-    private void SetMode(ReportKind mode)
+    private void SetMode(EPortType mode)
     {
         this.mode = mode;
     }
@@ -37,12 +49,12 @@ internal sealed class ClientState
     }
 
     /// <summary>
-    /// Only BossFile mode checks the file, so other modes always pass. On failure it shows a modal
+    /// Only Virtual mode checks the file, so other modes always pass. On failure it shows a modal
     /// warning owned by owner and returns false.
     /// </summary>
-    internal bool ValidateFile(IWin32Window owner)
+    internal bool ValidateConnection(IWin32Window owner)
     {
-        if (this.GetMode() == ReportKind.BossFile && !File.Exists(this.GetFilePath()))
+        if (this.GetMode() == EPortType.Virtual && !File.Exists(this.GetFilePath()))
         {
             MessageBox.Show(owner,
                 @"Súbory boss.chd nebol nájdený",
@@ -53,4 +65,5 @@ internal sealed class ClientState
 
         return true;
     }
+}
 }

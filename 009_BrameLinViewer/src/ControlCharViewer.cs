@@ -3,10 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
+namespace BrameLinViewer.Controls {
 /// <summary>
 /// Bedienelement zur Darstellung von Text mit hervorgehobenen Steuerzeichen.
 /// </summary>
-public sealed class ControlCharViewer : UserControl {
+public sealed class PrintControl : UserControl {
     #region Fields
 
     private string text;
@@ -21,7 +22,7 @@ public sealed class ControlCharViewer : UserControl {
 
     #region Constructor
 
-    public ControlCharViewer() {
+    public PrintControl() {
         InitializeComponent();
         text = string.Empty;
     }
@@ -158,4 +159,5 @@ public sealed class ControlCharViewer : UserControl {
         this.Name = "ControlCharViewer";
         this.ResumeLayout(false);
     }
+}
 }

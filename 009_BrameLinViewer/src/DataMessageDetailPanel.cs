@@ -2,25 +2,28 @@ using System;
 using System.Windows.Forms;
 using BramelinDrv.WebClient;
 
-public sealed class DataMessageDetailPanel : UserControl, IReceiptView
+namespace BrameLinViewer.Controls
+{
+
+public sealed class UCDocument : UserControl, IMessageControl
 {
     private System.ComponentModel.IContainer components;
     private GroupBox detailsGroupBox;
     private Label exceptionLabel;
-    private ReadOnlyTextBox exceptionTextBox;
+    private LabeledTextBox exceptionTextBox;
     private Label sendingCountLabel;
-    private ReadOnlyTextBox sendingCountTextBox;
+    private LabeledTextBox sendingCountTextBox;
     private Label issueDateLabel;
-    private ReadOnlyTextBox issueDateTextBox;
+    private LabeledTextBox issueDateTextBox;
     private Label createDateLabel;
-    private ReadOnlyTextBox createDateTextBox;
+    private LabeledTextBox createDateTextBox;
     private Label receiptNumberLabel;
-    private ReadOnlyTextBox receiptNumberTextBox;
+    private LabeledTextBox receiptNumberTextBox;
     private Label amountLabel;
-    private ReadOnlyTextBox amountTextBox;
+    private LabeledTextBox amountTextBox;
     private Label titleLabel;
 
-    public DataMessageDetailPanel()
+    public UCDocument()
     {
         InitializeComponent();
     }
@@ -28,23 +31,23 @@ public sealed class DataMessageDetailPanel : UserControl, IReceiptView
     /// <summary>
     /// Text that fails to parse as a DataMessage clears the panel instead of throwing.
     /// </summary>
-    public void ShowMessageFromText(string dataSMessageSource)
+    public void SetXmlText(string dataSMessageSource)
     {
         try
         {
             DataMessage parseMessage = new DataMessage(dataSMessageSource);
-            ShowMessage(parseMessage);
+            SetDataMessage(parseMessage);
         }
         catch (Exception)
         {
-            ShowMessage((DataMessage)null);
+            SetDataMessage((DataMessage)null);
         }
     }
 
     /// <summary>
     /// A null message clears every field.
     /// </summary>
-    public void ShowMessage(DataMessage source)
+    public void SetDataMessage(DataMessage source)
     {
         if (source != null)
         {
@@ -82,17 +85,17 @@ public sealed class DataMessageDetailPanel : UserControl, IReceiptView
     {
         this.detailsGroupBox = new GroupBox();
         this.exceptionLabel = new Label();
-        this.exceptionTextBox = new ReadOnlyTextBox();
+        this.exceptionTextBox = new LabeledTextBox();
         this.sendingCountLabel = new Label();
-        this.sendingCountTextBox = new ReadOnlyTextBox();
+        this.sendingCountTextBox = new LabeledTextBox();
         this.issueDateLabel = new Label();
-        this.issueDateTextBox = new ReadOnlyTextBox();
+        this.issueDateTextBox = new LabeledTextBox();
         this.createDateLabel = new Label();
-        this.createDateTextBox = new ReadOnlyTextBox();
+        this.createDateTextBox = new LabeledTextBox();
         this.receiptNumberLabel = new Label();
-        this.receiptNumberTextBox = new ReadOnlyTextBox();
+        this.receiptNumberTextBox = new LabeledTextBox();
         this.amountLabel = new Label();
-        this.amountTextBox = new ReadOnlyTextBox();
+        this.amountTextBox = new LabeledTextBox();
         this.titleLabel = new Label();
         this.detailsGroupBox.SuspendLayout();
         this.SuspendLayout();
@@ -275,4 +278,5 @@ public sealed class DataMessageDetailPanel : UserControl, IReceiptView
         this.detailsGroupBox.PerformLayout();
         this.ResumeLayout(false);
     }
+}
 }

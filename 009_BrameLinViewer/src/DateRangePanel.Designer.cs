@@ -1,4 +1,6 @@
-partial class DateRangePanel
+namespace BrameLinViewer.Controls
+{
+partial class ChduRangeControl
 {
     /// <summary> 
     /// Required designer variable.
@@ -103,7 +105,7 @@ partial class DateRangePanel
         this.Controls.Add(this.dtpDateFrom);
         this.Controls.Add(this.lblDateTo);
         this.Controls.Add(this.dtpDateTo);
-        this.Name = "DateRangePanel";
+        this.Name = "ChduRangeControl";
         this.Size = new System.Drawing.Size(237, 97);
         this.ResumeLayout(false);
         this.PerformLayout();
@@ -117,4 +119,5 @@ partial class DateRangePanel
 	private System.Windows.Forms.DateTimePicker dtpDateFrom;
 	private System.Windows.Forms.Label lblDateTo;
 	private System.Windows.Forms.DateTimePicker dtpDateTo;
+}
 }

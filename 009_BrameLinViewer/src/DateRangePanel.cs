@@ -4,24 +4,39 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
+using BrameLinViewer.Core;
 using BrameLinViewer.Localization;
 using BrameLinViewer.Settings.XML;
 
 #endregion
 
-public sealed partial class DateRangePanel : UserControl, ConfigurableBase
+namespace BrameLinViewer.Controls
+{
+public sealed partial class ChduRangeControl : UserControl, ISavable
 {
 	#region c-tor
 	/// <summary>
 	/// User control for picking a statistics date range, either the current day or a custom period,
 	/// with a preset menu that fills both pickers.
 	/// </summary>
-	public DateRangePanel()
+	public ChduRangeControl()
 	{
 		InitializeComponent();
 	}
 	#endregion
 	#region Method
+	public DateTime DateFrom
+	{
+		get { return GetStartDate(); }
+	}
+	public DateTime DateTo
+	{
+		get { return GetEndDate(); }
+	}
+	public bool FromStartBlock
+	{
+		get { return IsFullRangeSelected(); }
+	}
 	public DateTime GetStartDate()
 	{
 		// The time is cut to midnight so the whole first day is included whatever time the picker
@@ -58,28 +73,28 @@ public sealed partial class DateRangePanel : UserControl, ConfigurableBase
 
 		// Each item's Name carries its preset tag, which OnRangeSelect switches on; the display
 		// text may change freely, but the Name must match a case there.
-		ToolStripMenuItem mitemDate = new ToolStripMenuItem(RangeStatistics.CurDay, ImageResources.GetDefaultMenuImage(), OnRangeSelect) { Name = RangeStatistics.TAG_CURRENTDAY };
+		ToolStripMenuItem mitemDate = new ToolStripMenuItem(RangeStatistics.CurDay, Resource.empty, OnRangeSelect) { Name = RangeStatistics.TAG_CURRENTDAY };
 		cntxMenu.Items.Add(mitemDate);
 
-		mitemDate = new ToolStripMenuItem(RangeStatistics.LastDay, ImageResources.GetDefaultMenuImage(), OnRangeSelect) { Name = RangeStatistics.TAG_LASTDAY };
+		mitemDate = new ToolStripMenuItem(RangeStatistics.LastDay, Resource.empty, OnRangeSelect) { Name = RangeStatistics.TAG_LASTDAY };
 		cntxMenu.Items.Add(mitemDate);
 
-		mitemDate = new ToolStripMenuItem(RangeStatistics.Last2Day, ImageResources.GetDefaultMenuImage(), OnRangeSelect) { Name = RangeStatistics.TAG_LAST2DAY };
+		mitemDate = new ToolStripMenuItem(RangeStatistics.Last2Day, Resource.empty, OnRangeSelect) { Name = RangeStatistics.TAG_LAST2DAY };
 		cntxMenu.Items.Add(mitemDate);
 
-		mitemDate = new ToolStripMenuItem(RangeStatistics.Last3Day, ImageResources.GetDefaultMenuImage(), OnRangeSelect) { Name = RangeStatistics.TAG_LAST3DAY };
+		mitemDate = new ToolStripMenuItem(RangeStatistics.Last3Day, Resource.empty, OnRangeSelect) { Name = RangeStatistics.TAG_LAST3DAY };
 		cntxMenu.Items.Add(mitemDate);
 
-		mitemDate = new ToolStripMenuItem(RangeStatistics.Last4Day, ImageResources.GetDefaultMenuImage(), OnRangeSelect) { Name = RangeStatistics.TAG_LAST4DAY };
+		mitemDate = new ToolStripMenuItem(RangeStatistics.Last4Day, Resource.empty, OnRangeSelect) { Name = RangeStatistics.TAG_LAST4DAY };
 		cntxMenu.Items.Add(mitemDate);
 
-		mitemDate = new ToolStripMenuItem(RangeStatistics.Last5Day, ImageResources.GetDefaultMenuImage(), OnRangeSelect) { Name = RangeStatistics.TAG_LAST5DAY };
+		mitemDate = new ToolStripMenuItem(RangeStatistics.Last5Day, Resource.empty, OnRangeSelect) { Name = RangeStatistics.TAG_LAST5DAY };
 		cntxMenu.Items.Add(mitemDate);
 
-		mitemDate = new ToolStripMenuItem(RangeStatistics.Last6Day, ImageResources.GetDefaultMenuImage(), OnRangeSelect) { Name = RangeStatistics.TAG_LAST6DAY };
+		mitemDate = new ToolStripMenuItem(RangeStatistics.Last6Day, Resource.empty, OnRangeSelect) { Name = RangeStatistics.TAG_LAST6DAY };
 		cntxMenu.Items.Add(mitemDate);
 
-		mitemDate = new ToolStripMenuItem(RangeStatistics.CurMonth, ImageResources.GetDefaultMenuImage(), OnRangeSelect) { Name = RangeStatistics.TAG_CURRENTMONTH };
+		mitemDate = new ToolStripMenuItem(RangeStatistics.CurMonth, Resource.empty, OnRangeSelect) { Name = RangeStatistics.TAG_CURRENTMONTH };
 		cntxMenu.Items.Add(mitemDate);
 
 		cntxMenu.Show(ptPoint);
@@ -143,7 +158,7 @@ public sealed partial class DateRangePanel : UserControl, ConfigurableBase
 
 	#region Desktop storage & retrieval
 	
-	public object GetSettings()
+	public object Save()
 	{
 		// Only the mode tag and both picker values are stored; anything other than the current-day
 		// mode is saved as custom.
@@ -154,7 +169,7 @@ public sealed partial class DateRangePanel : UserControl, ConfigurableBase
 			DateTo = dtpDateTo.Value
 		};
 	}
-	public void ApplySettings(object objRangeSetting)
+	public void Restore(object objRangeSetting)
 	{
 		RangeSettingsStatisticsSer rngSet = objRangeSetting as RangeSettingsStatisticsSer;
 		if (rngSet != null)
@@ -168,4 +183,5 @@ public sealed partial class DateRangePanel : UserControl, ConfigurableBase
 		}
 	}
 	#endregion
+}
 }

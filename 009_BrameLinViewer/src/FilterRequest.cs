@@ -1,18 +1,19 @@
 using System;
 
+namespace BrameLinViewer {
 /// <summary>
 /// Immutable bundle of a filter query, its driver filter and export kind; a copy can swap in a
 /// different cancellation token while keeping the other three values.
 /// </summary>
-internal sealed class FilterRequest {
+internal sealed class ExportParams {
 
     private readonly String query;
     private readonly BramelinDrv.CHDU.IChduFilter filter;
-    private readonly ExportKind source;
+    private readonly EExportMode source;
 
     private readonly BramelinDrv.CHDU.CancelationTokenChdu cancellationToken;
 
-    public FilterRequest(String query, BramelinDrv.CHDU.IChduFilter filter, ExportKind source) {
+    public ExportParams(String query, BramelinDrv.CHDU.IChduFilter filter, EExportMode source) {
         this.query = query;
         this.filter = filter;
         this.source = source;
@@ -25,15 +26,21 @@ internal sealed class FilterRequest {
     /// Copies query, filter and source from the given request and attaches the supplied token
     /// instead of the original one.
     /// </summary>
-    public FilterRequest(FilterRequest request, BramelinDrv.CHDU.CancelationTokenChdu cancellationToken) {
+    public ExportParams(ExportParams request, BramelinDrv.CHDU.CancelationTokenChdu cancellationToken) {
         this.query = request.GetQuery();
         this.filter = request.GetFilter();
         this.source = request.GetSource();
         this.cancellationToken = cancellationToken;
     }
 
+    public String ExportLocation { get { return query; } }
+    public BramelinDrv.CHDU.IChduFilter Filter { get { return filter; } }
+    public EExportMode ExportMode { get { return source; } }
+    public BramelinDrv.CHDU.CancelationTokenChdu CancelationToken { get { return cancellationToken; } }
+
     public String GetQuery() { return query; }
     public BramelinDrv.CHDU.IChduFilter GetFilter() { return filter; }
-    public ExportKind GetSource() { return source; }
+    public EExportMode GetSource() { return source; }
     public BramelinDrv.CHDU.CancelationTokenChdu GetCancellationToken() { return cancellationToken; }
+}
 }

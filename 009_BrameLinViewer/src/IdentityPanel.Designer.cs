@@ -4,49 +4,52 @@ using System.Drawing;
 using System.Windows.Forms;
 using BramelinDrv.WebClient;
 
-public sealed class IdentityPanel : UserControl, IReceiptView {
+namespace BrameLinViewer.Controls
+{
+
+public sealed class UCIdentityData : UserControl, IMessageControl {
     /// <summary>
     /// Required designer variable.
     /// </summary>
     private IContainer components;
 
-    private ReadOnlyTextBox dicTextBox;
+    private LabeledTextBox dicTextBox;
     private Label dicLabel;
-    private ReadOnlyTextBox icoTextBox;
+    private LabeledTextBox icoTextBox;
     private Label icoLabel;
-    private ReadOnlyTextBox icDphTextBox;
+    private LabeledTextBox icDphTextBox;
     private Label icDphLabel;
-    private ReadOnlyTextBox corporateBodyNameTextBox;
+    private LabeledTextBox corporateBodyNameTextBox;
     private Label corporateBodyNameLabel;
-    private ReadOnlyTextBox countryTextBox;
+    private LabeledTextBox countryTextBox;
     private Label countryLabel;
-    private ReadOnlyTextBox municipalityTextBox;
+    private LabeledTextBox municipalityTextBox;
     private Label municipalityLabel;
-    private ReadOnlyTextBox streetNameTextBox;
+    private LabeledTextBox streetNameTextBox;
     private Label streetNameLabel;
-    private ReadOnlyTextBox cashRegisterCodeTextBox;
+    private LabeledTextBox cashRegisterCodeTextBox;
     private Label cashRegisterCodeLabel;
-    private ReadOnlyTextBox cashRegisterTypeTextBox;
+    private LabeledTextBox cashRegisterTypeTextBox;
     private Label cashRegisterTypeLabel;
-    private ReadOnlyTextBox buildingNumberTextBox;
+    private LabeledTextBox buildingNumberTextBox;
     private Label buildingNumberLabel;
-    private ReadOnlyTextBox propertyRegistrationNumberTextBox;
+    private LabeledTextBox propertyRegistrationNumberTextBox;
     private Label propertyRegistrationNumberLabel;
-    private ReadOnlyTextBox postalCodeTextBox;
+    private LabeledTextBox postalCodeTextBox;
     private Label postalCodeLabel;
-    private ReadOnlyTextBox unitPostalCodeTextBox;
+    private LabeledTextBox unitPostalCodeTextBox;
     private Label unitPostalCodeLabel;
-    private ReadOnlyTextBox unitPropertyRegistrationNumberTextBox;
+    private LabeledTextBox unitPropertyRegistrationNumberTextBox;
     private Label unitPropertyRegistrationNumberLabel;
-    private ReadOnlyTextBox unitBuildingNumberTextBox;
+    private LabeledTextBox unitBuildingNumberTextBox;
     private Label unitBuildingNumberLabel;
-    private ReadOnlyTextBox unitStreetNameTextBox;
+    private LabeledTextBox unitStreetNameTextBox;
     private Label unitStreetNameLabel;
-    private ReadOnlyTextBox unitMunicipalityTextBox;
+    private LabeledTextBox unitMunicipalityTextBox;
     private Label unitMunicipalityLabel;
-    private ReadOnlyTextBox unitCountryTextBox;
+    private LabeledTextBox unitCountryTextBox;
     private Label unitCountryLabel;
-    private ReadOnlyTextBox unitNameTextBox;
+    private LabeledTextBox unitNameTextBox;
     private Label unitNameLabel;
     private GroupBox addressGroupBox;
     private GroupBox cashRegisterGroupBox;
@@ -54,7 +57,7 @@ public sealed class IdentityPanel : UserControl, IReceiptView {
     private GroupBox corporateBodyGroupBox;
     private Label titleLabel;
 
-    public IdentityPanel() {
+    public UCIdentityData() {
         this.InitializeComponent();
     }
 
@@ -62,7 +65,7 @@ public sealed class IdentityPanel : UserControl, IReceiptView {
     ///     Shows the identity data parsed from the given XML result.
     /// </summary>
     /// <param name="pXmlResult">The identity XML result.</param>
-    public void ShowIdentity(string pXmlResult) {
+    public void SetXmlText(string pXmlResult) {
         try {
             var pIdentityData = new IdentityData(pXmlResult);
             if (pIdentityData != null) {
@@ -113,7 +116,7 @@ public sealed class IdentityPanel : UserControl, IReceiptView {
         this.propertyRegistrationNumberTextBox.Text = string.Empty;
     }
 
-    public void OnDataMessage(DataMessage pDataMessage) {
+    public void SetDataMessage(DataMessage pDataMessage) {
     }
 
     /// <summary>
@@ -134,43 +137,43 @@ public sealed class IdentityPanel : UserControl, IReceiptView {
     ///     the contents of this method with the code editor.
     /// </summary>
     private void InitializeComponent() {
-        this.dicTextBox = new ReadOnlyTextBox();
+        this.dicTextBox = new LabeledTextBox();
         this.dicLabel = new Label();
-        this.icoTextBox = new ReadOnlyTextBox();
+        this.icoTextBox = new LabeledTextBox();
         this.icoLabel = new Label();
-        this.icDphTextBox = new ReadOnlyTextBox();
+        this.icDphTextBox = new LabeledTextBox();
         this.icDphLabel = new Label();
-        this.corporateBodyNameTextBox = new ReadOnlyTextBox();
+        this.corporateBodyNameTextBox = new LabeledTextBox();
         this.corporateBodyNameLabel = new Label();
-        this.countryTextBox = new ReadOnlyTextBox();
+        this.countryTextBox = new LabeledTextBox();
         this.countryLabel = new Label();
-        this.municipalityTextBox = new ReadOnlyTextBox();
+        this.municipalityTextBox = new LabeledTextBox();
         this.municipalityLabel = new Label();
-        this.streetNameTextBox = new ReadOnlyTextBox();
+        this.streetNameTextBox = new LabeledTextBox();
         this.streetNameLabel = new Label();
-        this.cashRegisterCodeTextBox = new ReadOnlyTextBox();
+        this.cashRegisterCodeTextBox = new LabeledTextBox();
         this.cashRegisterCodeLabel = new Label();
-        this.cashRegisterTypeTextBox = new ReadOnlyTextBox();
+        this.cashRegisterTypeTextBox = new LabeledTextBox();
         this.cashRegisterTypeLabel = new Label();
-        this.buildingNumberTextBox = new ReadOnlyTextBox();
+        this.buildingNumberTextBox = new LabeledTextBox();
         this.buildingNumberLabel = new Label();
-        this.propertyRegistrationNumberTextBox = new ReadOnlyTextBox();
+        this.propertyRegistrationNumberTextBox = new LabeledTextBox();
         this.propertyRegistrationNumberLabel = new Label();
-        this.postalCodeTextBox = new ReadOnlyTextBox();
+        this.postalCodeTextBox = new LabeledTextBox();
         this.postalCodeLabel = new Label();
-        this.unitPostalCodeTextBox = new ReadOnlyTextBox();
+        this.unitPostalCodeTextBox = new LabeledTextBox();
         this.unitPostalCodeLabel = new Label();
-        this.unitPropertyRegistrationNumberTextBox = new ReadOnlyTextBox();
+        this.unitPropertyRegistrationNumberTextBox = new LabeledTextBox();
         this.unitPropertyRegistrationNumberLabel = new Label();
-        this.unitBuildingNumberTextBox = new ReadOnlyTextBox();
+        this.unitBuildingNumberTextBox = new LabeledTextBox();
         this.unitBuildingNumberLabel = new Label();
-        this.unitStreetNameTextBox = new ReadOnlyTextBox();
+        this.unitStreetNameTextBox = new LabeledTextBox();
         this.unitStreetNameLabel = new Label();
-        this.unitMunicipalityTextBox = new ReadOnlyTextBox();
+        this.unitMunicipalityTextBox = new LabeledTextBox();
         this.unitMunicipalityLabel = new Label();
-        this.unitCountryTextBox = new ReadOnlyTextBox();
+        this.unitCountryTextBox = new LabeledTextBox();
         this.unitCountryLabel = new Label();
-        this.unitNameTextBox = new ReadOnlyTextBox();
+        this.unitNameTextBox = new LabeledTextBox();
         this.unitNameLabel = new Label();
         this.addressGroupBox = new GroupBox();
         this.cashRegisterGroupBox = new GroupBox();
@@ -734,4 +737,5 @@ public sealed class IdentityPanel : UserControl, IReceiptView {
     }
 
     #endregion
+}
 }

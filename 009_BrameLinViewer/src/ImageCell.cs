@@ -54,3 +54,11 @@ sealed class ImageCell : DataGridViewImageCell {
       }
    }
 }
+
+// Moved here from index.cs: the grid column whose cells are ImageCell.
+public sealed class ImageColumn : DataGridViewImageColumn {
+
+    public ImageColumn() {
+        this.CellTemplate = new ImageCell();
+    }
+}

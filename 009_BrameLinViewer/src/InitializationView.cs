@@ -5,13 +5,18 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using BramelinDrv;
 using BramelinDrv.CHDU;
 using BramelinDrv.WebClient;
+using BrameLinViewer;
+
+namespace BrameLinViewer.Controls
+{
 
 /// <summary>
 /// Control which displays details of initialization driver data.
 /// </summary>
-public sealed class InitializationView : UserControl, IReceiptView 
+public sealed class UCStartBlock : UserControl, IMessageControl 
 {
     #region Private Members
     /// <summary>
@@ -24,15 +29,15 @@ public sealed class InitializationView : UserControl, IReceiptView
     private Label                labelDate;
     private Label                labelKey;
     private Label                labelPart3;
-    private ReadOnlyTextBox      textDate;
-    private ReadOnlyTextBox      textPart3;
-    private ReadOnlyTextBox      textKey;
-    private ReadOnlyTextBox      textSerial;
-    private ReadOnlyTextBox      textPart1;
+    private LabeledTextBox      textDate;
+    private LabeledTextBox      textPart3;
+    private LabeledTextBox      textKey;
+    private LabeledTextBox      textSerial;
+    private LabeledTextBox      textPart1;
     private Button               buttonClearData;
-    private ReadOnlyTextBox      textPart2;
+    private LabeledTextBox      textPart2;
     private Label                labelPart2;
-    private ReadOnlyTextBox      textDecrypted;
+    private LabeledTextBox      textDecrypted;
     private Label                labelDecrypted;
 
     #endregion // Private Members
@@ -42,12 +47,12 @@ public sealed class InitializationView : UserControl, IReceiptView
     /// <summary>
     /// Default constructor.
     /// </summary>
-    public InitializationView()
+    public UCStartBlock()
     {
         InitializeComponent();
         // Shows the decrypted fields, or the authorize button, depending on the current
         // authorization.
-        InitUExportPart(AppState.GetViewState().IsAuthorized());
+        InitUExportPart(BrameLinViewerApp.AdminConnection.IsConnected);
     }
     
     #endregion // Constructors
@@ -58,12 +63,12 @@ public sealed class InitializationView : UserControl, IReceiptView
     /// Sets the control data using specified InitializationData object.
     /// </summary>
     /// <param name="data"></param>
-    public void LoadPayload(String data) {
+    public void SetXmlText(String data) {
 	
         initializationData = data;
 
         // Initializes the decoded part of the control.
-        InitUExportPart(AppState.GetViewState().IsAuthorized());
+        InitUExportPart(BrameLinViewerApp.AdminConnection.IsConnected);
 
         // Parses control data.
         InitializationDriverData initDriverData = BConvert.GetObject(System.Text.Encoding.UTF8.GetBytes(data).ToList(), typeof(InitializationDriverData)) as InitializationDriverData;
@@ -78,7 +83,7 @@ public sealed class InitializationView : UserControl, IReceiptView
             textSerial.Text = initDriverData.ExternalSerialNumber;
             textKey.Text = initDriverData.Key;
 
-            if (AppState.GetViewState().IsAuthorized()) {
+            if (BrameLinViewerApp.AdminConnection.IsConnected) {
 	
                 try {
 	
@@ -87,11 +92,11 @@ public sealed class InitializationView : UserControl, IReceiptView
                     // one.
                     if (initDriverData.Mode == 1) {
 	
-                        confidentialityCode = BlockWriter.DecryptKeyModeOne(initDriverData.Key, AppState.GetAuthSession().GetDecryptionKey());
+                        confidentialityCode = DecryptKey(initDriverData.Key, initDriverData.Mode);
                     }
                     else {
 	
-                        confidentialityCode = BlockWriter.DecryptKey(initDriverData.Key, AppState.GetAuthSession().GetDecryptionKey());
+                        confidentialityCode = DecryptKey(initDriverData.Key, initDriverData.Mode);
                     }
 
                     textDecrypted.Text = confidentialityCode;
@@ -153,6 +158,15 @@ public sealed class InitializationView : UserControl, IReceiptView
         }
     }
 
+    /// <summary>
+    /// Decryption of the start block key: neither the routines (BlockWriter.DecryptKey,
+    /// DecryptKeyModeOne) nor the key they take stand anywhere in the sources, so the decrypted
+    /// fields stay empty (the caller clears them on this exception).
+    /// </summary>
+    private static String DecryptKey(String key, int mode) {
+        throw new NotSupportedException("Dešifrovanie kľúča nie je k dispozícii.");
+    }
+
     private void InitUExportPart(Boolean visible) {
 	
         // The button is the way to authorize, so it is shown only while decrypted fields are
@@ -168,11 +182,11 @@ public sealed class InitializationView : UserControl, IReceiptView
 	
         // Loading is retried only when authorization succeeds; with no stored data it just reveals
         // the empty decrypted fields.
-        if (AppState.GetViewState().Authorize(this)) {
+        if (BrameLinViewerApp.AdminConnection.Connect(this)) {
 	
             if (!String.IsNullOrEmpty(initializationData)) {
 	
-                LoadPayload(initializationData);
+                SetXmlText(initializationData);
             }
             else {
 	
@@ -185,7 +199,7 @@ public sealed class InitializationView : UserControl, IReceiptView
     /// Sets the control data using specified DataMessage object.
     /// </summary>
     /// <param name="data"></param>
-    public void LoadPayload(DataMessage data) {
+    public void SetDataMessage(DataMessage data) {
 	
         // Ignored; no DataMessage related content is shown.
     }
@@ -217,15 +231,15 @@ public sealed class InitializationView : UserControl, IReceiptView
         this.labelDate = new System.Windows.Forms.Label();
         this.labelKey = new System.Windows.Forms.Label();
         this.labelPart3 = new System.Windows.Forms.Label();
-        this.textDate = new ReadOnlyTextBox();
-        this.textPart3 = new ReadOnlyTextBox();
-        this.textKey = new ReadOnlyTextBox();
-        this.textSerial = new ReadOnlyTextBox();
-        this.textPart1 = new ReadOnlyTextBox();
+        this.textDate = new LabeledTextBox();
+        this.textPart3 = new LabeledTextBox();
+        this.textKey = new LabeledTextBox();
+        this.textSerial = new LabeledTextBox();
+        this.textPart1 = new LabeledTextBox();
         this.buttonClearData = new System.Windows.Forms.Button();
-        this.textPart2 = new ReadOnlyTextBox();
+        this.textPart2 = new LabeledTextBox();
         this.labelPart2 = new System.Windows.Forms.Label();
-        this.textDecrypted = new ReadOnlyTextBox();
+        this.textDecrypted = new LabeledTextBox();
         this.labelDecrypted = new System.Windows.Forms.Label();
         this.SuspendLayout();
         // 
@@ -408,4 +422,5 @@ public sealed class InitializationView : UserControl, IReceiptView
     }
 
     #endregion
+}
 }

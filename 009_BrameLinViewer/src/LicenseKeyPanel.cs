@@ -3,24 +3,27 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BramelinDrv.WebClient;
 
+namespace BrameLinViewer.Controls
+{
+
 /// <summary>
 /// Panel that opens a password-protected key store and shows its DIC, register code and expiry.
 /// When no password works, it shows only the password button.
 /// </summary>
-public sealed class LicenseKeyPanel : UserControl, IReceiptView
+public sealed class UCAuthentifyData : UserControl, IMessageControl
 {
     private string keyStoreSource;
     private System.ComponentModel.IContainer components;
     private Button enterPasswordButton;
     private Label cashRegisterCodeLabel;
-    private ReadOnlyTextBox cashRegisterCodeTextBox;
-    private ReadOnlyTextBox dicTextBox;
+    private LabeledTextBox cashRegisterCodeTextBox;
+    private LabeledTextBox dicTextBox;
     private Label dicLabel;
-    private ReadOnlyTextBox expirationTextBox;
+    private LabeledTextBox expirationTextBox;
     private Label expirationLabel;
     private Label titleLabel;
 
-    public LicenseKeyPanel()
+    public UCAuthentifyData()
     {
         InitializeComponent();
     }
@@ -35,7 +38,7 @@ public sealed class LicenseKeyPanel : UserControl, IReceiptView
     /// Tries each remembered password in turn and stops at the first that opens the store. With no
     /// remembered passwords, the panel keeps its designer state until the user enters one.
     /// </summary>
-    public void LoadKey(string connectionString)
+    public void SetXmlText(string connectionString)
     {
         // Kept so the password button can retry the same source later.
         keyStoreSource = connectionString;
@@ -92,19 +95,18 @@ public sealed class LicenseKeyPanel : UserControl, IReceiptView
 
     private void OnEnterPasswordClick(object sender, EventArgs e)
     {
-        using (PasswordDialog dialogEnterPass = new PasswordDialog())
+        // The password is asked with the framework's input box.
+        string password = Microsoft.VisualBasic.Interaction.InputBox(enterPasswordButton.Text, titleLabel.Text);
+        if (!string.IsNullOrEmpty(password))
         {
-            if (dialogEnterPass.ShowDialog(this) == DialogResult.OK)
-            {
-                TryLoadKey(keyStoreSource, dialogEnterPass.GetPassword());
-            }
+            TryLoadKey(keyStoreSource, password);
         }
     }
 
     /// <summary>
     /// This view shows nothing from a message.
     /// </summary>
-    public void DisplayMessage(DataMessage dataMessage)
+    public void SetDataMessage(DataMessage dataMessage)
     {
     }
 
@@ -123,9 +125,9 @@ public sealed class LicenseKeyPanel : UserControl, IReceiptView
         this.cashRegisterCodeLabel = new Label();
         this.dicLabel = new Label();
         this.expirationLabel = new Label();
-        this.expirationTextBox = new ReadOnlyTextBox();
-        this.dicTextBox = new ReadOnlyTextBox();
-        this.cashRegisterCodeTextBox = new ReadOnlyTextBox();
+        this.expirationTextBox = new LabeledTextBox();
+        this.dicTextBox = new LabeledTextBox();
+        this.cashRegisterCodeTextBox = new LabeledTextBox();
         this.titleLabel = new Label();
         this.SuspendLayout();
         // 
@@ -238,4 +240,5 @@ public sealed class LicenseKeyPanel : UserControl, IReceiptView
         this.ResumeLayout(false);
         this.PerformLayout();
     }
+}
 }

@@ -1,12 +1,12 @@
-public sealed class LoginForm : System.Windows.Forms.Form
+public sealed class LoginDialog : System.Windows.Forms.Form
 {
-	public LoginForm()
+	public LoginDialog()
 	{
 		InitializeComponent();
-		Icon = ResourceLoader.cat<System.Drawing.Icon>(StringTable.eba(-1236747756), StringTable.eba(-1236747774), StringTable.eba(-1236747726), new System.Func<System.IO.Stream, System.Drawing.Icon>(Converter.abu));
+		Icon = ResourceLoader.LoadResource<System.Drawing.Icon>(StringTable.eba(-1236747756), StringTable.eba(-1236747774), StringTable.eba(-1236747726), stream => new System.Drawing.Icon(stream));
 	}
 
-	public string GetUsername()
+	public string GetName()
 	{
 		return usernameTextBox.Text;
 	}
@@ -19,7 +19,7 @@ public sealed class LoginForm : System.Windows.Forms.Form
 	private void OkButton_Click(object sender, System.EventArgs e)
 	{
 		DialogResult = System.Windows.Forms.DialogResult.None;
-		if (string.IsNullOrEmpty(GetUsername()))
+		if (string.IsNullOrEmpty(GetName()))
 		{
 			System.Windows.Forms.MessageBox.Show(this, StringTable.eba(-1236792620), StringTable.eba(-1236759076), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
 			usernameTextBox.Focus();

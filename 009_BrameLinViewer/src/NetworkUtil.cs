@@ -44,12 +44,31 @@ public static partial class NetworkUtil
 
     public static System.Collections.Generic.IEnumerable<System.Net.IPAddress> EnumerateAddresses(this System.Net.IPAddress address, System.Net.IPAddress mask)
     {
-        IpRangeEnumerator enumerator = new IpRangeEnumerator(-2)
+        // Every host address of the network that address and mask give, without the network and
+        // the broadcast address: 192.168.1.7/255.255.255.0 gives 192.168.1.1 .. 192.168.1.254.
+        byte[] network = address.BitwiseAnd(mask).GetAddressBytes();
+        byte[] broadcast = address.OrWithInvertedMask(mask).GetAddressBytes();
+        uint first = ((uint)network[0] << 24) | ((uint)network[1] << 16) | ((uint)network[2] << 8) | network[3];
+        uint last = ((uint)broadcast[0] << 24) | ((uint)broadcast[1] << 16) | ((uint)broadcast[2] << 8) | broadcast[3];
+        for (uint host = first + 1; host < last; host++)
         {
-            Address = address,
-            Mask = mask
-        };
-        return enumerator;
+            yield return new System.Net.IPAddress(new byte[] { (byte)(host >> 24), (byte)(host >> 16), (byte)(host >> 8), (byte)host });
+        }
+    }
+
+    public static System.Collections.Generic.IEnumerable<System.Net.IPAddress> GetAllAddress(this System.Net.IPAddress address)
+    {
+        return EnumerateHosts(address);
+    }
+
+    public static System.Collections.Generic.IEnumerable<System.Net.IPAddress> GetAllAddress(this System.Net.IPAddress address, System.Net.IPAddress mask)
+    {
+        return EnumerateAddresses(address, mask);
+    }
+
+    public static System.Net.IPAddress GetSubnetMask(this System.Net.IPAddress address)
+    {
+        return FindInterfaceMask(address);
     }
 
     /// <summary>

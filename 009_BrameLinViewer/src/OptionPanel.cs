@@ -5,8 +5,28 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 
-internal partial class OptionPanel : UserControl
+namespace BrameLinViewer.Controls
 {
+/// <summary>
+/// Panel that shows one of several registered views of a text, chosen by radio buttons, with two
+/// action buttons (save to a file, copy to the clipboard).
+/// </summary>
+internal partial class TextRenderControl : UserControl
+{
+    /// <summary>
+    /// Actions of the two buttons at the bottom of the panel.
+    /// </summary>
+    public enum ERendererAction
+    {
+        SaveToDisc,
+        SaveToClipboard
+    }
+
+    /// <summary>
+    /// Prefix of the names of the registered views.
+    /// </summary>
+    protected static readonly string CONTROL_PREFIX = StringTable.eba(-1236732442);
+
     private string _funcName;
 
     private IList<Control> _controlTable;
@@ -30,11 +50,20 @@ internal partial class OptionPanel : UserControl
     /// <summary>
     /// The page list is created after BuildUI, so nothing in BuildUI may touch it.
     /// </summary>
-    public OptionPanel()
+    public TextRenderControl()
     {
         BuildUI();
 
         _controlTable = new List<Control>();
+    }
+
+    /// <summary>
+    /// Whether the radio buttons for switching the view are shown.
+    /// </summary>
+    public bool IsSwichable
+    {
+        get { return IsExpanded(); }
+        set { IsExpanded(value); }
     }
 
     public virtual bool IsExpanded()
@@ -79,7 +108,7 @@ internal partial class OptionPanel : UserControl
     }
 
     /// <exception cref="DuplicateNameException">Имя записи уже встречалось.</exception>
-    protected RadioButton AddOption(string name, Control control, bool isFirst)
+    protected RadioButton RegisterRenderControl(string name, Control control, bool isFirst)
     {
         RadioButton radioButton = null;
 
@@ -126,9 +155,8 @@ internal partial class OptionPanel : UserControl
             string nameOfControl = ctrl.Name;
             if (nameOfControl.IndexOf(StringTable.eba(-1236786437)) > -1)
             {
-                // Skips the first three characters of the button name, so this assumes the radio
-                // prefix is exactly three characters long.
-                nameOfControl = StringTable.eba(-1236732442) + nameOfControl.Substring(3);
+                // Skips the radio prefix of the button name.
+                nameOfControl = StringTable.eba(-1236732442) + nameOfControl.Substring(StringTable.eba(-1236786437).Length);
                 Control[] ctrlList = tabPagesPanel.Controls.Find(nameOfControl, false);
                 if (ctrlList != null && ctrlList.Length != 0)
                 {
@@ -153,7 +181,7 @@ internal partial class OptionPanel : UserControl
                 ctrl.Visible = false;
         }
 
-        OnSelectionChanged(currCtrl, categoryChanged);
+        OnStateChanged(currCtrl, categoryChanged);
     }
     /// <summary>
     /// The search is case sensitive while the name is lower-cased only afterwards, so an offset
@@ -192,12 +220,12 @@ internal partial class OptionPanel : UserControl
         return true;
     }
 
-    protected virtual void OnSelectionChanged(Control control, bool categoryChanged)
+    protected virtual void OnStateChanged(Control control, bool categoryChanged)
     {
 
     }
 
-    protected virtual void OnActionRequested(PanelAction action)
+    protected virtual void RendererAction(ERendererAction action)
     {
 
     }
@@ -206,11 +234,11 @@ internal partial class OptionPanel : UserControl
     {
         if (sender == buttonNext)
         {
-            OnActionRequested(PanelAction.Next);
+            RendererAction(ERendererAction.SaveToClipboard);
         }
         else if (sender == buttonPrev)
         {
-            OnActionRequested(PanelAction.Prev);
+            RendererAction(ERendererAction.SaveToDisc);
         }
     }
 
@@ -296,4 +324,5 @@ internal partial class OptionPanel : UserControl
         this.buttonsPanel.ResumeLayout(false);
         this.ResumeLayout(false);
     }
+}
 }

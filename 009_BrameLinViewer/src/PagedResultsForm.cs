@@ -1,11 +1,14 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using BrameLinViewer.DataSources;
 
+namespace BrameLinViewer.Controls.TabControls
+{
 /// <summary>
 /// Stellt die Geschäftslogik zur Navigation durch die Datensätze dar.
 /// </summary>
-public sealed class PagedResultsForm : BaseSettingsPanel
+public sealed class tabPageUsageControl : tabPageBase
 {
 	#region Public-properties
 
@@ -27,7 +30,7 @@ public sealed class PagedResultsForm : BaseSettingsPanel
     private long Max_Total;
 
     private System.ComponentModel.IContainer components;
-    private ExtendedDataGridView dgv;
+    private BrameLinTable dgv;
     private System.Windows.Forms.Panel panel1;
     private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel2;
     private System.Windows.Forms.Button ComplexBluBtn;
@@ -47,16 +50,16 @@ public sealed class PagedResultsForm : BaseSettingsPanel
     /// <summary>
     /// Konstruktor
     /// </summary>
-    public PagedResultsForm()
+    public tabPageUsageControl()
     {
         // Controls must exist before the labels and the page-size list are filled.
         BinaryInitialize();
         Check1 = false;
         // Shows zero for page and page count until the first load.
         ShowPageInfo(null);
-        this.ListBoxPage.Items.Add(new ComboItem<uint>(50u, StringTable.eba(-1236779189)));
-        this.ListBoxPage.Items.Add(new ComboItem<uint>(75u, StringTable.eba(-1236779200)));
-        this.ListBoxPage.Items.Add(new ComboItem<uint>(100u, StringTable.eba(-1236779143)));
+        this.ListBoxPage.Items.Add(new ComboBoxItem<uint>(50u, StringTable.eba(-1236779189)));
+        this.ListBoxPage.Items.Add(new ComboBoxItem<uint>(75u, StringTable.eba(-1236779200)));
+        this.ListBoxPage.Items.Add(new ComboBoxItem<uint>(100u, StringTable.eba(-1236779143)));
         // Selects 50 rows per page, the same value used as fallback when nothing is selected.
         this.ListBoxPage.SelectedIndex = 0;
     }
@@ -96,26 +99,26 @@ public sealed class PagedResultsForm : BaseSettingsPanel
 		{
             Check1 = true;
             // Reuses a table already bound to the grid and creates one only when none is bound.
-            BlockSizeTable dtn = dgv.DataSource as BlockSizeTable;
+            DataTableCapacity dtn = dgv.DataSource as DataTableCapacity;
             if (dtn == null)
             {
-                dtn = new BlockSizeTable();
+                dtn = new DataTableCapacity();
                 dgv.DataSource = dtn;
             }
 
             uint dsm2 = 50U;
             if (ListBoxPage.SelectedIndex > -1)
             {
-                ComboItem<uint> dsm4 = ListBoxPage.SelectedItem as ComboItem<uint>;
+                ComboBoxItem<uint> dsm4 = ListBoxPage.SelectedItem as ComboBoxItem<uint>;
                 if (dsm4 != null)
                 {
                     // The selected entry supplies the row count per page; 50 is kept when no entry
                     // is selected.
-                    dsm2 = dsm4.cqi();
+                    dsm2 = dsm4.Value;
                 }
             }
-            dtn.LoadSizes(AppState.GetAuthSession(), 0L, dsm2);
-            double dm0 = AppState.GetAuthSession().__nd0ddde731bd3370e13909a7c();
+            dtn.LoadData(BrameLinViewerApp.ChduDriver, 0L, dsm2);
+            double dm0 = BrameLinViewerApp.ChduDriver.GetUsedBlockCount();
             // Pages are rounded up: 120 entries with 50 per page give 3 pages; with zero entries
             // the count is 0.
             Max_Total = (long)Math.Ceiling((Decimal)(dm0 / (double)dsm2));
@@ -136,10 +139,10 @@ public sealed class PagedResultsForm : BaseSettingsPanel
         uint dsm2 = 50U;
         if (this.ListBoxPage.SelectedIndex > -1)
         {
-            ComboItem<uint> dsm3 = this.ListBoxPage.SelectedItem as ComboItem<uint>;
+            ComboBoxItem<uint> dsm3 = this.ListBoxPage.SelectedItem as ComboBoxItem<uint>;
             if (dsm3 != null)
             {
-                dsm2 = dsm3.cqi();
+                dsm2 = dsm3.Value;
             }
         }
         // Expected first entry of the current page, for example page 2 with 50 rows gives 100.
@@ -154,7 +157,7 @@ public sealed class PagedResultsForm : BaseSettingsPanel
             // entry 75.
             dsm0 = (dsm1 = this.Reflex2 / (long)((ulong)dsm2)) * (long)((ulong)dsm2);
             dsm4 = true;
-            double dm0 = AppState.GetAuthSession().__nd0ddde731bd3370e13909a7c();
+            double dm0 = BrameLinViewerApp.ChduDriver.GetUsedBlockCount();
             Max_Total = (long)Math.Ceiling((Decimal)(dm0 / (double)dsm2));
         }
         if (ReferenceEquals(sender, ComplexBluBtn))
@@ -199,7 +202,7 @@ public sealed class PagedResultsForm : BaseSettingsPanel
                     return;
                 }
             }
-            long dst = AppState.GetAuthSession().__nd0ddde731bd3370e13909a7c();
+            long dst = BrameLinViewerApp.ChduDriver.GetUsedBlockCount();
             // Keeps the first entry from exceeding the total entry count.
             if (dsm0 >= dst)
             {
@@ -219,15 +222,15 @@ public sealed class PagedResultsForm : BaseSettingsPanel
     private void TransiInit(long Reflex, uint chunk, long Reflex2)
 	{
         this.dgv.SuspendLayout();
-        BlockSizeTable dtn = dgv.DataSource as BlockSizeTable;
+        DataTableCapacity dtn = dgv.DataSource as DataTableCapacity;
         if (dtn == null)
         {
-            dtn = new BlockSizeTable();
+            dtn = new DataTableCapacity();
             dgv.DataSource = dtn;
         }
         // Clears old rows before loading so the grid never mixes two pages.
         dtn.Rows.Clear();
-        dtn.LoadSizes(AppState.GetAuthSession(), Reflex2, chunk);
+        dtn.LoadData(BrameLinViewerApp.ChduDriver, Reflex2, chunk);
 		this.dgv.ResumeLayout();
 		this.dgv.PerformLayout();
         // Page and first entry are stored only after the load, so Button_Click compares against
@@ -246,9 +249,9 @@ public sealed class PagedResultsForm : BaseSettingsPanel
 	{
 		string str1 = null;
 		long num;
-		if (InputBox.cms(this, StringTable.eba(-1236779153)
-			, StringTable.eba(-1236779204)
-			, ref str1) == DialogResult.OK)
+		str1 = Microsoft.VisualBasic.Interaction.InputBox(StringTable.eba(-1236779153)
+			, StringTable.eba(-1236779204));
+		if (!String.IsNullOrEmpty(str1))
 		{
 			if (long.TryParse(str1, out num))
 			{
@@ -265,10 +268,10 @@ public sealed class PagedResultsForm : BaseSettingsPanel
 				uint dsmBloc = 50U;
                 if (this.ListBoxPage.SelectedIndex > -1)
                 {
-                    ComboItem<uint> dsm2 = this.ListBoxPage.SelectedItem as ComboItem<uint>;
+                    ComboBoxItem<uint> dsm2 = this.ListBoxPage.SelectedItem as ComboBoxItem<uint>;
                     if (dsm2 != null)
                     {
-                        dsmBloc = dsm2.cqi();
+                        dsmBloc = dsm2.Value;
                     }
                 }
 				// First entry of the target page, for example page 3 with 50 rows gives 150.
@@ -287,12 +290,12 @@ public sealed class PagedResultsForm : BaseSettingsPanel
     {
         long num;
         // Reacts only to clicks in the block column; the index checks guard against header clicks.
-        if (this.dgv.Columns[e.ColumnIndex].Name == BlockSizeTable.BlockColumn
+        if (this.dgv.Columns[e.ColumnIndex].Name == DataTableCapacity.ColumnIdx
             && e.ColumnIndex >= 0 && e.RowIndex >= 0
             && long.TryParse(this.dgv[e.ColumnIndex, e.RowIndex].Value.ToString(), out num)
             && num != -1L)
         {
-            AppState.ForwardToAxw(num);
+            BrameLinViewerApp.OpenBrameLinBlock(num);
         }
     }
     #endregion
@@ -323,7 +326,7 @@ public sealed class PagedResultsForm : BaseSettingsPanel
 		this.components = new System.ComponentModel.Container();
 		System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
 		System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
-		this.dgv = new ExtendedDataGridView(this.components);
+		this.dgv = new BrameLinTable(this.components);
 		this.panel1 = new System.Windows.Forms.Panel();
 		this.ListBoxPage = new System.Windows.Forms.ComboBox();
 		this.LabelPage = new System.Windows.Forms.Label();
@@ -470,12 +473,12 @@ public sealed class PagedResultsForm : BaseSettingsPanel
         // Abfol
         // 
         this.Abfol.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-        this.Abfol.DataPropertyName = StringTable.eba(-1236787168);
+        this.Abfol.DataPropertyName = DataTableCapacity.ColumnIdx;
         dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
         this.Abfol.DefaultCellStyle = dataGridViewCellStyle3;
         this.Abfol.FillWeight = 194.9239F;
         this.Abfol.HeaderText = StringTable.eba(-1236737950);
-		this.Abfol.Name = StringTable.eba(-1236787168);
+		this.Abfol.Name = DataTableCapacity.ColumnIdx;
 		this.Abfol.ReadOnly = true;
 		this.Abfol.Resizable = System.Windows.Forms.DataGridViewTriState.True;
 		this.Abfol.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
@@ -483,10 +486,10 @@ public sealed class PagedResultsForm : BaseSettingsPanel
 		// 
 		// ITEM
 		// 
-		this.ITEM.DataPropertyName = StringTable.eba(-1236786731);
+		this.ITEM.DataPropertyName = DataTableCapacity.ColumnProgress;
 		this.ITEM.FillWeight = 5.076141F;
 		this.ITEM.HeaderText = StringTable.eba(-1236786749);
-		this.ITEM.Name = StringTable.eba(-1236786731);
+		this.ITEM.Name = DataTableCapacity.ColumnProgress;
 		this.ITEM.ReadOnly = true;
 		this.ITEM.Resizable = System.Windows.Forms.DataGridViewTriState.True;
 		this.ITEM.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
@@ -546,4 +549,5 @@ public sealed class PagedResultsForm : BaseSettingsPanel
         }
     }
 	#endregion
+}
 }

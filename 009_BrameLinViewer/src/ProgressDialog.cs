@@ -5,17 +5,21 @@ using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using BramelinDrv.CHDU;
+using BrameLinViewer.Core;
+using BrameLinViewer.Task;
 
+namespace BrameLinViewer.Forms
+{
 /// <summary>
 /// Φόρμα προόδου για εμφάνιση αποτελεσμάτων
 /// </summary>
-public sealed class ProgressDialog : Form
+public sealed class FormGenerateAsync : Form
 {
-	private readonly ProxyBase _proxy;
+	private readonly Invoker _proxy;
 
-	private readonly ActionHandler _handler;
+	private readonly AsyncTaskParams _handler;
 
-	private Task<object> _task;
+	private System.Threading.Tasks.Task<object> _task;
 
 	private bool _cancelConfirmed;
 
@@ -53,10 +57,10 @@ public sealed class ProgressDialog : Form
 	/// <param name="useKindAsTitle">
 	/// Αν η Πληροφορία αποτελέσματος εμφανίζεται αυτούσια
 	/// </param>
-	internal ProgressDialog(ProxyBase proxy, ActionHandler handler, string title, string resultKind = null, bool useKindAsTitle = false)
+	internal FormGenerateAsync(Invoker proxy, AsyncTaskParams handler, string title, string resultKind = null, bool useKindAsTitle = false)
 	{
 		InitializeComponent();
-		Icon = ResourceLoader.cat<Icon>("BrameLinViewer.Shared.Resources.BramelinIcon16x16.ico", "viewerIcon", "WinBrameLin.Resources.BramelinIcon16x16.ico", Converter.abu);
+		Icon = ResourcesHandler.GetResourceFile<Icon>("BrameLinViewer", "Resources", "taxisdrv_viewer.ico", SFunctions.GetIconFromStream);
 		Text = title;
 		if (useKindAsTitle)
 		{
@@ -91,7 +95,17 @@ public sealed class ProgressDialog : Form
 	/// <summary>
 	/// Ερώτηση για την ασύγχρονη διαδικασία που εμφανίζει τα αποτελέσματα
 	/// </summary>
-	public Task<object> GetTask()
+	public System.Threading.Tasks.Task<object> ActiveTask
+	{
+		get { return this._task; }
+	}
+
+	public object RetVal
+	{
+		get { return _result; }
+	}
+
+	public System.Threading.Tasks.Task<object> GetTask()
 	{
 		return this._task;
 	}
@@ -118,7 +132,7 @@ public sealed class ProgressDialog : Form
 		// progress text.
 		_task = new TaskFactory().StartNew<object>(
 			RunOperation, 
-			new OperationContext(_proxy, new ActionHandler(_handler, _cancellation.Token), UpdateStatus))
+			new AsyncTaskParam(_proxy, new AsyncTaskParams(_handler, _cancellation.Token), UpdateStatus))
 			.ContinueWith<object>(Complete);
 	}
 
@@ -190,10 +204,10 @@ public sealed class ProgressDialog : Form
 	private object RunOperation(object state)
 	{
 		object result = null;
-		var context = state as OperationContext;
+		var context = state as AsyncTaskParam;
 		if (context != null)
 		{
-			result = context.Settings().dty().Invoke(state);
+			result = context.TaskParams.Callback.Invoke(state);
 		}
 
 		return result;
@@ -245,8 +259,8 @@ public sealed class ProgressDialog : Form
 		_cancelButton.TabIndex = 11;
 		_cancelButton.Text = "Ακύρωση";
 		_cancelButton.UseVisualStyleBackColor = true;
-		_iconPictureBox.Image = ImageResources.cae();
-		_iconPictureBox.InitialImage = ImageResources.cae();
+		_iconPictureBox.Image = Resource.spinner;
+		_iconPictureBox.InitialImage = Resource.spinner;
 		_iconPictureBox.Location = new Point(12, 12);
 		_iconPictureBox.Name = "pb";
 		_iconPictureBox.Size = new Size(65, 59);
@@ -288,7 +302,7 @@ public sealed class ProgressDialog : Form
 		PerformLayout();
 	}
 
-	private object Complete(Task<object> t)
+	private object Complete(System.Threading.Tasks.Task<object> t)
 	{
 		// _task is cleared before Close so OnClosing treats the work as finished and shows no
 		// prompt.
@@ -313,4 +327,5 @@ public sealed class ProgressDialog : Form
 		_result = t.Result;
 		return t.Result;
 	}
+}
 }

@@ -3,17 +3,19 @@ using System.Windows.Forms;
 using System.Drawing;
 using System;
 
+namespace BrameLinViewer.Controls
+{
 /// <summary>
 /// Создает объект типа "метка".
 /// </summary>
-public sealed class ReadOnlyTextBox : TextBox
+public sealed class LabeledTextBox : TextBox
 {
     private bool m_protected;
 
     /// <summary>
     /// ReadOnly is set before m_protected, so the override does not react during construction.
     /// </summary>
-    public ReadOnlyTextBox()
+    public LabeledTextBox()
     {
         ReadOnly = true;
         SetStyle(ControlStyles.SupportsTransparentBackColor, true);
@@ -31,4 +33,5 @@ public sealed class ReadOnlyTextBox : TextBox
         if (!m_protected)
             ReadOnly = true;
     }
+}
 }

@@ -7,15 +7,18 @@ using System.Windows.Forms;
 using BrameLinViewer.Shared;
 using BramelinDrv.CHDU;
 
-public sealed class ReceiptInfoViewer : System.Windows.Forms.UserControl
+namespace BrameLinViewer.Controls
+{
+
+public sealed class UCCorrectReceiptId : System.Windows.Forms.UserControl, IMessageControl
 {
 	private System.ComponentModel.IContainer components;
 	private System.Windows.Forms.Label titleLabel;
 	private System.Windows.Forms.Label receiptIdLabel;
-	private ReadOnlyTextBox receiptIdTextBox;
+	private LabeledTextBox receiptIdTextBox;
 	private System.Windows.Forms.Label receiptNumberLabel;
-	private ReadOnlyTextBox receiptNumberTextBox;
-	public ReceiptInfoViewer()
+	private LabeledTextBox receiptNumberTextBox;
+	public UCCorrectReceiptId()
 	{
 		this.InitializeComponent();
 	}
@@ -23,7 +26,7 @@ public sealed class ReceiptInfoViewer : System.Windows.Forms.UserControl
 	/// Any decode failure or null result clears both boxes, so no values from the previous receipt
 	/// stay visible.
 	/// </summary>
-	public void LoadReceipt(string data)
+	public void SetXmlText(string data)
 	{
 		try
 		{
@@ -31,8 +34,8 @@ public sealed class ReceiptInfoViewer : System.Windows.Forms.UserControl
 			CorrectReceiptId correctReceiptId = BConvert.GetObject<CorrectReceiptId>(bytes.ToList<byte>());
 			if (correctReceiptId != null)
 			{
-				this.receiptNumberTextBox.Text = correctReceiptId.ReceiptNumber.ToString();
-				this.receiptIdTextBox.Text = correctReceiptId.ReceiptId;
+				this.receiptNumberTextBox.Text = correctReceiptId.ReceiptNumber().ToString();
+				this.receiptIdTextBox.Text = correctReceiptId.ReceiptId();
 				return;
 			}
 		}
@@ -41,6 +44,12 @@ public sealed class ReceiptInfoViewer : System.Windows.Forms.UserControl
 		}
 		this.receiptNumberTextBox.Text = string.Empty;
 		this.receiptIdTextBox.Text = string.Empty;
+	}
+	/// <summary>
+	/// This view shows nothing from a DataMessage.
+	/// </summary>
+	public void SetDataMessage(BramelinDrv.WebClient.DataMessage dataMessage)
+	{
 	}
 	protected override void Dispose(bool disposing)
 	{
@@ -54,9 +63,9 @@ public sealed class ReceiptInfoViewer : System.Windows.Forms.UserControl
 	{
 		this.titleLabel = new System.Windows.Forms.Label();
 		this.receiptIdLabel = new System.Windows.Forms.Label();
-		this.receiptIdTextBox = new ReadOnlyTextBox();
+		this.receiptIdTextBox = new LabeledTextBox();
 		this.receiptNumberLabel = new System.Windows.Forms.Label();
-		this.receiptNumberTextBox = new ReadOnlyTextBox();
+		this.receiptNumberTextBox = new LabeledTextBox();
 		this.SuspendLayout();
 		this.titleLabel.Anchor = (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right));
 		this.titleLabel.Font = new System.Drawing.Font(StringTable.Lookup(-1236747223), 18f, FontStyle.Bold, GraphicsUnit.Point, 238);
@@ -113,4 +122,5 @@ public sealed class ReceiptInfoViewer : System.Windows.Forms.UserControl
 		this.ResumeLayout(false);
 		this.PerformLayout();
 	}
+}
 }

@@ -3,8 +3,15 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Windows.Forms;
+using BrameLinViewer;
+using BrameLinViewer.Core;
 
-public sealed class ReceiptPickerForm : Form
+namespace brameLin.FindRest
+{
+/// <summary>
+/// Finds the REST interfaces of cash registers in a range of addresses and lets the user pick one.
+/// </summary>
+public sealed class FormFindRest : Form
 {
     private System.ComponentModel.IContainer components;
     private DataGridView receiptsGrid;
@@ -15,22 +22,27 @@ public sealed class ReceiptPickerForm : Form
     /// <summary>
     /// Unlike the grid, this object is not in components, so Dispose does not release it.
     /// </summary>
-    private readonly HostDiscovery hostDiscovery = new HostDiscovery();
+    private readonly BramelinRestFinder hostDiscovery = new BramelinRestFinder();
 
-    public ReceiptPickerForm()
+    public FormFindRest()
     {
         InitializeComponent();
 
-        Icon = ResourceLoader.cat<System.Drawing.Icon>(StringTable.eba(-1236747756), StringTable.eba(-1236747774), StringTable.eba(-1236747726), Converter.abu);
+        Icon = ResourcesHandler.GetResourceFile<System.Drawing.Icon>("BrameLinViewer", "Resources", "taxisdrv_viewer.ico", SFunctions.GetIconFromStream);
 
         // Sets a non-public DataGridView property to true by name through reflection, because it
-        // cannot be set from outside.
-        typeof(DataGridView).InvokeMember(StringTable.eba(-1236770387), System.Reflection.BindingFlags.SetProperty | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, receiptsGrid, new object[] { true });
+        // cannot be set from outside. The property name is a hidden string: where no property has
+        // the name the lookup returns, the setting is skipped.
+        try
+        {
+            typeof(DataGridView).InvokeMember(StringTable.eba(-1236770387), System.Reflection.BindingFlags.SetProperty | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, receiptsGrid, new object[] { true });
+        }
+        catch (MissingMemberException) { }
 
         // Columns are defined in the designer and bound by DataPropertyName. Auto-generation would
         // add the table's other columns.
         receiptsGrid.AutoGenerateColumns = false;
-        receiptsGrid.DataSource = new ReportTable();
+        receiptsGrid.DataSource = new DataTableRestItems();
     }
 
     /// <summary>
@@ -116,7 +128,7 @@ public sealed class ReceiptPickerForm : Form
         // after the progress dialog closes.
         receiptsGrid.DataSource = null;
 
-        using (JobProgressForm dialog = new JobProgressForm(new ColumnBinding(this.FillReceipts, origTable, adressIp, this.GetSearchTimeout()), StringTable.eba(-1236770455), StringTable.eba(-1236770498), ResourceLoader.cat<System.Drawing.Icon>(StringTable.eba(-1236747756), StringTable.eba(-1236747774), StringTable.eba(-1236747726), Converter.abu)))
+        using (FormAsync dialog = new FormAsync(new AsyncTaskParams(this.FillReceipts, origTable, adressIp, this.GetSearchTimeout()), StringTable.eba(-1236770455), StringTable.eba(-1236770498), this.Icon))
         {
             dialog.ShowDialog(this);
         }
@@ -131,15 +143,15 @@ public sealed class ReceiptPickerForm : Form
     /// </summary>
     private object FillReceipts(object state)
     {
-        JobRequest parsArg = state as JobRequest;
+        AsyncTaskParam parsArg = state as AsyncTaskParam;
         if (parsArg != null)
         {
-            ReportTable taxesTable = parsArg.fgj().GetTable() as ReportTable;
+            DataTableRestItems taxesTable = parsArg.TaskParams.DataSource as DataTableRestItems;
             if (taxesTable != null)
             {
                 taxesTable.Clear();
 
-                foreach (var tax in hostDiscovery.EnumerateNodesByQuery(parsArg))
+                foreach (var tax in hostDiscovery.FindAsync(parsArg))
                 {
                     taxesTable.AddRow(tax);
                 }
@@ -156,12 +168,12 @@ public sealed class ReceiptPickerForm : Form
     /// tax stays null on cancel, with no current row, or when the grid is not bound to a DataTable.
     /// Null cells become empty strings.
     /// </summary>
-    public static DialogResult PickItem(IWin32Window owner, out RecordInfo tax)
+    public static DialogResult ShowDialog(IWin32Window owner, out BramelinRestItem tax)
     {
         DialogResult dialogResult = DialogResult.Cancel;
         tax = null;
 
-        using (var taxesSearcher = new ReceiptPickerForm())
+        using (var taxesSearcher = new FormFindRest())
         {
             taxesSearcher.LoadReceipts();
 
@@ -173,12 +185,12 @@ public sealed class ReceiptPickerForm : Form
                 DataRow currentRow = (taxesSearcher.receiptsGrid.DataSource as DataTable)?.Rows[taxesSearcher.receiptsGrid.CurrentRow.Index];
                 if (currentRow != null)
                 {
-                    tax = new RecordInfo();
+                    tax = new BramelinRestItem();
 
-                    tax.Title = currentRow[StringTable.eba(-1236770091)]?.ToString() ?? string.Empty;
-                    tax.Notes = currentRow[StringTable.eba(-1236770103)]?.ToString() ?? string.Empty;
-                    tax.Subtitle = currentRow[StringTable.eba(-1236770054)]?.ToString() ?? string.Empty;
-                    tax.Path = currentRow[StringTable.eba(-1236770065)]?.ToString() ?? string.Empty;
+                    tax.IP = currentRow[DataTableRestItems.COLUMN_IP]?.ToString() ?? string.Empty;
+                    tax.DKP = currentRow[DataTableRestItems.COLUMN_DKP]?.ToString() ?? string.Empty;
+                    tax.NazovEKasy = currentRow[DataTableRestItems.COLUMN_NAZOV_EKASY]?.ToString() ?? string.Empty;
+                    tax.API = currentRow[DataTableRestItems.COLUMN_API]?.ToString() ?? string.Empty;
                 }
             }
         }
@@ -258,30 +270,30 @@ public sealed class ReceiptPickerForm : Form
         // 
         // titleColumn
         // 
-        this.titleColumn.DataPropertyName = StringTable.eba(-1236770091);
+        this.titleColumn.DataPropertyName = DataTableRestItems.COLUMN_IP;
         this.titleColumn.HeaderText = StringTable.eba(-1236770167);
-        this.titleColumn.Name = StringTable.eba(-1236770091);
+        this.titleColumn.Name = DataTableRestItems.COLUMN_IP;
         this.titleColumn.Width = 150;
         // 
         // subtitleColumn
         // 
-        this.subtitleColumn.DataPropertyName = StringTable.eba(-1236770054);
+        this.subtitleColumn.DataPropertyName = DataTableRestItems.COLUMN_DKP;
         this.subtitleColumn.HeaderText = StringTable.eba(-1236792326);
-        this.subtitleColumn.Name = StringTable.eba(-1236770054);
+        this.subtitleColumn.Name = DataTableRestItems.COLUMN_DKP;
         this.subtitleColumn.Width = 150;
         // 
         // pathColumn
         // 
         this.pathColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-        this.pathColumn.DataPropertyName = StringTable.eba(-1236770065);
+        this.pathColumn.DataPropertyName = DataTableRestItems.COLUMN_NAZOV_EKASY;
         this.pathColumn.HeaderText = StringTable.eba(-1236770119);
-        this.pathColumn.Name = StringTable.eba(-1236770065);
+        this.pathColumn.Name = DataTableRestItems.COLUMN_NAZOV_EKASY;
         // 
         // notesColumn
         // 
-        this.notesColumn.DataPropertyName = StringTable.eba(-1236770103);
+        this.notesColumn.DataPropertyName = DataTableRestItems.COLUMN_API;
         this.notesColumn.HeaderText = StringTable.eba(-1236770140);
-        this.notesColumn.Name = StringTable.eba(-1236770103);
+        this.notesColumn.Name = DataTableRestItems.COLUMN_API;
         this.notesColumn.Width = 150;
         // 
         // ReceiptPickerForm
@@ -299,4 +311,5 @@ public sealed class ReceiptPickerForm : Form
         ((System.ComponentModel.ISupportInitialize)(this.receiptsGrid)).EndInit();
         this.ResumeLayout(false);
     }
+}
 }

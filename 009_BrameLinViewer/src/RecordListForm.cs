@@ -8,12 +8,17 @@ using System.Windows.Forms;
 using System.Drawing;
 using BramelinDrv;
 using BramelinDrv.CHDU;
+using BrameLinViewer.Core;
+using BrameLinViewer.Extensions;
+using BrameLinViewer.Statistics;
 
+namespace BrameLinViewer
+{
 /// <summary>
 /// Dialog listing one day's records of a single message type; clicking a link number sends the
 /// owner window to that record and closes this dialog.
 /// </summary>
-public sealed class RecordListForm : Form
+public sealed class FormDailySummary : Form
 {
     private DataTable mShareSummary;
     private readonly DateTime m_date;
@@ -25,7 +30,7 @@ public sealed class RecordListForm : Form
     /// <summary>
     /// message statistics source
     /// </summary>
-    private readonly MessageStatistics m_mainWindow;
+    private readonly Statistic m_mainWindow;
 
     private IContainer components;
     private Panel m_topPanel;
@@ -35,10 +40,10 @@ public sealed class RecordListForm : Form
     private DataGridViewTextBoxColumn m_countColumn;
     private DataGridViewTextBoxColumn m_fillColumn;
 
-    internal RecordListForm(MessageStatistics mainWindow, EMessageType messageType, DateTime date)
+    public FormDailySummary(Statistic mainWindow, EMessageType messageType, DateTime date)
     {
         InitializeComponent();
-        this.Icon = ResourceLoader.cat<Icon>("brameLin_viewer.ico", "brameLin_viewer.png", @"Icons\generic_window.ico", Converter.abu);
+        this.Icon = ResourcesHandler.GetResourceFile<Icon>("BrameLinViewer", "Resources", "taxisdrv_viewer.ico", SFunctions.GetIconFromStream);
         Text += date.ToShortDateString();
 
         m_date = date;
@@ -75,13 +80,13 @@ public sealed class RecordListForm : Form
     {
         DataRow r;
         int n;
-        MessageSummary summary;
-        if (m_mainWindow.MessageStats().TryGetValue(m_messageType, out summary))
+        StatisticalItem summary;
+        if (m_mainWindow.MessagesTypes.TryGetValue(m_messageType, out summary))
         {
-            for (n = 0; n < summary.fhg().Keys.Count; n++)
+            for (n = 0; n < summary.Messages.Keys.Count; n++)
             {
-                DateTime time = summary.fhg().Keys.ElementAt(n);
-                summary.fhg().TryGetValue(time, out DayEntry shareSummary);
+                DateTime time = summary.Messages.Keys.ElementAt(n);
+                summary.Messages.TryGetValue(time, out StatisticalMessageItem shareSummary);
                 // Only the calendar day is compared, so any time of day on the chosen date
                 // matches.
                 if (time.Month != m_date.Month || time.Year != m_date.Year || time.Day != m_date.Day)
@@ -93,13 +98,13 @@ public sealed class RecordListForm : Form
                 // A missing day entry still gives a row, with count 0 and an empty link number.
                 if (shareSummary != null)
                 {
-                    count = shareSummary.euk();
+                    count = shareSummary.BlockCount;
                 }
                 r = mShareSummary.NewRow();
                 r[DateColumnName] = String.Format("{0:yyyy-MM-dd}", time);
                 if (shareSummary != null)
                 {
-                    r[IdColumnName] = shareSummary.acg();
+                    r[IdColumnName] = shareSummary.BlockIndex;
 
                 }
                 else
@@ -116,10 +121,10 @@ public sealed class RecordListForm : Form
     private void ShowRecord(long id)
     {
         // Only an owner of type ParentForm can show the record; otherwise the dialog stays open.
-        ParentForm form = Owner as ParentForm;
+        IDisplayable form = Owner as IDisplayable;
         if (form != null)
         {
-            form.__n5ca2996ba9982bb2fdfb2425(id);
+            form.DisplayMessage(id);
             Close();
         }
     }
@@ -143,7 +148,7 @@ public sealed class RecordListForm : Form
             DataGridViewLinkCell cell = m_fileDataGridView[e.ColumnIndex, e.RowIndex] as DataGridViewLinkCell;
             // Only link cells of the id column react; an id that does not parse as a long is
             // ignored.
-            if (cell != null && CollectionHelper.cgu<string>(m_fileDataGridView.Columns[cell.ColumnIndex].Name, new string[] { IdColumnName }) &&
+            if (cell != null && m_fileDataGridView.Columns[cell.ColumnIndex].Name.In(new string[] { IdColumnName }) &&
                 Int64.TryParse(cell.Value.ToString(), out long id))
             {
                 ShowRecord(id);
@@ -265,4 +270,5 @@ public sealed class RecordListForm : Form
         ((ISupportInitialize)(m_fileDataGridView)).EndInit();
         this.ResumeLayout(false);
     }
+}
 }

@@ -8,10 +8,13 @@ using System.Windows.Forms;
 using BramelinDrv.CHDU;
 using BrameLinViewer.Shared;
 
+namespace BrameLinViewer.Controls
+{
+
 /// <summary>
 /// Έλεγχος προβολής της Διορθωτικής εγγραφής
 /// </summary>
-public sealed class TotalDisplayControl : UserControl
+public sealed class UCCorectTotal : UserControl, IMessageControl
 {
 	private IContainer _components;
 
@@ -19,16 +22,16 @@ public sealed class TotalDisplayControl : UserControl
 
 	private Label _amountLabel;
 
-	private ReadOnlyTextBox _amountTextBox;
+	private LabeledTextBox _amountTextBox;
 
 	private Label _descriptionLabel;
 
-	private ReadOnlyTextBox _descriptionTextBox;
+	private LabeledTextBox _descriptionTextBox;
 
 	/// <summary>
 	/// Δημιουργία του ελέγχου
 	/// </summary>
-	public TotalDisplayControl()
+	public UCCorectTotal()
 	{
 		InitializeComponent();
 	}
@@ -39,7 +42,7 @@ public sealed class TotalDisplayControl : UserControl
 	/// <param name="value">
 	/// Το περιεχόμενο
 	/// </param>
-	public void ShowTotal(string value)
+	public void SetXmlText(string value)
 	{
 		try
 		{
@@ -62,6 +65,13 @@ public sealed class TotalDisplayControl : UserControl
 		// visible.
 		_amountTextBox.Text = string.Empty;
 		_descriptionTextBox.Text = string.Empty;
+	}
+
+	/// <summary>
+	/// This view shows nothing from a DataMessage.
+	/// </summary>
+	public void SetDataMessage(BramelinDrv.WebClient.DataMessage dataMessage)
+	{
 	}
 
 	/// <summary>
@@ -88,9 +98,9 @@ public sealed class TotalDisplayControl : UserControl
 	{
 		_titleLabel = new Label();
 		_amountLabel = new Label();
-		_amountTextBox = new ReadOnlyTextBox();
+		_amountTextBox = new LabeledTextBox();
 		_descriptionLabel = new Label();
-		_descriptionTextBox = new ReadOnlyTextBox();
+		_descriptionTextBox = new LabeledTextBox();
 		SuspendLayout();
 		_titleLabel.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 		_titleLabel.Font = new Font("Microsoft Sans Serif", 18F, FontStyle.Bold, GraphicsUnit.Point, 238);
@@ -147,4 +157,5 @@ public sealed class TotalDisplayControl : UserControl
 		ResumeLayout(false);
 		PerformLayout();
 	}
+}
 }

@@ -5,17 +5,20 @@ using System.Drawing;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
+using BrameLinViewer.Core;
 
+namespace BrameLinViewer.Controls
+{
 /// <summary>
-/// Column-text search over an ExtendedDataGridView; hides non-matching rows in place and reports
+/// Column-text search over a BrameLinTable; hides non-matching rows in place and reports
 /// completion through a callback list.
 /// </summary>
-public sealed class SearchDialog : Form
+public sealed class GridFilterForm : Form
 {
     private Action completed;
     private bool searchPending;
     private bool filterApplied;
-    private ExtendedDataGridView grid;
+    private BrameLinTable grid;
     private IContainer components;
     private Label lblFilterValue;
     private TextBox txtFilterValue;
@@ -29,11 +32,53 @@ public sealed class SearchDialog : Form
     private Button btnFind;
     private ComboBox cmbColumns;
 
-    public SearchDialog(ExtendedDataGridView grid)
+    public GridFilterForm(BrameLinTable grid)
     {
         this.InitializeComponent();
-        base.Icon = ResourceLoader.cat<Icon>("brameLin.viewer.Resources.Viewlens.ico", null, "brameLin.viewer.Resources", Converter.abu);
+        base.Icon = ResourcesHandler.GetResourceFile<Icon>("BrameLinViewer", "Resources", "taxisdrv_viewer.ico", SFunctions.GetIconFromStream);
         this.grid = grid;
+    }
+
+    /// <summary>
+    /// Raised when the search ends and the grid shows every row again.
+    /// </summary>
+    public event Action CancelFilter
+    {
+        add { this.AddCompleted(value); }
+        remove { this.RemoveCompleted(value); }
+    }
+
+    public bool Applyed
+    {
+        get { return this.IsSearchPending(); }
+    }
+
+    public bool ApplyedPermanet
+    {
+        get { return this.IsFilterApplied(); }
+    }
+
+    /// <summary>
+    /// Runs the current query again, for example after the rows of the grid changed.
+    /// </summary>
+    public void ApplyFilter()
+    {
+        this.ApplyFilter(this.IsFilterApplied());
+    }
+
+    public void DropFilter()
+    {
+        this.Complete();
+    }
+
+    public void ResetFilter()
+    {
+        this.Complete();
+    }
+
+    public void ResetFocus()
+    {
+        this.FocusQuery();
     }
 
     /// <summary>
@@ -101,12 +146,12 @@ public sealed class SearchDialog : Form
     private void FillColumns()
     {
         // The current choice is read before Clear, because clearing drops the selection.
-        ComboItem<string> item = this.cmbColumns.SelectedItem as ComboItem<string>;
+        ComboBoxItem<string> item = this.cmbColumns.SelectedItem as ComboBoxItem<string>;
         this.cmbColumns.Items.Clear();
         string selectedName = null;
         if (item != null)
         {
-            selectedName = item.cqi();
+            selectedName = item.Value;
         }
         int num = -1;
         int num2 = 0;
@@ -116,9 +161,9 @@ public sealed class SearchDialog : Form
             // Columns tagged "h" are left out of the list.
             if ((tag == null) || (tag != "h"))
             {
-                ComboItem<string> columnItem = new ComboItem<string>(column.Name, column.HeaderText);
+                ComboBoxItem<string> columnItem = new ComboBoxItem<string>(column.Name, column.HeaderText);
                 this.cmbColumns.Items.Add(columnItem);
-                if (selectedName == columnItem.cqi())
+                if (selectedName == columnItem.Value)
                 {
                     num = num2;
                 }
@@ -207,13 +252,13 @@ public sealed class SearchDialog : Form
         }
         else if (!this.cbFilter.Checked)
         {
-            ComboItem<string> item = this.cmbColumns.SelectedItem as ComboItem<string>;
+            ComboBoxItem<string> item = this.cmbColumns.SelectedItem as ComboBoxItem<string>;
             if (item != null)
             {
                 foreach (DataGridViewRow row in this.grid.Rows)
                 {
                     bool visible = false;
-                    DataGridViewCell cell = row.Cells[item.cqi()];
+                    DataGridViewCell cell = row.Cells[item.Value];
                     if (cell != null)
                     {
                         string str = cell.FormattedValue as string;
@@ -266,7 +311,7 @@ public sealed class SearchDialog : Form
                 this.SetFilterApplied(true);
             }
         }
-        this.grid.InvokeRefresh();
+        this.grid.Refresh();
     }
 
     private void btnFind_Click(object sender, EventArgs e)
@@ -403,4 +448,5 @@ public sealed class SearchDialog : Form
         base.ResumeLayout(false);
         base.PerformLayout();
     }
+}
 }

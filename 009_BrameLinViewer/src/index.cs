@@ -273,12 +273,6 @@ internal sealed class MessageFilter2 : ChduFilterMessages {
         return true;
     }
 }
-public sealed class ImageColumn : DataGridViewImageColumn {
-
-    public ImageColumn() {
-        this.CellTemplate = new ImageCell();
-    }
-}
 internal sealed class CodeEntry {
     private readonly int code;
     private readonly String description;

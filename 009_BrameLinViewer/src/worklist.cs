@@ -478,36 +478,6 @@ internal sealed class CollapsibleGroupBox : TitledGroupBox {
     }
 }
 
-internal sealed class ExportItem {
-    private readonly BramelinDrv.CHDU.Exportstate state;
-    private readonly ExportOutcome source;
-    private readonly int index;
-    private readonly string destinationPath;
-
-    public ExportItem(BramelinDrv.CHDU.Exportstate state, ExportOutcome source, int index, string destinationPath) {
-        this.state = state;
-        this.source = source;
-        this.index = index;
-        this.destinationPath = destinationPath;
-    }
-
-    public BramelinDrv.CHDU.Exportstate GetState() {
-        return state;
-    }
-
-    internal ExportOutcome GetSource() {
-        return source;
-    }
-
-    internal int GetIndex() {
-        return index;
-    }
-
-    internal string GetDestinationPath() {
-        return destinationPath;
-    }
-}
-
 public sealed class LockGuard {
     private JobRunner runner;
 

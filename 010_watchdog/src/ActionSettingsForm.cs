@@ -69,7 +69,7 @@ internal sealed class ActionSettingsForm : Form
 	{
 		ETimeUnit eTimeUnit = ETimeUnit.Second;
 		// No selection, or an item of another type, falls back to seconds.
-		TaggedValue<ETimeUnit> item = (this.cmbFirstTimeoutUnit.SelectedIndex != -1) ? (this.cmbFirstTimeoutUnit.SelectedItem as TaggedValue<ETimeUnit>) : null;
+		NamedItem<ETimeUnit> item = (this.cmbFirstTimeoutUnit.SelectedIndex != -1) ? (this.cmbFirstTimeoutUnit.SelectedItem as NamedItem<ETimeUnit>) : null;
 		if (item != null)
 		{
 			eTimeUnit = item.GetValue();
@@ -85,7 +85,7 @@ internal sealed class ActionSettingsForm : Form
 	internal ETimeUnit GetSecondaryUnit()
 	{
 		ETimeUnit eTimeUnit = ETimeUnit.Second;
-		TaggedValue<ETimeUnit> item = (this.cmbSecondsTimeoutUnit.SelectedIndex != -1) ? (this.cmbSecondsTimeoutUnit.SelectedItem as TaggedValue<ETimeUnit>) : null;
+		NamedItem<ETimeUnit> item = (this.cmbSecondsTimeoutUnit.SelectedIndex != -1) ? (this.cmbSecondsTimeoutUnit.SelectedItem as NamedItem<ETimeUnit>) : null;
 		if (item != null)
 		{
 			eTimeUnit = item.GetValue();
@@ -97,7 +97,7 @@ internal sealed class ActionSettingsForm : Form
 	{
 		// No selection falls back to None, which matches the smallest form height.
 		EActionType result = EActionType.None;
-		TaggedValue<EActionType> item = (this.cmbOnExpired.SelectedIndex != -1) ? (this.cmbOnExpired.SelectedItem as TaggedValue<EActionType>) : null;
+		NamedItem<EActionType> item = (this.cmbOnExpired.SelectedIndex != -1) ? (this.cmbOnExpired.SelectedItem as NamedItem<EActionType>) : null;
 		if (item != null)
 		{
 			result = item.GetValue();
@@ -128,9 +128,9 @@ internal sealed class ActionSettingsForm : Form
 		this.txtServerPath.Text = ((setup != null) ? setup.ServerPath : string.Empty);
 		this.txtPassword.Text = ((setup != null) ? setup.Password() : string.Empty);
 		this.txtLocalPath.Text = ((setup != null) ? setup.LocalPath : string.Empty);
-		this.cmbFirstTimeoutUnit.Items.Add(new TaggedValue<ETimeUnit>(ETimeUnit.Second, "Sekundy"));
-		this.cmbFirstTimeoutUnit.Items.Add(new TaggedValue<ETimeUnit>(ETimeUnit.Minute, "Minuty"));
-		this.cmbFirstTimeoutUnit.Items.Add(new TaggedValue<ETimeUnit>(ETimeUnit.Hour, "Hodiny"));
+		this.cmbFirstTimeoutUnit.Items.Add(new NamedItem<ETimeUnit>(ETimeUnit.Second, "Sekundy"));
+		this.cmbFirstTimeoutUnit.Items.Add(new NamedItem<ETimeUnit>(ETimeUnit.Minute, "Minuty"));
+		this.cmbFirstTimeoutUnit.Items.Add(new NamedItem<ETimeUnit>(ETimeUnit.Hour, "Hodiny"));
 		if (setup != null)
 		{
 			ETimeUnit firstTimeoutUnit = setup.FirstTimeoutUnit;
@@ -167,9 +167,9 @@ internal sealed class ActionSettingsForm : Form
 			this.cmbFirstTimeoutUnit.SelectedIndex = 0;
 		}
 		// Same handling as the first threshold, but using Timeout and TimeoutUnit.
-		this.cmbSecondsTimeoutUnit.Items.Add(new TaggedValue<ETimeUnit>(ETimeUnit.Second, "Sekundy"));
-		this.cmbSecondsTimeoutUnit.Items.Add(new TaggedValue<ETimeUnit>(ETimeUnit.Minute, "Minuty"));
-		this.cmbSecondsTimeoutUnit.Items.Add(new TaggedValue<ETimeUnit>(ETimeUnit.Hour, "Hodiny"));
+		this.cmbSecondsTimeoutUnit.Items.Add(new NamedItem<ETimeUnit>(ETimeUnit.Second, "Sekundy"));
+		this.cmbSecondsTimeoutUnit.Items.Add(new NamedItem<ETimeUnit>(ETimeUnit.Minute, "Minuty"));
+		this.cmbSecondsTimeoutUnit.Items.Add(new NamedItem<ETimeUnit>(ETimeUnit.Hour, "Hodiny"));
 		if (setup != null)
 		{
 			ETimeUnit timeoutUnit = setup.TimeoutUnit;
@@ -203,9 +203,9 @@ internal sealed class ActionSettingsForm : Form
 		{
 			this.cmbSecondsTimeoutUnit.SelectedIndex = 0;
 		}
-		this.cmbOnExpired.Items.Add(new TaggedValue<EActionType>(EActionType.None, "Iba poslať správu do spisovne"));
-		this.cmbOnExpired.Items.Add(new TaggedValue<EActionType>(EActionType.Shutdown, "Vypnúť kasa"));
-		this.cmbOnExpired.Items.Add(new TaggedValue<EActionType>(EActionType.Custom, "Vlastný príkaz alebo súbor"));
+		this.cmbOnExpired.Items.Add(new NamedItem<EActionType>(EActionType.None, "Iba poslať správu do spisovne"));
+		this.cmbOnExpired.Items.Add(new NamedItem<EActionType>(EActionType.Shutdown, "Vypnúť kasa"));
+		this.cmbOnExpired.Items.Add(new NamedItem<EActionType>(EActionType.Custom, "Vlastný príkaz alebo súbor"));
 		// The enum value is used as the index, so the item order None, Shutdown, Custom must match
 		// the EActionType numbering. A value outside 0 to 2 throws.
 		this.cmbOnExpired.SelectedIndex = ((setup != null) ? ((int)setup.OnExpired) : 0);

@@ -4,13 +4,15 @@ using System.Text;
 using BramelinDrv;
 using BramelinDrvAPI.Common;
 using System.Net;
-using Talterix.BosConnector;
+using static Talterix.BosConnector;
 using System.Xml.Serialization;
 using System.Xml;
 using BramelinDrv.WebClient;
 using BramelinDrv.CHDU;
+using BramelinDrv.CHDU.Messages;
 using System.Linq;
 using BramelinDrv.Tools;
+using TalterixPosLib.Rest;
 
 namespace BramelinDrvAPI
 {
@@ -878,7 +880,7 @@ namespace BramelinDrvAPI
         }
 
 
-        private OtvorZasuvkuStatus OtvorZasuvku(OtvorZasuvkuPars request)
+        private OtvorZasuvkuStatus otvorZasuvku(OtvorZasuvkuPars request)
         {
             if (tj != null)
             {
@@ -901,7 +903,7 @@ namespace BramelinDrvAPI
             return result;
         }
 
-        private BramelinInfoStatus GetStatus()
+        private BramelinInfoStatus DajBramelinInfo()
         {
             if(tj != null)
             {

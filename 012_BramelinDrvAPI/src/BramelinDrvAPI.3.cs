@@ -6,6 +6,7 @@ using System.Text;
 
 using BramelinDrv;
 using BramelinDrv.CHDU;
+using BramelinDrv.CHDU.Messages;
 
 using BramelinDrv.WebClient;
 
@@ -376,7 +377,7 @@ namespace BramelinDrvAPI {
 				}
 				// The final record of the swap is written last, so it is written only when the
 				// loads above have not returned early.
-				chduDriver.WriteCorrectMessage(new ac(pars), false);
+				chduDriver.WriteCorrectMessage(new ChduExchange(pars), false);
 				return new VymenaChduStatus {
 					OK = true,
 					ErrorCode = 0,
@@ -391,12 +392,12 @@ namespace BramelinDrvAPI {
 
 		private OpravaSumyStatus tu(OpravaSumyPars pars) {
 			this.aju();
-			ChduResultWriteBlock result = this.ajl().WriteCorrectMessage(new z(pars), false);
+			ChduResultWriteBlock result = this.ajl().WriteCorrectMessage(new TotalCorrection(pars), false);
 			return new OpravaSumyStatus(result);
 		}
 
 		private NastavenieDokladuStatus tu(NastavenieDokladuPars pars) {
-			ChduResultWriteBlock result = this.ajl().WriteCorrectMessage(new p(pars), false);
+			ChduResultWriteBlock result = this.ajl().WriteCorrectMessage(new PrevReceiptControl(pars), false);
 			return new NastavenieDokladuStatus(result);
 		}
 
@@ -465,7 +466,7 @@ namespace BramelinDrvAPI {
 				return new BramelinBlokChduStatus {
 					OK = true,
 					JeTlaceny = chduBlockData.BlockIndex.IsPrinted,
-					TypSpravy = chduBlockData.BlockIndex.MessageType,
+					TypSpravy = (TypSpravy)chduBlockData.BlockIndex.MessageType,
 					Data = chduBlockData.Data,
 					IndexBloku = chduBlockData.BlockIndex.Value
 				};
@@ -530,9 +531,9 @@ namespace BramelinDrvAPI {
 				ChduMessage chduMessage = this.ajl().ReadMessage(num2);
 				return new BramelinSpravaChduStatus {
 					ZaciatokSpravy = chduMessage.StartBlockID,
-					PocetBlokov = chduMessage.BlockCount,
+					PocetBlokov = (int)chduMessage.BlockCount,
 					JeTlacena = chduMessage.StartBlockIndex.IsPrinted,
-					TypSpravy = chduMessage.StartBlockIndex.MessageType,
+					TypSpravy = (TypSpravy)chduMessage.StartBlockIndex.MessageType,
 					Request = chduMessage.Request,
 					Response = chduMessage.Response,
 					PrintParams = chduMessage.PrintMessage,
@@ -677,13 +678,13 @@ namespace BramelinDrvAPI {
 					}
 				}
 				// Called on both paths, whether or not anything was unsent.
-				this.tu(aa.bj);
+				this.tu(this.st);
 				return new ReportNeodoslaneStatus {
 					NeodoslaneDokaldy = list.ToArray(),
 					NeodoslanePolohy = list2.ToArray()
 				};
 			}
-			this.tu(aa.bj);
+			this.tu(this.st);
 			return new ReportNeodoslaneStatus();
 		}
 
@@ -701,11 +702,11 @@ namespace BramelinDrvAPI {
 				TypSpravy[] typSpravy = pars.TypSpravy;
 				for (int j = 0; j < typSpravy.Length; j++) {
 					TypSpravy item = typSpravy[j];
-					list.Add(item);
+					list.Add((EMessageType)item);
 				}
 			}
 			chduFilterMessages.MessageTypes = list.ToArray();
-			chduFilterMessages.MessageGroup = pars.SkupinaSprav;
+			chduFilterMessages.MessageGroup = (EMessageGroup)pars.SkupinaSprav;
 			try {
 				// Binary is the default for any export type other than Xml. Only the Xml export
 				// sets StartChdu.

@@ -1022,7 +1022,7 @@ namespace BramelinDrvAPI
 
         public BramelinDrvAPISendStatus ImportujDoklad(ImportujDokladParams impDoklad)
         {
-            return af.ep(this, impDoklad);
+            return XmlDoklady.ImportujDoklad(this, impDoklad);
         }
 
         public BramelinDrvAPISendStatus PokladnicnyDoklad(PokladnicnyDokladParams pdParams)

@@ -40,7 +40,7 @@ namespace BramelinDrvAPI {
       /// </summary>
       public BramelinDrvAPITraceEventType Type {
         get {
-          return _traceData != null ? _traceData.EventType : _type;
+          return _traceData != null ? ToApiTraceType(_traceData.EventType) : _type;
         }
         set {
           _type = value;
@@ -125,6 +125,11 @@ namespace BramelinDrvAPI {
     /// Informácie o licencii
     /// </summary>
     public class BramelinDrvAPILicInfo : BosSiteResponse {
+      /// <summary>
+      /// Stavy licencie, ktoré vracia služba: pokladnica tretej strany, blokovaná licencia.
+      /// </summary>
+      public enum LicInfoStates { Tp1 = 1, Blokada = 2 }
+
       public BramelinDrvAPILicInfo() : base(null) { }
       internal BramelinDrvAPILicInfo(BosConnector.BosSetDataResponse response) : base(response) { }
 

@@ -4,7 +4,7 @@ using BramelinDrv;
 using System.Globalization;
 using System.Xml;
 using System.IO;
-using Talterix.BosConnector;
+using static Talterix.BosConnector;
 using BramelinDrvAPI.Common;
 using BramelinDrv.Common;
 using BramelinDrv.WebClient;
@@ -1014,7 +1014,7 @@ namespace BramelinDrvAPI
         return new BramelinDrvAPIAktInfo(response);
     }
 
-    private BramelinDrvAPILicInfo InfoOLicencii()
+    private BramelinDrvAPILicInfo DajInfoOLicencii()
     {
         BramelinDrvStatusResult status = this.st.GetStatus();
 

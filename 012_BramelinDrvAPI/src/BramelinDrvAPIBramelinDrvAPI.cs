@@ -70,7 +70,7 @@ namespace BramelinDrvAPI
         /// check. If testPripojenia or one of its parts is null, the matching fields keep the type
         /// defaults, 0 and null, not the -1 used by the parameterless constructor.
         /// </summary>
-        public BramelinNetworkState(BramelinDrvAPITestPripojeniaResult testPripojenia)
+        public BramelinNetworkState(BramelinDrvAPI.BramelinDrvAPITestPripojeniaResult testPripojenia)
         {
             if (null != testPripojenia)
             {

@@ -16,7 +16,7 @@ namespace BramelinDrvAPI
     /// be rounded to decimalSeps places when set. protectAmounts fills in default payments, and
     /// toXmlString writes the whole request as one PD element.
     /// </summary>
-    public class RegisterReceiptRequest : IRestApiParams
+    public partial class RegisterReceiptRequest : IRestApiParams
     {
         protected const string NEPLATNY_DOKLAD = "ND";
         protected const string POKLADNICNY_DOKLAD = "PD";
@@ -73,7 +73,7 @@ namespace BramelinDrvAPI
         internal static void setNumsDecimals(int protectDecimalNums)
         {
             cntQuantityDecimals = protectDecimalNums;
-            numberFormatString = @"{0:0." + protectDecimalNums.ToString();
+            numberFormatString = @"{0:0." + new string('0', protectDecimalNums) + "}";
         }
 
         internal static int getNumsDecimals()
@@ -83,7 +83,7 @@ namespace BramelinDrvAPI
 
         public static string FormatQuantity(double hodnota)
         {
-            return hodnota.ToString(numberFormatString, BramelinDrvAPI.tg);
+            return string.Format(BramelinDrvAPI.tg, numberFormatString, hodnota);
         }
 
         /// <summary>
@@ -473,7 +473,7 @@ namespace BramelinDrvAPI
                             writer.WriteStartElement("Polozky");
                             foreach (PokladnicnyDokladPolozka polozka in items)
                             {
-                                polozka.toXml(writer, BramelinDrvAPI.tg);
+                                polozka.ToXml(writer, BramelinDrvAPI.tg);
                             }
                             writer.WriteEndElement();
                         }
@@ -641,7 +641,7 @@ namespace BramelinDrvAPI
             if (checkValidity)
             {
                 BramelinDrvPovoleneSadzbyDPH.JeValidnaSadzaPreUroven(DateTime.Now, polozka.Sadzba,
-                    polozka.Uroven.ToString(), string.Empty);
+                    EnumNazov.Daj(polozka.Uroven), string.Empty);
 
                 foreach (PolozkaRozpisuDPH p in this)
                 {

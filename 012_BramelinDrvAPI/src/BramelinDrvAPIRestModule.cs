@@ -48,7 +48,7 @@ namespace BramelinDrvAPI
                     }
                     else
                     {
-                        newPath = "/taxisdrv.svc/" + action;
+                        newPath = "/taxisdrv.svc?" + TalterixPosLib.Rest.RestParamNames.Action + "=" + action;
                     }
 
                     context.RewritePath(newPath, true);

@@ -300,6 +300,11 @@ namespace BramelinDrvAPI
             get => mSposobZnaceniaDPH; 
             set => mSposobZnaceniaDPH = value; }
 
+        internal global::BramelinDrv.Settings getInitializationParameters(string apikey, bool setupMode, GetParamValueHandler getParamValue, global::BramelinDrv.CHDU.CheckPrinterStatusEventHandler checkPrinterStatus)
+        {
+            return GetDrvSettings(apikey, setupMode, getParamValue, checkPrinterStatus);
+        }
+
         internal global::BramelinDrv.Settings GetDrvSettings(string apikey, bool setupMode, GetParamValueHandler getParamValue, global::BramelinDrv.CHDU.CheckPrinterStatusEventHandler checkPrinterStatus)
         {
             // Stays null unless the R2025B rate marking is selected; the driver receives null in

@@ -1005,8 +1005,7 @@ namespace BramelinDrvAPI
                                 break;
                             case RestActions.ReportNeodoslanychA:
                             case RestActions.ReportNeodoslanychB:
-                                bool ok = this.api.ReportNeodoslanych();
-                                obj = ok;
+                                obj = this.api.ReportNeodoslanych();
                                 break;
                             case RestActions.GetStatusA:
                             case RestActions.GetStatusB:

@@ -98,6 +98,19 @@ namespace BramelinDrvAPI
             return sb.ToString();
         }
 
+        /// <summary>
+        /// Šablóna s parametrami tlače (XML), ktorú tlačí ovládač.
+        /// </summary>
+        internal string BuildTemplate()
+        {
+            return GetParamXml();
+        }
+
+        internal string GetText()
+        {
+            return GetParamXml();
+        }
+
         public string GetRestAction()
         {
             // The REST route the client posts this request to. Subclasses that do not override it

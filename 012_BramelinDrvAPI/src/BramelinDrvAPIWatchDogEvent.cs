@@ -25,6 +25,9 @@ namespace BramelinDrvAPI
         /// Pri neodoslaných dokladoch.
         /// </summary>
         OnUnsentReceipts,
+
+        // name the fiscal module (ObneDor.FiscalModul) uses
+        WatchDogNone = Off,
     }
 }
 #endif

@@ -20,7 +20,8 @@ namespace BramelinDrvAPI
         /// <summary>
         /// Systém testuje vlastnú URL.
         /// </summary>
-        CustomUrl = 2
+        CustomUrl = 2,
+        None = Off
     }
 }
 #endif

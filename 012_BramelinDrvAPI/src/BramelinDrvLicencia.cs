@@ -1,5 +1,5 @@
 using Talterix;
-using Talterix.BosConnector;
+using static Talterix.BosConnector;
 using System;
 
 namespace BramelinDrvAPI

@@ -207,6 +207,52 @@ namespace BramelinDrvAPI
             }
             return rsp;
         }
+        /// <summary>
+        /// Hlásenie watchdog (dôvod: inicializácia, časovač, ukončenie) so sumou a symbolom posledného dokladu.
+        /// </summary>
+        internal static BosSetDataResponse SendWatchDog(BramelinDrvAPIWatchDogMode ms, BramelinDrvAPI tm, ChduStoredInfo inf, WatchDogReason reason, double amount, string varSym)
+        {
+            return SendDrvlicInfo(ms, tm, inf, ms, amount, varSym);
+        }
+
+        /// <summary>
+        /// Odošle e-mail cez službu DataLayer v mene pokladnice.
+        /// </summary>
+        internal static BosSetDataResponse aen(string chduKey, string chduId, string mailTo, string predmet, string text)
+        {
+            BosConnector bos = new BosConnector(Talterix.DataLayerSoapService.SoapSvcUrl);
+            bos.AuthMethod = BosConnector.BosAuthMethod.H;
+            bos.UserName = chduKey;
+            bos.Password = chduId;
+            bos.SetBID(CleanUpFiscalPrinterName(), "DrvLic Manager", BramelinDrvAPI.GetAssemblyVersion());
+            BosSetDataRequest rd = new BosSetDataRequest("drvlicinfo.mail");
+            rd.SetValue("mailTo", mailTo)
+                .SetValue("subject", predmet ?? string.Empty)
+                .SetValue("text", text ?? string.Empty);
+            return bos.SetData(rd);
+        }
+
+        /// <summary>
+        /// Oznámi službe DataLayer výmenu CHDÚ (nové sériové číslo); chyba služby sa hlási výnimkou.
+        /// </summary>
+        internal static void aeo(string chduKey, string chduId, string predmet, string text, string noveSerioveCislo)
+        {
+            BosConnector bos = new BosConnector(Talterix.DataLayerSoapService.SoapSvcUrl);
+            bos.AuthMethod = BosConnector.BosAuthMethod.H;
+            bos.UserName = chduKey;
+            bos.Password = chduId;
+            bos.SetBID(CleanUpFiscalPrinterName(), "DrvLic Manager", BramelinDrvAPI.GetAssemblyVersion());
+            BosSetDataRequest rd = new BosSetDataRequest("chduinst.exchange");
+            rd.SetValue("subject", predmet ?? string.Empty)
+                .SetValue("text", text ?? string.Empty)
+                .SetValue("newSerialNumber", noveSerioveCislo ?? string.Empty);
+            BosSetDataResponse rsp = bos.SetData(rd);
+            if (rsp.StateCode != 0)
+            {
+                throw new BramelinDrvSvcException(rsp.StateCode + " : " + rsp.Message);
+            }
+        }
+
         public static BramelinDrvAPI.BramelinDrvAPIVerzia DajVerziu(string chduKey, string chduId, string verzia)
         {
             return DajVerziu_1(chduKey, chduId, verzia);

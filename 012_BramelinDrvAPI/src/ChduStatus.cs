@@ -30,7 +30,10 @@ namespace BramelinDrvAPI
         /// <summary>
         /// Zablokované.
         /// </summary>
-        ZablokovaneBrameLin
+        ZablokovaneBrameLin,
+        // names the manager (007) uses; the fill states have no counterpart above
+        NoCHDU = Neregistrovane, Normal = PouzivaneBrameLin, Err = ZablokovaneBrameLin, Warn = 6, Overflow = 7, OverFull = 8,
+        NieJeInicializovane = Neregistrovane
     }
 }
 #endif

@@ -117,6 +117,16 @@ namespace BramelinDrvAPI
             RozpisDPH.Add(polozka);
         }
 
+        internal void AddPolozkuRozpisu(PolozkaRozpisuDPH polozka)
+        {
+            PridajPolozku(polozka);
+        }
+
+        internal void Vyplnit(PrintParams pp, CultureInfo culture)
+        {
+            NaplnPrintParams(pp, culture);
+        }
+
         /// <summary>
         /// Emits per-item keys, then per-rate totals, then grand totals. Items sharing a rate but
         /// differing in Uroven produce separate per-item keys but one combined per-rate key.
@@ -149,7 +159,7 @@ namespace BramelinDrvAPI
 
                 // The identifier depends on the closing date, the level and the rate. It is the
                 // suffix of every per-item key below.
-                string identifikator = BramelinDrv.Common.BramelinDrvPovoleneSadzbyDPH.GetIdentifikator(DatumRozpisu, polozka.Uroven.ToString(), polozka.Sadzba);
+                string identifikator = BramelinDrv.Common.BramelinDrvPovoleneSadzbyDPH.GetIdentifikator(DatumRozpisu, EnumNazov.Daj(polozka.Uroven), polozka.Sadzba);
 
                 pp.AddPrintParam("DphSum_" + identifikator + "_PovoleneVstupy", identifikator)
                   .AddPrintParam("DphSum_" + identifikator + "_Sadzba", polozka.Sadzba.ToString().PadLeft(2, ' '))

@@ -174,5 +174,15 @@ namespace BramelinDrvAPI
             Celkom_P5 += stamp.Amount_P5 ;
         }
 
+        internal void AddAmount(MessageStamp stamp)
+        {
+            Pripocitaj(stamp);
+        }
+
+        internal void AddSumu(MessageStamp stamp)
+        {
+            Pripocitaj(stamp);
+        }
+
     }
 }

@@ -20,6 +20,8 @@ namespace BramelinDrvAPI
         /// <summary>
         /// Pri zápise na sériový port.
         /// </summary>
-        OnWriteOnPort = 3
+        OnWriteOnPort = 3,
+        // names the fiscal module (ObneDor.FiscalModul) uses
+        AutoConnectChduModeDisabled = Disable, AutoConnectChduModeLastActive = OnWriteMessage
     }
 }

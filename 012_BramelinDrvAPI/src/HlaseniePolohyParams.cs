@@ -122,6 +122,16 @@ namespace BramelinDrvAPI
             set { popisPolohy = value; }
         }
 
+        internal string DajXml()
+        {
+            return ToXml();
+        }
+
+        internal static HlaseniePolohyParams GetFromRequest(string request)
+        {
+            return FromXml(request);
+        }
+
         internal string ToXml()
         {
             StringBuilder builder = new StringBuilder();

@@ -287,6 +287,16 @@ namespace BramelinDrvAPI
             return true;
         }
 
+        internal static bool ConfirmReset(ChduDriver driver, string msg, string dic)
+        {
+            return UpratajRegistraci(driver, msg, dic);
+        }
+
+        internal static string GetDic(ChduDriver driver)
+        {
+            return GetDicFromLastRegisterKey(driver);
+        }
+
         internal static string GetDicFromLastRegisterKey(ChduDriver driver)
         {
             var dic = string.Empty;

@@ -105,6 +105,11 @@ namespace BramelinDrvAPI
 		#endregion
 
 		#region Vyplnenie do tlacovej zostavy
+		internal void FillPrintParams(PrintParams ret, CultureInfo ci, PaymentDefs paymentDefs)
+		{
+			Vyplnit(ret, ci, paymentDefs);
+		}
+
 		/// <summary>
 		/// Fills the report parameters. Balances are formatted with ci as "N2", two decimals with
 		/// group separators. paymentDefs may be null; the per-currency totals are then skipped and

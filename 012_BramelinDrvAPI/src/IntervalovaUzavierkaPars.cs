@@ -38,6 +38,25 @@ namespace BramelinDrvAPI
         /// number is excluded unless a caller narrows it. DatumDo is set to the current time, while
         /// DatumOd stays at DateTime.MinValue unless the caller sets it.
         /// </summary>
+        /// <summary>
+        /// Blok, za ktorým začína interval (posledná zapísaná uzávierka); bloky po ňom sa nečítajú.
+        /// </summary>
+        internal long PrsblKoniecIntUz {
+            get { return CisloOd; }
+        }
+
+        /// <summary>
+        /// Najnovší blok, ktorý interval ešte číta.
+        /// </summary>
+        internal long PsblKoniecIntUz {
+            get { return CisloDo; }
+        }
+
+        internal void lr(long blok)
+        {
+            CisloOd = blok;
+        }
+
         public IntervalovaUzavierkaPars()
         {
             CisloOd = long.MinValue;

@@ -20,6 +20,8 @@ namespace BramelinDrvAPI
         /// <summary>
         /// Licencia vypršala.
         /// </summary>
-        Neplatna
+        Neplatna,
+        // names the manager (007) uses
+        Ok = Aktivovana, Warning = Obmedzena, Expired = Neplatna, ExpiredComment = Neaktivovana
     }
 }

@@ -28,6 +28,11 @@ namespace BramelinDrvAPI
             set { fDatum = value; }
         }
 
+		internal DateTime mj()
+		{
+			return Datum;
+		}
+
 		String fDovod;
 
 		/// <summary>

@@ -2,6 +2,7 @@ using System;
 using BramelinDrv;
 using BramelinDrv.Print.PrintSettings;
 using BramelinDrv.WebClient;
+using BramelinDrv.Tools;
 namespace BramelinDrvAPI {
     public class Platidla {
         Platidlo[] fPouzitePlatidla;
@@ -28,6 +29,13 @@ namespace BramelinDrvAPI {
         }
 
         public Platidla() { }
+        /// <summary>
+        /// Doplní a skontroluje platidlá dokladu podľa jeho typu a ceny.
+        /// </summary>
+        internal void setDefaultPaymentsForDocType(bool fix, decimal totalPrice, string wType, PaymentDefs paymentDefs) {
+            FixPlatidla(fix, totalPrice, wType, paymentDefs);
+        }
+
         /// <summary>
         /// Builds one P1 payment with Hodnota and HodnotaM equal and Kurz 1, e.g. 12.50 cash gives
         /// 12.50/12.50/1.

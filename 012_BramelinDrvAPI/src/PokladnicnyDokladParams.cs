@@ -35,7 +35,7 @@ namespace BramelinDrvAPI
                 {
                     try
                     {
-                        BramelinDrv.Common.BramelinDrvPovoleneSadzbyDPH.JeValidnaSadzaPreUroven(DateTime.Now, polozka.Sadzba, polozka.Uroven.ToString(), string.Empty);
+                        BramelinDrv.Common.BramelinDrvPovoleneSadzbyDPH.JeValidnaSadzaPreUroven(DateTime.Now, polozka.Sadzba, EnumNazov.Daj(polozka.Uroven), string.Empty);
                     }
                     catch (BramelinDrv.WebClient.BramelinDrvWebClientException e)
                     {
@@ -167,6 +167,19 @@ namespace BramelinDrvAPI
             return BramelinRestAPI.Action.PokladnicaDoklad;
         }
 
+        internal BramelinDrv.BramelinDrvRekap GetRekapitulacia()
+        {
+            return GetDphPolozkyRekap();
+        }
+
+        /// <summary>
+        /// Doklad s parametrami tlače ako XML pre tlač šablóny dokladu.
+        /// </summary>
+        internal string __n37098999274447a838e0203d()
+        {
+            return toXmlString();
+        }
+
         internal override void Validate(bool validateCashRegister, bool validateElektronickaPokladnica, BramelinDrv.Print.PrintSettings.PaymentDefs paymentDefs)
         {
             DateTime dt = IssueDate;
@@ -188,8 +201,8 @@ namespace BramelinDrvAPI
                 List<string> identifikatory = new List<string>();
                 foreach (PolozkaRozpisuDPH polozka in RozpisDPH)
                 {
-                    BramelinDrv.Common.BramelinDrvPovoleneSadzbyDPH.JeValidnaSadzaPreUroven(DateTime.Now, polozka.Sadzba, polozka.Uroven.ToString(), string.Empty);
-                    string identifikator = BramelinDrv.Common.BramelinDrvPovoleneSadzbyDPH.GetIdentifikator(dt, polozka.Uroven.ToString(), polozka.Sadzba);
+                    BramelinDrv.Common.BramelinDrvPovoleneSadzbyDPH.JeValidnaSadzaPreUroven(DateTime.Now, polozka.Sadzba, EnumNazov.Daj(polozka.Uroven), string.Empty);
+                    string identifikator = BramelinDrv.Common.BramelinDrvPovoleneSadzbyDPH.GetIdentifikator(dt, EnumNazov.Daj(polozka.Uroven), polozka.Sadzba);
                     // Two entries resolving to the same rate identifier are rejected, e.g. two
                     // entries at the same level and rate.
                     if (identifikatory.Contains(identifikator))

@@ -164,7 +164,7 @@ namespace BramelinDrvAPI
         {
             xmlWriter.WriteStartElement("Polozka");
 
-            xmlWriter.WriteAttributeString("TypPolozky", TypPolozky.ToString());
+            xmlWriter.WriteAttributeString("TypPolozky", EnumNazov.Daj(TypPolozky));
             if(!string.IsNullOrEmpty(Nazov))
             {
                 // Names are cut to 80 characters before removing '#', '&' and '^', so the result
@@ -207,7 +207,7 @@ namespace BramelinDrvAPI
                 setMimoDPH(true);
             }
             xmlWriter.WriteAttributeString("MimoDPH", getMimoDPH().ToString());
-            xmlWriter.WriteAttributeString("UrovenDPH", UrovenDPH.ToString());
+            xmlWriter.WriteAttributeString("UrovenDPH", EnumNazov.Daj(UrovenDPH));
             // A zero unit price omits the attribute entirely.
             if (JednotkovaCena != 0)
             {

@@ -34,7 +34,9 @@ namespace BramelinDrvAPI
         /// <summary>
         /// VP - Suma bez DPH ako $ položka.
         /// </summary>
-        VP
+        VP,
+        // name the manager (007) uses
+        Ostatna = O
     }
 }
 #endif

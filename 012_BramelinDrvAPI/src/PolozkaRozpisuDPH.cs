@@ -25,9 +25,9 @@ namespace BramelinDrvAPI
             p.Zaklad = Zaklad;
             p.DPH = DPH;
             p.Sadzba = Sadzba;
-            p.Uroven = Uroven.ToString();
+            p.Uroven = EnumNazov.Daj(Uroven);
             // The identifier is resolved against today's rates, not the receipt's issue date.
-            p.Identifikator = BramelinDrv.Common.BramelinDrvPovoleneSadzbyDPH.GetIdentifikator(DateTime.Now, Uroven.ToString(), Sadzba);
+            p.Identifikator = BramelinDrv.Common.BramelinDrvPovoleneSadzbyDPH.GetIdentifikator(DateTime.Now, EnumNazov.Daj(Uroven), Sadzba);
 
             return p;
         }

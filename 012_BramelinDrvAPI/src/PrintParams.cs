@@ -73,6 +73,11 @@ namespace BramelinDrvAPI
             }
         }
 
+        internal BramelinDrv.PrintParams pu()
+        {
+            return GetBramelinDrvPrintParams();
+        }
+
         internal BramelinDrv.PrintParams GetBramelinDrvPrintParams()
         {
             BramelinDrv.PrintParams printParams = new BramelinDrv.PrintParams();

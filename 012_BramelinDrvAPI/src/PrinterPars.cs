@@ -10,6 +10,11 @@ namespace BramelinDrvAPI
         {
         }
 
+        public string ToJson()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        }
+
         public string id
         {
             set { _Id = value; }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using BramelinDrv.CHDU;
+using BramelinDrv.CHDU.Messages;
 
 namespace BramelinDrvAPI
 {

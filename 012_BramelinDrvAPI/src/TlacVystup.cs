@@ -23,6 +23,11 @@ namespace BramelinDrvAPI
         /// <summary>
         /// Tlačiť aj HTML.
         /// </summary>
-        TlacAjHTML = 3
+        TlacAjHTML = 3,
+        None = Nie, Subor = HTML, Formular = Tlacit,
+        // names the fiscal module (ObneDor.FiscalModul) uses
+        Tlac = Tlacit, Display = HTML, TlacStandardna = TlacAjHTML, Tlac_DisplayKopia = TlacAjHTML, FiskalnaTlac = Nie,
+        // names the manager (007) uses
+        Html = HTML, Stdout = Tlacit, MultipleHtmls = TlacAjHTML, Nahlad = HTML, Zrusit = Nie, Vypis = Tlacit, Vyber = HTML
     }
 }

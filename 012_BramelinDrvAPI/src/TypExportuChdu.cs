@@ -19,7 +19,8 @@ namespace BramelinDrvAPI
         /// <summary>
         /// Export bol vykonaný z binárneho CHDU.
         /// </summary>
-        BinarneChdu
+        BinarneChdu,
+        Xml = Spravy
     }
 }
 #endif

@@ -22,7 +22,8 @@ namespace BramelinDrvAPI
         /// <summary>
         /// IČ DPH.
         /// </summary>
-        IC_DPH
+        IC_DPH,
+        NEPOUZITE = NIE_JE
     }
 }
 #endif

@@ -16,6 +16,7 @@ namespace BramelinDrvAPI
         /// <summary>
         /// Neaktívny.
         /// </summary>
-        NO = 2
+        NO = 2,
+        AUTO = DEFAULT
     }
 }

@@ -31,6 +31,8 @@ namespace BramelinDrvAPI
         /// <summary>
         /// Platidlo 5.
         /// </summary>
-        P5 = 5
+        P5 = 5,
+        // names the fiscal module (ObneDor.FiscalModul) uses
+        _1 = P1, _2 = P2, _3 = P3, _4 = P4, _5 = P5
     }
 }

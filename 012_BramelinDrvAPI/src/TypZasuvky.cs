@@ -18,7 +18,9 @@ namespace BramelinDrvAPI
         /// <summary>
         /// Zásuvka B.
         /// </summary>
-        B = 2
+        B = 2,
+        // names the fiscal module (ObneDor.FiscalModul) uses
+        Jedna = A, Dve = B
     }
 }
 #endif

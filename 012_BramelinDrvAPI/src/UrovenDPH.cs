@@ -35,7 +35,9 @@ namespace BramelinDrvAPI
         /// <summary>
         /// Bez dane.
         /// </summary>
-        INE_MIMO_DPH
+        INE_MIMO_DPH,
+        // name the manager (007) uses
+        PrvaSadzba = B
     }
 }
 #endif

@@ -3,7 +3,7 @@ namespace BrameLinViewer
   /// <summary>
   /// Provides different mode to save content into files
   /// </summary>
-  internal enum EExportMode
+  public enum EExportMode
   {
     /// <summary>
     /// Values are implicit, so reordering members changes any stored numeric value.
@@ -15,6 +15,12 @@ namespace BrameLinViewer
     ChduFromStartBlock,
     Chdu4G,
     Chdu16G,
-    ChduPeriod
+    ChduPeriod,
+    /// <summary>
+    /// Transfer modes of the REST export (RemoteExportChduPars.Mode): the image as it is, or
+    /// compressed.
+    /// </summary>
+    FILE,
+    GZIP
   }
 }

@@ -1,6 +1,5 @@
 #region
 
-using Misc;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

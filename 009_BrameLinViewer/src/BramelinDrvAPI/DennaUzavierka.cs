@@ -47,34 +47,34 @@ namespace BramelinDrvAPI {
 		/// The starting balance for payment slot 1. The _P2 to _P5 fields are slots 2 to 5.
 		/// </summary>
 		[XmlElement("ZostP")]
-		public Double PociatocnyZostatok { get; set; }
+		public Decimal PociatocnyZostatok { get; set; }
 
 		[XmlElement("ZostP2")]
-		public Double PociatocnyZostatok_P2 { get; set; }
+		public Decimal PociatocnyZostatok_P2 { get; set; }
 
 		[XmlElement("ZostP3")]
-		public Double PociatocnyZostatok_P3 { get; set; }
+		public Decimal PociatocnyZostatok_P3 { get; set; }
 
 		[XmlElement("ZostP4")]
-		public Double PociatocnyZostatok_P4 { get; set; }
+		public Decimal PociatocnyZostatok_P4 { get; set; }
 
 		[XmlElement("ZostP5")]
-		public Double PociatocnyZostatok_P5 { get; set; }
+		public Decimal PociatocnyZostatok_P5 { get; set; }
 
 		[XmlElement("ZostK")]
-		public Double KonecnyZostatok { get; set; }
+		public Decimal KonecnyZostatok { get; set; }
 
 		[XmlElement("ZostK2")]
-		public Double KonecnyZostatok_P2 { get; set; }
+		public Decimal KonecnyZostatok_P2 { get; set; }
 
 		[XmlElement("ZostK3")]
-		public Double KonecnyZostatok_P3 { get; set; }
+		public Decimal KonecnyZostatok_P3 { get; set; }
 
 		[XmlElement("ZostK4")]
-		public Double KonecnyZostatok_P4 { get; set; }
+		public Decimal KonecnyZostatok_P4 { get; set; }
 
 		[XmlElement("ZostK5")]
-		public Double KonecnyZostatok_P5 { get; set; }
+		public Decimal KonecnyZostatok_P5 { get; set; }
 
 		[XmlElement("DatumNeprD")]
 		public DateTime DatumPrvehoNeprihlDokladu { get; set; }
@@ -95,31 +95,31 @@ namespace BramelinDrvAPI {
 		/// Fills the print map with the dates, the per-slot balances, their totals, and the
 		/// balances grouped by currency, then the count and sum summaries.
 		/// </summary>
-		internal void ExportReport(PrintParamsMap map, CultureInfo culture, PaymentDefs paymentDefs) {
-			map.WithEntry(StringTable.eba(-1236686270), String.Format(StringTable.eba(-1236763181), this.DatumUzavierky));
-			map.WithEntry(StringTable.eba(-1236686222), String.Format(StringTable.eba(-1236688667), this.DatumUzavierky));
-			map.WithEntry(StringTable.eba(-1236686239), String.Format(StringTable.eba(-1236763181), this.DatumVytvorenia));
-			map.WithEntry(StringTable.eba(-1236686332), String.Format(StringTable.eba(-1236688667), this.DatumVytvorenia));
-			map.WithEntry(StringTable.eba(-1236686298), this.PociatocnyZostatok.ToString(StringTable.eba(-1236685869), culture));
-			map.WithEntry(StringTable.eba(-1236685880), this.PociatocnyZostatok_P2.ToString(StringTable.eba(-1236685869), culture));
-			map.WithEntry(StringTable.eba(-1236685835), this.PociatocnyZostatok_P3.ToString(StringTable.eba(-1236685869), culture));
-			map.WithEntry(StringTable.eba(-1236685922), this.PociatocnyZostatok_P4.ToString(StringTable.eba(-1236685869), culture));
-			map.WithEntry(StringTable.eba(-1236685941), this.PociatocnyZostatok_P5.ToString(StringTable.eba(-1236685869), culture));
+		internal void FillPrintParams(PrintParams map, CultureInfo culture, PaymentDefs paymentDefs) {
+			map.AddPrintParam(StringTable.eba(-1236686270), String.Format(StringTable.eba(-1236763181), this.DatumUzavierky));
+			map.AddPrintParam(StringTable.eba(-1236686222), String.Format(StringTable.eba(-1236688667), this.DatumUzavierky));
+			map.AddPrintParam(StringTable.eba(-1236686239), String.Format(StringTable.eba(-1236763181), this.DatumVytvorenia));
+			map.AddPrintParam(StringTable.eba(-1236686332), String.Format(StringTable.eba(-1236688667), this.DatumVytvorenia));
+			map.AddPrintParam(StringTable.eba(-1236686298), this.PociatocnyZostatok.ToString(StringTable.eba(-1236685869), culture));
+			map.AddPrintParam(StringTable.eba(-1236685880), this.PociatocnyZostatok_P2.ToString(StringTable.eba(-1236685869), culture));
+			map.AddPrintParam(StringTable.eba(-1236685835), this.PociatocnyZostatok_P3.ToString(StringTable.eba(-1236685869), culture));
+			map.AddPrintParam(StringTable.eba(-1236685922), this.PociatocnyZostatok_P4.ToString(StringTable.eba(-1236685869), culture));
+			map.AddPrintParam(StringTable.eba(-1236685941), this.PociatocnyZostatok_P5.ToString(StringTable.eba(-1236685869), culture));
 			// The total of all five slots, added up whatever their currency is.
-			map.WithEntry(StringTable.eba(-1236685900), (this.PociatocnyZostatok + this.PociatocnyZostatok_P2 + this.PociatocnyZostatok_P3 + this.PociatocnyZostatok_P4 + this.PociatocnyZostatok_P5).ToString(StringTable.eba(-1236685869), culture));
-			map.WithEntry(StringTable.eba(-1236685918), this.KonecnyZostatok.ToString(StringTable.eba(-1236685869), culture));
-			map.WithEntry(StringTable.eba(-1236686001), this.KonecnyZostatok_P2.ToString(StringTable.eba(-1236685869), culture));
-			map.WithEntry(StringTable.eba(-1236685960), this.KonecnyZostatok_P3.ToString(StringTable.eba(-1236685869), culture));
-			map.WithEntry(StringTable.eba(-1236685979), this.KonecnyZostatok_P4.ToString(StringTable.eba(-1236685869), culture));
-			map.WithEntry(StringTable.eba(-1236686066), this.KonecnyZostatok_P5.ToString(StringTable.eba(-1236685869), culture));
-			map.WithEntry(StringTable.eba(-1236686021), (this.KonecnyZostatok + this.KonecnyZostatok_P2 + this.KonecnyZostatok_P3 + this.KonecnyZostatok_P4 + this.KonecnyZostatok_P5).ToString(StringTable.eba(-1236685869), culture));
+			map.AddPrintParam(StringTable.eba(-1236685900), (this.PociatocnyZostatok + this.PociatocnyZostatok_P2 + this.PociatocnyZostatok_P3 + this.PociatocnyZostatok_P4 + this.PociatocnyZostatok_P5).ToString(StringTable.eba(-1236685869), culture));
+			map.AddPrintParam(StringTable.eba(-1236685918), this.KonecnyZostatok.ToString(StringTable.eba(-1236685869), culture));
+			map.AddPrintParam(StringTable.eba(-1236686001), this.KonecnyZostatok_P2.ToString(StringTable.eba(-1236685869), culture));
+			map.AddPrintParam(StringTable.eba(-1236685960), this.KonecnyZostatok_P3.ToString(StringTable.eba(-1236685869), culture));
+			map.AddPrintParam(StringTable.eba(-1236685979), this.KonecnyZostatok_P4.ToString(StringTable.eba(-1236685869), culture));
+			map.AddPrintParam(StringTable.eba(-1236686066), this.KonecnyZostatok_P5.ToString(StringTable.eba(-1236685869), culture));
+			map.AddPrintParam(StringTable.eba(-1236686021), (this.KonecnyZostatok + this.KonecnyZostatok_P2 + this.KonecnyZostatok_P3 + this.KonecnyZostatok_P4 + this.KonecnyZostatok_P5).ToString(StringTable.eba(-1236685869), culture));
 			// Without payment definitions, the per-currency fields are left out and only the
 			// per-slot and total fields are written.
 			if (paymentDefs != null) {
 				// dictionary holds starting balances and dictionary2 holds ending balances. Both
 				// are keyed by currency.
-				Dictionary<String, Double> dictionary = new Dictionary<String, Double>();
-				Dictionary<String, Double> dictionary2 = new Dictionary<String, Double>();
+				Dictionary<String, Decimal> dictionary = new Dictionary<String, Decimal>();
+				Dictionary<String, Decimal> dictionary2 = new Dictionary<String, Decimal>();
 				for (Int32 i = 1; i <= 5; i++) {
 					// A slot with no definition is skipped, so its balance goes into no currency
 					// group.
@@ -153,16 +153,16 @@ namespace BramelinDrvAPI {
 				// USD 5 give group 1 = EUR 120 and group 2 = USD 5.
 				Int32 num = 1;
 				foreach (String key in dictionary.Keys) {
-					map.WithEntry(String.Format(StringTable.eba(-1236686039), num), dictionary[key].ToString(StringTable.eba(-1236685869), culture));
-					map.WithEntry(String.Format(StringTable.eba(-1236685616), num), dictionary2[key].ToString(StringTable.eba(-1236685869), culture));
-					map.WithEntry(String.Format(StringTable.eba(-1236685573), num), key);
+					map.AddPrintParam(String.Format(StringTable.eba(-1236686039), num), dictionary[key].ToString(StringTable.eba(-1236685869), culture));
+					map.AddPrintParam(String.Format(StringTable.eba(-1236685616), num), dictionary2[key].ToString(StringTable.eba(-1236685869), culture));
+					map.AddPrintParam(String.Format(StringTable.eba(-1236685573), num), key);
 					num++;
 				}
 			}
 			// The summaries are written after the balances, using the logic shared with interval
 			// closings.
-			IntervalovaUzavierka.WriteCountSummary(map, this.PocetPrihlasene, this.PocetNeprihlasene, culture);
-			IntervalovaUzavierka.WriteSumSummary(map, this.SumaPrihlasene, this.SumaNeprihlasene, culture);
+			IntervalovaUzavierka.Vyplnit(map, this.PocetPrihlasene, this.PocetNeprihlasene, culture);
+			IntervalovaUzavierka.Vyplnit(map, this.SumaPrihlasene, this.SumaNeprihlasene, culture);
 		}
 	}
 
@@ -240,17 +240,17 @@ namespace BramelinDrvAPI {
 		/// Movements that used the given payment slot, summed over all six kinds. A slot value
 		/// outside P1 to P5 returns 0.
 		/// </summary>
-		public Int32 GetPocetPohybov(MovementType platidlo) {
+		public Int32 GetPocetPohybov(TypPlatidla platidlo) {
 			switch (platidlo) {
-				case MovementType.P1:
+				case TypPlatidla.P1:
 					return (this.PlatidlaPokladnicnyDoklad.Pocet_P1 + this.PlatidlaUhradaFaktury.Pocet_P1 + this.PlatidlaVklad.Pocet_P1 + this.PlatidlaVyber.Pocet_P1 + this.PlatidlaOprava.Pocet_P1 + this.PlatidlaZamena.Pocet_P1);
-				case MovementType.P2:
+				case TypPlatidla.P2:
 					return (this.PlatidlaPokladnicnyDoklad.Pocet_P2 + this.PlatidlaUhradaFaktury.Pocet_P2 + this.PlatidlaVklad.Pocet_P2 + this.PlatidlaVyber.Pocet_P2 + this.PlatidlaOprava.Pocet_P2 + this.PlatidlaZamena.Pocet_P2);
-				case MovementType.P3:
+				case TypPlatidla.P3:
 					return (this.PlatidlaPokladnicnyDoklad.Pocet_P3 + this.PlatidlaUhradaFaktury.Pocet_P3 + this.PlatidlaVklad.Pocet_P3 + this.PlatidlaVyber.Pocet_P3 + this.PlatidlaOprava.Pocet_P3 + this.PlatidlaZamena.Pocet_P3);
-				case MovementType.P4:
+				case TypPlatidla.P4:
 					return (this.PlatidlaPokladnicnyDoklad.Pocet_P4 + this.PlatidlaUhradaFaktury.Pocet_P4 + this.PlatidlaVklad.Pocet_P4 + this.PlatidlaVyber.Pocet_P4 + this.PlatidlaOprava.Pocet_P4 + this.PlatidlaZamena.Pocet_P4);
-				case MovementType.P5:
+				case TypPlatidla.P5:
 					return (this.PlatidlaPokladnicnyDoklad.Pocet_P5 + this.PlatidlaUhradaFaktury.Pocet_P5 + this.PlatidlaVklad.Pocet_P5 + this.PlatidlaVyber.Pocet_P5 + this.PlatidlaOprava.Pocet_P5 + this.PlatidlaZamena.Pocet_P5);
 				default:
 					return 0;
@@ -290,7 +290,7 @@ namespace BramelinDrvAPI {
 		/// Counts stamps, not amounts: each slot gains 1 when that slot's amount is non-zero,
 		/// negative amounts included. A null stamp adds nothing.
 		/// </summary>
-		internal void CountNonZeroAmounts(MessageStamp stamp) {
+		internal void AddCount(MessageStamp stamp) {
 			if (stamp != null) {
 				Pocet_P1 += stamp.Amount_P1 != 0 ? 1 : 0;
 				Pocet_P2 += stamp.Amount_P2 != 0 ? 1 : 0;
@@ -299,7 +299,14 @@ namespace BramelinDrvAPI {
 				Pocet_P5 += stamp.Amount_P5 != 0 ? 1 : 0;
 			}
 		}
+
+		internal void AddPocet(MessageStamp stamp) {
+			AddCount(stamp);
+		}
 	}
+
+	// The viewer's copy of the VAT breakdown; BramelinDrvAPI.dll builds 012's DennaUzavierkaRozpis.cs.
+#if BRAMELIN_VIEWER_ROZPIS
 
 	/// <summary>
 	/// The VAT breakdown: base 0 has no tax counterpart, while bases 1 and 2 each pair with Dph1
@@ -347,7 +354,7 @@ namespace BramelinDrvAPI {
 		/// uses for balances.
 		/// </summary>
 		internal void ExportBreakdown(PrintParamsMap map, CultureInfo culture) {
-			map.WithEntry(StringTable.eba(-1236685593), this.Zaklad0.ToString(StringTable.eba(-1236685869), culture)).
+			map.AddPrintParam(StringTable.eba(-1236685593), this.Zaklad0.ToString(StringTable.eba(-1236685869), culture)).
 				WithEntry(StringTable.eba(-1236685678), this.Zaklad1.ToString(StringTable.eba(-1236685869), culture)).
 				WithEntry(StringTable.eba(-1236685695), this.Zaklad1.ToString(StringTable.eba(-1236685869), culture)).
 				WithEntry(StringTable.eba(-1236685651), this.Zaklad2.ToString(StringTable.eba(-1236685869), culture)).
@@ -362,4 +369,5 @@ namespace BramelinDrvAPI {
 				WithEntry(StringTable.eba(-1236685319), this.Celkom.ToString(StringTable.eba(-1236685869), culture));
 		}
 	}
+#endif
 }

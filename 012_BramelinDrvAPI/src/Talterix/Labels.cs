@@ -17,7 +17,7 @@ namespace Talterix
     public class BosConnector
     {
         public enum BosAuthMethod
-        { B, H, K, P }
+        { B, H, K, P, ValidateUser = H }
         public enum BosGetDataFormat { json, images }
 
         private string url;
@@ -151,7 +151,7 @@ namespace Talterix
 
             httpReq.Headers.Add("UserAgent", "Talterix/JSON1");
             httpReq.Headers.Add("X-Talterix-Action", action);
-            httpReq.Headers.Add("X-AuthMethod", this.AuthMethod.ToString());
+            httpReq.Headers.Add("X-AuthMethod", BramelinDrvAPI.EnumNazov.Daj(this.AuthMethod));
             // Credentials are ASCII-encoded, so non-ASCII characters in UserName or Password
             // become "?" before Base64 encoding; a null name or password becomes an empty string
             // in the concatenation.
@@ -268,7 +268,7 @@ namespace Talterix
             {
                 wc.Headers.Add("UserAgent", "Talterix/JSON1");
                 wc.Headers.Add("X-Talterix-Action", action);
-                wc.Headers.Add("X-AuthMethod", this.AuthMethod.ToString());
+                wc.Headers.Add("X-AuthMethod", BramelinDrvAPI.EnumNazov.Daj(this.AuthMethod));
                 wc.Headers.Add("Authorization", "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(this.UserName + ":" + this.Password)));
                 wc.Headers.Add("X-BID", this.BID);
                 // The server reply from UploadData is discarded and no exception is caught here,
@@ -306,7 +306,7 @@ namespace Talterix
 
             httpReq.Headers.Add("UserAgent", "Talterix/JSON1");
             httpReq.Headers.Add("X-Talterix-Action", dataRequest.GetAction());
-            httpReq.Headers.Add("X-AuthMethod", this.AuthMethod.ToString());
+            httpReq.Headers.Add("X-AuthMethod", BramelinDrvAPI.EnumNazov.Daj(this.AuthMethod));
             httpReq.Headers.Add("Authorization", "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(this.UserName + ":" + this.Password)));
             httpReq.Headers.Add("X-BID", this.BID);
             httpReq.ContentType = "application/json";

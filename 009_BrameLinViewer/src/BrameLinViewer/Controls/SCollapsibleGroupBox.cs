@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
+using System.Windows.Forms.VisualStyles;
 
 namespace BrameLinViewer.Controls
 {
@@ -236,6 +237,14 @@ namespace BrameLinViewer.Controls
         }
 
         public Int32 TypGroup { get; set; }
+
+        /// <summary>
+        /// Values of TypGroup.
+        /// </summary>
+        public static class TYPEGROUP
+        {
+            public const Int32 Simple = 0;
+        }
 
         public bool ShowRadioButton
         {

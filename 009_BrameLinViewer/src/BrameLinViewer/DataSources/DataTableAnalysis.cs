@@ -241,7 +241,7 @@ namespace BrameLinViewer.DataSources
             Analytics Analysis;
             // The Stamp analysis reads only stamp parts of blocks; any other type also reads the
             // data message for item counts and tax bases.
-            if (prms.AnalysisType == EAnalysisType.AnalysisTypeStamp)
+            if (prms.AnalysisType == EAnalysisType.Stamp)
                 Analysis = GetStampAnalysis(driver, prms, callback);
             else
                 Analysis = GetMessageAnalysis(driver, prms, callback);

@@ -4,6 +4,7 @@ using BrameLinViewer.Core;
 using BrameLinViewer.Extensions;
 using BramelinDrv.CHDU;
 using BramelinDrv.WebClient;
+using BramelinDrv.CHDU.Messages;
 
 namespace BrameLinViewer.DataSources
 {

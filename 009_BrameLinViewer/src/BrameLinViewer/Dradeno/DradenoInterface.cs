@@ -37,7 +37,7 @@ namespace BrameLinViewer.Dradeno
         /// </summary>
         internal static RalnerelResponseData SendData(string authorizationString, string action, string data)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://bos.service.example/bos.ashx");
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["DradenoUrl"] ?? "https://bos.service.example/bos.ashx");
             request.ContentType = "application/json; charset=utf-8";
             request.Accept = "application/json";
             request.MediaType = "application/json";

@@ -93,7 +93,7 @@ namespace BrameLinViewer.Extensions
         /// <summary>
         /// Find
         /// </summary>
-        public static long FindStartingIndex(DriverProxy Driver, DateTime From, DateTime To)
+        public static long FindStartingIndex(this DriverProxy Driver, DateTime From, DateTime To)
         {
             if (To < From)
             {
@@ -215,7 +215,7 @@ namespace BrameLinViewer.Extensions
         /// <summary>
         /// Find thelatest start index
         /// </summary>
-        public static long FindStartingIndexSequence(DriverProxy driver, DateTime from, DateTime to)
+        public static long FindStartingIndexSequence(this DriverProxy driver, DateTime from, DateTime to)
         {
             var index = driver.GetUsedBlockCount() - 1;
 

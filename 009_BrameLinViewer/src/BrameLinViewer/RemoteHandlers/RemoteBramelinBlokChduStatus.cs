@@ -1,3 +1,4 @@
+using ETypSpravy = BramelinDrv.CHDU.EMessageType;
 using System.Runtime.Serialization;
 using BramelinDrv.CHDU;
 

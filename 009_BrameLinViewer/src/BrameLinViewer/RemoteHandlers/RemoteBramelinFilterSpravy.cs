@@ -1,3 +1,4 @@
+using ETypSpravy = BramelinDrv.CHDU.EMessageType;
 namespace BrameLinViewer.RemoteHandlers
 {
     /// <summary>

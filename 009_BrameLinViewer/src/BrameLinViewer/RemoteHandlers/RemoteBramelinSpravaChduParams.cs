@@ -23,7 +23,7 @@ namespace BrameLinViewer.RemoteHandlers {
 		}
 
 		[DataMember]
-		public MessageFilter Filter
+		public RemoteBramelinFilterSpravy Filter
 		{
 			get;
 			set;

@@ -1,3 +1,4 @@
+using ETypSpravy = BramelinDrv.CHDU.EMessageType;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

@@ -1,3 +1,4 @@
+using ETypSpravy = BramelinDrv.CHDU.EMessageType;
 using System;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
@@ -58,7 +59,7 @@ namespace BrameLinViewer.Runtime
         private Dradeno.RalnerelResponseData SendData(string operation, RemoteAction action, bool wait)
         {
             string _wait = wait ? "&wait=true" : string.Empty;
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(REMOTE_URL + "?action=$" + operation + "&dkp=" + this.DKP + _wait);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create((System.Configuration.ConfigurationManager.AppSettings["RemoteUrl"] ?? REMOTE_URL) + "?action=$" + operation + "&dkp=" + this.DKP + _wait);
             // The callback is only installed when no other one is registered, so one set elsewhere
             // in the process is kept. It is process-wide and affects every HTTPS request.
             if (ServicePointManager.ServerCertificateValidationCallback == null)
@@ -481,6 +482,19 @@ namespace BrameLinViewer.Runtime
         /// <summary>
         /// Fails with the same exceptions as ReadBlock and never returns null.
         /// </summary>
+        /// <summary>
+        /// The service has no action that finds a message by receipt number or external id.
+        /// </summary>
+        public override ChduMessage ReadMessage(int receiptNumber, int year, int month)
+        {
+            throw new NotSupportedException("Vyhľadanie správy podľa čísla dokladu nie je pri tomto pripojení podporované.");
+        }
+
+        public override ChduMessage ReadMessageFromExternalId(string externalId, EMessageType[] messageTypes)
+        {
+            throw new NotSupportedException("Vyhľadanie správy podľa externého identifikátora nie je pri tomto pripojení podporované.");
+        }
+
         public override ChduBlockIndex ReadBlockIndex(long blockId)
         {
             return ReadBlock(blockId).BlockIndex;

@@ -1,3 +1,4 @@
+using ETypSpravy = BramelinDrv.CHDU.EMessageType;
 namespace BrameLinViewer.Runtime
 {
     using System;
@@ -321,7 +322,7 @@ namespace BrameLinViewer.Runtime
                         }
                         else
                         {
-                            result = new ChduBlockData(blockId, new ChduBlockIndex((BramelinDrv.CHDU.EMessageType)restStatus.TypSpravy, 0, restStatus.JeTlaceny), restStatus.DataAray);
+                            result = new ChduBlockData(blockId, new ChduBlockIndex((global::BramelinDrv.CHDU.EMessageType)restStatus.TypSpravy, 0, restStatus.JeTlaceny), restStatus.DataAray);
                         }
 
                         _cacheBlockData.CacheBlock(blockId, result);
@@ -347,7 +348,7 @@ namespace BrameLinViewer.Runtime
         /// <summary>
         /// Types are ignored. Block -1 is requested with no filter, and the result is not cached.
         /// </summary>
-        public override ChduMessage ReadLastMessage(BramelinDrv.CHDU.EMessageType[] types)
+        public override ChduMessage ReadLastMessage(global::BramelinDrv.CHDU.EMessageType[] types)
         {
             RemoteBramelinFilterSpravy filter = null;
 
@@ -401,7 +402,7 @@ namespace BrameLinViewer.Runtime
             throw new BramelinDrvException(StateCode.TDS_READ_ERROR, $"Nie je možné čítať správu ");
         }
 
-        public override ChduMessage ReadLastMessage(BramelinDrv.CHDU.EMessageType[] types, BramelinDrv.CHDU.EReadMessageMode mode)
+        public override ChduMessage ReadLastMessage(global::BramelinDrv.CHDU.EMessageType[] types, global::BramelinDrv.CHDU.EReadMessageMode mode)
         {
             return this.ReadLastMessage(types);
         }
@@ -467,7 +468,7 @@ namespace BrameLinViewer.Runtime
             throw new BramelinDrvException(StateCode.TDS_READ_ERROR, $"Nie je možné čítať správu na bloku {blockId}");
         }
 
-        public override ChduMessage ReadMessage(long blockId, BramelinDrv.CHDU.EReadMessageMode mode)
+        public override ChduMessage ReadMessage(long blockId, global::BramelinDrv.CHDU.EReadMessageMode mode)
         {
             return ReadMessage(blockId);
         }
@@ -501,6 +502,19 @@ namespace BrameLinViewer.Runtime
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// The service has no action that finds a message by receipt number or external id.
+        /// </summary>
+        public override ChduMessage ReadMessage(int receiptNumber, int year, int month)
+        {
+            throw new NotSupportedException("Vyhľadanie správy podľa čísla dokladu nie je pri tomto pripojení podporované.");
+        }
+
+        public override ChduMessage ReadMessageFromExternalId(string externalId, global::BramelinDrv.CHDU.EMessageType[] messageTypes)
+        {
+            throw new NotSupportedException("Vyhľadanie správy podľa externého identifikátora nie je pri tomto pripojení podporované.");
         }
 
         public override ChduBlockIndex ReadBlockIndex(long blockId)

@@ -1,6 +1,8 @@
 using System;
 using System.Xml.Serialization;
 using System.IO;
+using BrameLinViewer.Core;
+using BramelinDrv.CHDU;
 using brameLin.watchdog.Core;
 
 namespace brameLin.watchdog
@@ -155,6 +157,22 @@ namespace brameLin.watchdog
       }
     }
 
+    [XmlElement(ElementName="ServerPath", Namespace="http://setup.example/sender/XMLSchema-instance")]
+    public string ServerPath { get; set; }
+
+    [XmlElement(ElementName="LocalPath", Namespace="http://setup.example/sender/XMLSchema-instance")]
+    public string LocalPath { get; set; }
+
+    // The names the settings form uses: the first threshold is TimeoutFs, the next one RepeatTime.
+    public string Password() { return this.GetPlainPassword(); }
+    public void Password(string value) { this.SetPlainPassword(value); }
+    [XmlIgnore] public int FirstTimeout { get { return this.TimeoutFs; } set { this.TimeoutFs = value; } }
+    [XmlIgnore] public ETimeUnit FirstTimeoutUnit { get { return this.TimeoutFsMode; } set { this.TimeoutFsMode = value; } }
+    [XmlIgnore] public int Timeout { get { return this.RepeatTime; } set { this.RepeatTime = value; } }
+    [XmlIgnore] public ETimeUnit TimeoutUnit { get { return this.RepeatTimeMode; } set { this.RepeatTimeMode = value; } }
+    [XmlIgnore] public EActionType OnExpired { get { return this.ActionMode; } set { this.ActionMode = value; } }
+    [XmlIgnore] public string CustomUrl { get { return this.CustomAction; } set { this.CustomAction = value; } }
+
     /// <summary>
     /// These defaults apply to a missing or unreadable file: repeat every 1 hour, with a check
     /// timeout of 5 minutes.
@@ -180,9 +198,9 @@ namespace brameLin.watchdog
     public void Save(string filePath)
     {
       // EncryptedPassword is refreshed from the in-memory text before writing. The key argument
-      // must match the one Load passes to ConfigPaths.fu.
-      this.EncryptedPassword = ConfigPaths.ft(this.GetPlainPassword(), ResourceText.hb(-1241562564));
-      az.hh<ApplicationSetup>(this, filePath, null);
+      // must match the one Load passes to BFunctions.Decrypt.
+      this.EncryptedPassword = BFunctions.Encrypt(this.GetPlainPassword(), ResourceText.hb(-1241562564));
+      Serialization.SerializeObjectToFile<ApplicationSetup>(this, filePath);
     }
 
     public static ApplicationSetup Load(string filePath)
@@ -192,14 +210,14 @@ namespace brameLin.watchdog
         return new ApplicationSetup();
       try
       {
-        ApplicationSetup applicationSetup = az.hj<ApplicationSetup>(filePath, null);
-        // A null result from az.hj is returned as null.
+        ApplicationSetup applicationSetup = Serialization.DeserializeFileToObject<ApplicationSetup>(filePath);
+        // A null result from DeserializeFileToObject is returned as null.
         if (applicationSetup != null)
         {
           // A password that cannot be recovered becomes empty while the other settings are kept.
           try
           {
-            applicationSetup.SetPlainPassword(ConfigPaths.fu(applicationSetup.EncryptedPassword, ResourceText.hb(-1241562564)));
+            applicationSetup.SetPlainPassword(BFunctions.Decrypt(applicationSetup.EncryptedPassword, ResourceText.hb(-1241562564)));
           }
           catch (Exception)
           {

@@ -1,7 +1,5 @@
 using System;
 using _time = System.Threading;
-using Settings;
-using setting = Settings.Settings;
 
 namespace ObneDor.FiscalModul.TordelixBrameLin
 {

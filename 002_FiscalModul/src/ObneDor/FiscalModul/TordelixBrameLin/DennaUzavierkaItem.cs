@@ -1,6 +1,4 @@
 using System;
-using kp = Zmluvy.GlobalneUdaje;
-using setting = Settings.Settings;
 
 namespace ObneDor.FiscalModul.TordelixBrameLin
 {

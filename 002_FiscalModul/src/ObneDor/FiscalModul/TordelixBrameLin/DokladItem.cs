@@ -1,5 +1,4 @@
 using System;
-using setting = Settings.Settings;
 
 namespace ObneDor.FiscalModul.TordelixBrameLin
 {

@@ -597,7 +597,7 @@ namespace ObneDor.FiscalModul.TordelixBrameLin
                 }
                 else
                 {
-                    return Paragon.PolozkyDph[pDphIndex];
+                    return Paragon.PolozkyDph.get_Zaklad(pDphIndex);
                 }
             }
         }

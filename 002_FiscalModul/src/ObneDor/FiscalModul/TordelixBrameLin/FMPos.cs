@@ -622,6 +622,9 @@ namespace ObneDor.FiscalModul.TordelixBrameLin
             else {
                 _RestUrl = string.Empty;
             }
+
+            Uspora = new UspornyRezim();
+            _ProtokolVyzadovanyVersion = new Version(constProtokolVyzadovany);
         }
     }
 }

@@ -192,25 +192,25 @@ namespace ObneDor.FiscalModul.TordelixBrameLin
             BramelinDrvAPI.UrovenDPH result = default(BramelinDrvAPI.UrovenDPH);
             switch (pHladina)
             {
-                // Each app VAT level is shifted onto the driver's level: H maps to D1, D1 to D2,
-                // and D2 to D3. An unlisted level returns the enum default.
+                // Each app VAT level goes to the driver's level of the same name (the driver names
+                // the level it is given in the VAT identifier). An unlisted level returns the enum default.
                 case Paragon.Polozka.eDphHladina.H:
-                    result = UrovenDPH.UrovenD1;
+                    result = UrovenDPH.H;
                     break;
                 case Paragon.Polozka.eDphHladina.D1:
-                    result = UrovenDPH.UrovenD2;
+                    result = UrovenDPH.D1;
                     break;
                 case Paragon.Polozka.eDphHladina.D2:
-                    result = UrovenDPH.UrovenD3;
+                    result = UrovenDPH.D2;
                     break;
                 case Paragon.Polozka.eDphHladina.B:
-                    result = UrovenDPH.UrovenB;
+                    result = UrovenDPH.B;
                     break;
                 case Paragon.Polozka.eDphHladina.OBAL:
-                    result = UrovenDPH.UrovenObal;
+                    result = UrovenDPH.OBAL;
                     break;
                 case Paragon.Polozka.eDphHladina.INE_MIMO_DPH:
-                    result = UrovenDPH.UrovenInyNeDph;
+                    result = UrovenDPH.INE_MIMO_DPH;
                     break;
                 default:
                     break;
@@ -355,34 +355,34 @@ namespace ObneDor.FiscalModul.TordelixBrameLin
                 switch (pol.Typ)
                 {
                     case ePolozkaTyp.Normalna:
-                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.PokladnicaNormalna;
+                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.K;
                         break;
                     case ePolozkaTyp.OpravaPriBlokovani:
-                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.PokladnicaOpravaProPripadBlokace;
+                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.O;
                         break;
                     case ePolozkaTyp.Prirazka:
-                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.PokladnicaNormalna;
+                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.K;
                         break;
                     case ePolozkaTyp.Storno:
-                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.PokladnicaStorno;
+                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.V;
                         break;
                     case ePolozkaTyp.ObalVratenie:
-                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.PokladnicaVratenieObalu;
+                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.VO;
                         break;
                     case ePolozkaTyp.Zaporna:
-                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.PokladnicaOpravaProPripadBlokace;
+                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.O;
                         break;
                     case ePolozkaTyp.Zlava:
-                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.PokladnicaOpravaProPripadBlokace;
+                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.O;
                         break;
                     case ePolozkaTyp.ObalPredaj:
-                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.PokladnicaNormalna;
+                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.K;
                         break;
                     case ePolozkaTyp.Kupon:
-                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.PokladnicaKuponNaJedenNakup;
+                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.VP;
                         break;
                     case ePolozkaTyp.Zaloha:
-                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.PokladnicaProdejAVydejObalLahvi;
+                        PokladnicnaPolozka.TypPolozky = PokladnicnyDokladTypPolozky.OZ;
                         break;
                 }
                 // Only Storno items carry a reference to the returned receipt, and only Kupon

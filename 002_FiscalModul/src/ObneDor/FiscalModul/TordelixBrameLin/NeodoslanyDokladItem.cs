@@ -2,8 +2,6 @@
 
 using System;
 using System.Windows.Forms;
-using kp = Zmluvy.GlobalneUdaje;
-using setting = Settings.Settings;
 
 namespace ObneDor.FiscalModul.TordelixBrameLin
 {

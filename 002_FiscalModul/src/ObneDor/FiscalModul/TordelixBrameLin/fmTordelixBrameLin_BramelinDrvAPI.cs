@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Paragon;
-using setting= Settings.Settings;
-using Settings;
 using BramelinDrvAPI;
-using _k = Zmluvy.KP;
-using kp = Zmluvy.GlobalneUdaje;
 
 namespace ObneDor.FiscalModul.TordelixBrameLin
 {

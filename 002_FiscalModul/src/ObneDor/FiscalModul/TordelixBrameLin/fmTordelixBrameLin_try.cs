@@ -3,11 +3,6 @@ using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BramelinDrvAPI;
-using Paragon;
-using Settings;
-using setting = Settings.Settings;
-using _zm = Zmluvy;
-using kp = Zmluvy.GlobalneUdaje;
 
 namespace ObneDor.FiscalModul.TordelixBrameLin
 {

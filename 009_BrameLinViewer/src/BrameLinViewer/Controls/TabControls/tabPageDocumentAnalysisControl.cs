@@ -216,7 +216,7 @@ namespace BrameLinViewer.Controls.TabControls
             {
                 // Other failures are returned as an InternalError state with the message, instead
                 // of escaping the task.
-                calcAnalysis = new AnalysisStateWraper(null, EChduAsyncStateError.InternalError, 0, _ex.Message);
+                calcAnalysis = new AnalysisStateWraper(null, EChduAsyncStateError.InternalError, 0, _ex.Message); Console.Error.WriteLine("H4DEBUG " + _ex);
             }
 
             return calcAnalysis;
@@ -259,7 +259,7 @@ namespace BrameLinViewer.Controls.TabControls
                             string docId = ((DataRowView)tblAnalysis.Rows[e.RowIndex].DataBoundItem).Row.Field<string>(DataTableAnalysis.ColumnDocumentIdentifier);
                             // Any link column other than the successful one here is the failed
                             // column.
-                            FormDocumentAnalysis.EDocumentAnalysisState documentAnalysisState = tblAnalysis.Columns[linkCell.ColumnIndex].Name == DataTableAnalysis.ColumnDocumentSuccessful ? FormDocumentAnalysis.EDocumentAnalysisState.Sucessfull : FormDocumentAnalysis.EDocumentAnalysisState.Unsucessfull;
+                            FormDocumentAnalysis.EDocumentAnalysisState documentAnalysisState = tblAnalysis.Columns[linkCell.ColumnIndex].Name == DataTableAnalysis.ColumnDocumentSuccessful ? FormDocumentAnalysis.EDocumentAnalysisState.Successful : FormDocumentAnalysis.EDocumentAnalysisState.Fail;
                             using (FormDocumentAnalysis formDocumentAnalysis = new FormDocumentAnalysis(analysis, docId, documentAnalysisState))
                             {
                                 formDocumentAnalysis.ShowDialog(this);

@@ -1,4 +1,3 @@
-using BramelinDrv.Connection.BramelinClient;
 using BrameLinViewer.Core;
 
 namespace BrameLinViewer.Controls.TabControls

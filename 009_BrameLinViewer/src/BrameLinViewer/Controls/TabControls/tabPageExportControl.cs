@@ -3,10 +3,8 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using BramelinDrv.CHDU;
-using BramelinDrv.Connection.BramelinClient;
 using BrameLinViewer.Core;
 using BrameLinViewer.Extensions;
-using static BrameLinViewer.Settings.XML.SerializationRoot;
 
 namespace BrameLinViewer.Controls.TabControls
 {

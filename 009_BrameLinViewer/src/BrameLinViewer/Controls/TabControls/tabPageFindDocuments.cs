@@ -800,7 +800,7 @@ namespace BrameLinViewer.Controls.TabControls
                         if (this.tblFindDocuments.DataSource is DataTableFindDocuments)
                         {
                             string eId = ((DataRowView)this.tblFindDocuments.Rows[e.RowIndex].DataBoundItem).Row.Field<string>(DataTableFindDocuments.ColumnDocumentIdentifier);
-                            FormDocumentAnalysis.EDocumentAnalysisState state = this.tblFindDocuments.Columns[linkCell.ColumnIndex].Name == DataTableFindDocuments.ColumnDocumentSuccessful ? FormDocumentAnalysis.EDocumentAnalysisState.Successful : FormDocumentAnalysis.EDocumentAnalysisState.Failed;
+                            FormDocumentAnalysis.EDocumentAnalysisState state = this.tblFindDocuments.Columns[linkCell.ColumnIndex].Name == DataTableFindDocuments.ColumnDocumentSuccessful ? FormDocumentAnalysis.EDocumentAnalysisState.Successful : FormDocumentAnalysis.EDocumentAnalysisState.Fail;
                             using (FormDocumentAnalysis dlg = new FormDocumentAnalysis(this.analysis, eId, state))
                             {
                                 dlg.ShowDialog(this);

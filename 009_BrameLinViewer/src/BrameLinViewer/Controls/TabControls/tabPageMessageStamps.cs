@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using BrameLinViewer.Core;
 using BrameLinViewer.DataSources;
 using BrameLinViewer.Forms;
-using BrameLinViewer.Result;
 using BrameLinViewer.Settings.XML;
 using BrameLinViewer.Task;
 

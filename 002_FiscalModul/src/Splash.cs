@@ -1,0 +1,27 @@
+/// <summary>
+/// Shows the start-up progress of the fiscal module in the frmSplash window: Text opens the
+/// window on first use and puts the status line into it, Schovat closes it.
+/// </summary>
+public static class Splash {
+
+  private static frmSplash _Okno;
+
+  public static void Text(string Oznam) {
+    if (_Okno == null || _Okno.IsDisposed) {
+      _Okno = new frmSplash();
+      _Okno.Show();
+    }
+    _Okno.lblOznam.Text = Oznam;
+    // The caller keeps the thread busy with the device, so the window is painted right away.
+    _Okno.Refresh();
+  }
+
+  public static void Schovat() {
+    if (_Okno != null) {
+      _Okno.Close();
+      _Okno.Dispose();
+      _Okno = null;
+    }
+  }
+
+}

@@ -1,0 +1,214 @@
+using System;
+using System.IO;
+using BramelinDrvAPI;
+using Xunit;
+
+/// <summary>
+/// The register API (012) in-process on a CHDU image: initialisation with AU and IU, receipt,
+/// deposit, copy, closures, unsent report and the CHDU queries.
+/// </summary>
+public class ApiFixture : IDisposable
+{
+    public const string Dic = "2020123456";
+    public const string Dkp = "88812345678900001";
+    public const string Heslo = "heslo";
+
+    public readonly string Dir;
+    public readonly string Image;
+    public BramelinDrvAPI.BramelinDrvAPI Api;
+    public BramelinDrvAPIInitResult InitResult;
+
+    public ApiFixture()
+    {
+        Dir = Path.Combine(Path.GetTempPath(), "h3api-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Dir);
+        Image = Path.Combine(Dir, "pokladnica.chdu");
+
+        // The manager's way: initialise with the service DKP, load AU and IU, then initialise with the register's DKP.
+        BramelinDrvAPI.BramelinDrvAPI setup = new BramelinDrvAPI.BramelinDrvAPI();
+        BramelinDrvAPIInitResult r = setup.Init(Settings("44445621"));
+        Assert.True(r.OK, "setup init: " + r.Message);
+        // The AU is written to the CHDU before the vendor site is told about it; that site is not reachable here.
+        setup.NahrajAU(MakeAu(), Heslo);
+        BramelinDrvAPIInitResult iu = setup.NahrajIU(MakeIu());
+        Assert.True(iu.OK, "IU: " + iu.Message);
+        setup.Close();
+
+        Api = new BramelinDrvAPI.BramelinDrvAPI();
+        InitResult = Api.Init(Settings(Dkp));
+    }
+
+    public BramelinDrvAPISettings Settings(string dkp)
+    {
+        BramelinDrvAPISettings s = new BramelinDrvAPISettings()
+        {
+            DKP = dkp,
+            DIC = Dic,
+            Heslo = Heslo,
+        };
+        s.ChduSettings.PortName = Image;
+        return s;
+    }
+
+    /// <summary>
+    /// AU: a key store (PKCS12 with a self-signed certificate made by openssl) in the AU XML.
+    /// </summary>
+    public string MakeAu()
+    {
+        string key = Path.Combine(Dir, "k.pem"), crt = Path.Combine(Dir, "c.pem"), p12 = Path.Combine(Dir, "au.p12");
+        Run("req -x509 -newkey rsa:2048 -nodes -days 365 -subj /CN=" + Dkp + " -keyout " + key + " -out " + crt);
+        Run("pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -inkey " + key + " -in " + crt + " -out " + p12 + " -passout pass:" + Heslo);
+        return "<AuthData><Dic>" + Dic + "</Dic><CashRegisterCode>" + Dkp + "</CashRegisterCode>"
+            + "<KeyStoreType>PKCS12</KeyStoreType><CertificateAlias>" + Dkp + "</CertificateAlias>"
+            + "<Data>" + Convert.ToBase64String(File.ReadAllBytes(p12)) + "</Data></AuthData>";
+    }
+
+    private static void Run(string args)
+    {
+        using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openssl", args) { UseShellExecute = false, RedirectStandardError = true }))
+        {
+            p.StandardError.ReadToEnd();
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+        }
+    }
+
+    public static string MakeIu()
+    {
+        return "<IdentityData><Dic>" + Dic + "</Dic><Ico>12345678</Ico><CorporateBodyFullName>Predajca s.r.o.</CorporateBodyFullName>"
+            + "<PhysicalAddress><Country>SK</Country><Municipality>Bratislava</Municipality><StreetName>Hlavna</StreetName><BuildingNumber>1</BuildingNumber><PostalCode>81101</PostalCode></PhysicalAddress>"
+            + "<OrganizationUnit><OrganizationUnitName>Predajna</OrganizationUnitName><CashRegisterCode>" + Dkp + "</CashRegisterCode><CashRegisterType>STANDARD</CashRegisterType>"
+            + "<PhysicalAddress><Country>SK</Country><Municipality>Bratislava</Municipality><StreetName>Hlavna</StreetName><BuildingNumber>1</BuildingNumber><PostalCode>81101</PostalCode></PhysicalAddress>"
+            + "</OrganizationUnit></IdentityData>";
+    }
+
+    public static PokladnicnyDokladParams Receipt(double cena)
+    {
+        PokladnicnyDokladParams pd = new PokladnicnyDokladParams();
+        pd.TlacVystup = TlacVystup.HTML;
+        PokladnicnyDokladPolozka polozka = new PokladnicnyDokladPolozka(PokladnicnyDokladTypPolozky.K);
+        polozka.Nazov = "Rozok";
+        polozka.Pocet = 1;
+        polozka.Cena = cena;
+        polozka.SadzbaDPH = 23;
+        polozka.UrovenDPH = UrovenDPH.B;
+        pd.PridajPolozku(polozka);
+        double zaklad = Math.Round(cena / 1.23, 2);
+        pd.RozpisDPH.Add(zaklad, Math.Round(cena - zaklad, 2), 23, UrovenDPH.B);
+        pd.Suma = cena;
+        return pd;
+    }
+
+    public void Dispose()
+    {
+        try
+        {
+            Api.Close();
+        }
+        catch (Exception)
+        {
+        }
+        try
+        {
+            Directory.Delete(Dir, true);
+        }
+        catch (Exception)
+        {
+        }
+    }
+}
+
+[Collection("BramelinDrvAPI")]
+public class ApiTests : IClassFixture<ApiFixture>
+{
+    private readonly ApiFixture f;
+
+    public ApiTests(ApiFixture fixture)
+    {
+        f = fixture;
+    }
+
+    [Fact]
+    public void InitOnImageIsReady()
+    {
+        Assert.True(f.InitResult.OK, f.InitResult.ErrorCode + " " + f.InitResult.Message);
+        Assert.True(f.Api.Ready);
+        Assert.Equal(ApiFixture.Dkp, f.Api.DKP);
+    }
+
+    [Fact]
+    public void ReceiptIsWrittenAndCounted()
+    {
+        ChduInfoStatus before = f.Api.ChduInfo();
+        BramelinDrvAPISendStatus s = f.Api.PokladnicnyDoklad(ApiFixture.Receipt(12.30));
+        Assert.True(s.OK, s.ErrorCode + " " + s.Message);
+        Assert.False(string.IsNullOrEmpty(s.UniqueBlockIdentifier));
+        ChduInfoStatus after = f.Api.ChduInfo();
+        Assert.True(after.PocetBlokov > before.PocetBlokov);
+
+        // the receipt was not sent to the tax authority (no service here), so it is reported as unsent
+        ReportNeodoslaneStatus report = f.Api.ReportNeodoslanych();
+        Assert.True(report.OK, report.Message);
+        Assert.Contains(report.NeodoslaneDokaldy, d => Math.Abs(d.Suma - 12.30) < 0.001);
+    }
+
+    [Fact]
+    public void DepositIsPositiveWhateverTheSign()
+    {
+        VkladParams vklad = new VkladParams();
+        vklad.Suma = -50;
+        BramelinDrvAPISendStatus s = f.Api.Vklad(vklad);
+        Assert.True(s.OK, s.ErrorCode + " " + s.Message);
+        ReportNeodoslaneStatus report = f.Api.ReportNeodoslanych();
+        Assert.Contains(report.NeodoslaneDokaldy, d => Math.Abs(d.Suma - 50) < 0.001);
+    }
+
+    [Fact]
+    public void CopyOfLastReceipt()
+    {
+        BramelinDrvAPISendStatus s = f.Api.PokladnicnyDoklad(ApiFixture.Receipt(3.50));
+        Assert.True(s.OK, s.Message);
+        BramelinDrvAPIKopiaStatus k = f.Api.KopiaDokladu(new BramelinDrvAPIKopiaPars() { TlacVystup = TlacVystup.HTML });
+        Assert.True(k.OK, k.ErrorCode + " " + k.Message);
+        Assert.False(string.IsNullOrEmpty(k.HTML));
+    }
+
+    [Fact]
+    public void ReceiptWithUnroundedAmountIsRefused()
+    {
+        Assert.Throws<BramelinDrvAPIException>(() => ApiFixture.Receipt(1.234));
+    }
+
+    [Fact]
+    public void PreliminaryClosureSumsTheDay()
+    {
+        f.Api.PokladnicnyDoklad(ApiFixture.Receipt(2.00));
+        PredbeznaUzavierkaStatus p = f.Api.PredbeznaUzavierka(new PredbeznaUzavierkaPars() { TlacVystup = TlacVystup.Nie });
+        Assert.True(p.OK, p.ErrorCode + " " + p.Message);
+        Assert.NotNull(p.DennaUzavierka);
+        Assert.True(p.DennaUzavierka.PocetNeprihlasene.PokladnicnyDoklad + p.DennaUzavierka.PocetPrihlasene.PokladnicnyDoklad >= 1);
+    }
+
+    [Fact]
+    public void DailyClosureRefusedWithoutLicence()
+    {
+        // The licence comes from the vendor's site, which is not reachable: the register has no licence.
+        f.Api.PokladnicnyDoklad(ApiFixture.Receipt(1.00));
+        VytvorDennuUzavierkuStatus v = f.Api.VytvorDennuUzavierku(new VytvorDennuUzavierkuPars());
+        DennaUzavierkaStatus d = f.Api.DennaUzavierka(new DennaUzavierkaPars() { DatumOd = DateTime.Today, DatumDo = DateTime.Today.AddDays(1) });
+        Assert.False(d.OK, "daily closure without a licence");
+        Assert.Contains("Licencia", d.Message);
+    }
+
+    [Fact]
+    public void BlockAndMessageOfTheChdu()
+    {
+        f.Api.PokladnicnyDoklad(ApiFixture.Receipt(4.00));
+        BramelinBlokChduStatus b = f.Api.DajBlokChdu(new BramelinBlokChduParams() { CisloBloku = -1 });
+        Assert.True(b.OK, b.Message);
+        Assert.NotNull(b.Data);
+        BramelinSpravaChduStatus m = f.Api.DajSpravuChdu(new BramelinSpravaChduParams() { CisloBloku = -1 });
+        Assert.True(m.OK, m.ErrorCode + " " + m.Message);
+        Assert.True(m.PocetBlokov > 0);
+    }
+}
