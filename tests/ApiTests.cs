@@ -211,4 +211,14 @@ public class ApiTests : IClassFixture<ApiFixture>
         Assert.True(m.OK, m.ErrorCode + " " + m.Message);
         Assert.True(m.PocetBlokov > 0);
     }
+
+    [Fact]
+    public void RestActionRegistersReceiptFromJson()
+    {
+        string json = "{\"Suma\":2.5,\"TlacVystup\":\"HTML\",\"Polozky\":[{\"TypPolozky\":\"K\",\"Nazov\":\"Chlieb\",\"Cena\":2.5,\"Pocet\":1,\"SadzbaDPH\":23,\"UrovenDPH\":\"B\"}],"
+            + "\"RozpisDPH\":[{\"Zaklad\":2.03,\"DPH\":0.47,\"Sadzba\":23,\"Uroven\":\"B\"}]}";
+        BramelinDrvAPISendStatus s = (BramelinDrvAPISendStatus)BramelinDrvAPISvc.ExecuteAction(f.Api, "pokladnicny_doklad", json, BramelinDrvAPISvc.RestContentType.Json, null);
+        Assert.True(s.OK, s.ErrorCode + " " + s.Message);
+        Assert.Contains("Chlieb", s.HTML);
+    }
 }

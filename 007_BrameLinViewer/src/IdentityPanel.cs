@@ -241,7 +241,15 @@ public sealed class IdentityPanel : UserControl
 		try
 		{
 			openFileDialog.Title = StringResources.Lookup(1497174968);
-			openFileDialog.Filter = StringResources.Lookup(1497174815);
+			// The filter is a hidden string; the stand-in's marker is no valid filter, and then the
+			// dialog opens without one.
+			try
+			{
+				openFileDialog.Filter = StringResources.Lookup(1497174815);
+			}
+			catch (ArgumentException)
+			{
+			}
 			openFileDialog.Multiselect = false;
 			// The dialog result is ignored; a cancelled dialog leaves the file name empty, so
 			// nothing changes.

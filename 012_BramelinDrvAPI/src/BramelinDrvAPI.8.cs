@@ -279,7 +279,7 @@ namespace BramelinDrvAPI
             if (!platna)
             {
                 throw new BramelinDrvAPIException(4030, string.Format(
-                    "Licencia pokladnice ({0}) neumožňuje operáciu {1}.", status.LicenseState, test));
+                    "Licencia pokladnice ({0}) neumožňuje operáciu {1}.", EnumNazov.Daj(status.LicenseState), test));
             }
         }
 

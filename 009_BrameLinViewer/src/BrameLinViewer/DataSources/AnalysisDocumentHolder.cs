@@ -299,23 +299,23 @@ namespace BrameLinViewer.DataSources
 
 
         /// <summary>
-        /// MessageReceived and MessageProceed count as success; this set must stay disjoint from
+        /// Sent and re-sent documents (LoginDocumentSuccess, ReLoginDocumentSuccess) count as success; this set must stay disjoint from
         /// the failure set so that no document is counted twice.
         /// </summary>
         private bool IsSussessMessage(EMessageType type)
         {
-            if (type.In(EMessageType.MessageReceived, EMessageType.MessageProceed))
+            if (type.In(EMessageType.LoginDocumentSuccess, EMessageType.ReLoginDocumentSuccess))
                 return true;
 
             return false;
         }
         /// <summary>
-        /// Format, signature and web client certificate or signature failures count as failed
-        /// processing.
+        /// Documents the tax service did not take (first send or re-send, also those of a closure)
+        /// count as failed processing.
         /// </summary>
         private bool IsFailMessage(EMessageType type)
         {
-            if (type.In(EMessageType.MessageNotValidFormat, EMessageType.MessageNotValidSignature, EMessageType.MessageFailedWebclientCertificate, EMessageType.MessageFailedWebclientSignature))
+            if (type.In(EMessageType.LoginDocumentFail, EMessageType.ReLoginDocumentFail, EMessageType.LoginDocumentFailFS, EMessageType.ReLoginDocumentFailFS))
                 return true;
 
             return false;

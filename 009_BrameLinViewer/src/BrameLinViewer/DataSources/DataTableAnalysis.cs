@@ -260,7 +260,7 @@ namespace BrameLinViewer.DataSources
         {
             // This is the union of the success and failure types in AnalysisDocumentHolder; a type
             // outside it is skipped and never reaches the counters.
-            if (type.In(EMessageType.MessageReceived, EMessageType.MessageNotValidFormat, EMessageType.MessageProceed, EMessageType.MessageNotValidSignature, EMessageType.MessageFailedWebclientCertificate, EMessageType.MessageFailedWebclientSignature))
+            if (type.In(EMessageType.LoginDocumentSuccess, EMessageType.LoginDocumentFail, EMessageType.ReLoginDocumentSuccess, EMessageType.ReLoginDocumentFail, EMessageType.LoginDocumentFailFS, EMessageType.ReLoginDocumentFailFS))
                 return true;
 
             return false;

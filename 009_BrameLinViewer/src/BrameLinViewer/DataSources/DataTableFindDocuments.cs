@@ -509,7 +509,7 @@ namespace BrameLinViewer.DataSources
         /// </summary>
         private bool IsAnalyticMessage(EMessageType type)
         {
-            if (type.In(EMessageType.FISKALNY_DOKLAD, EMessageType.VKLAD, EMessageType.VYBER, EMessageType.SUCET_HOTOVOSTI, EMessageType.KONTROLA_POKLADNICE, EMessageType.CHYBOVA_SPRAVA, EMessageType.NEZAPORNY_DOKLAD))
+            if (type.In(EMessageType.LoginDocumentSuccess, EMessageType.LoginDocumentFail, EMessageType.ReLoginDocumentSuccess, EMessageType.ReLoginDocumentFail, EMessageType.RepairFailDocument))
             {
                 return true;
             }

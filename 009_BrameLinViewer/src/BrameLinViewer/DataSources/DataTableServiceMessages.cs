@@ -102,7 +102,7 @@ namespace BrameLinViewer.DataSources
                     if (tmp.IsStampMessage)
                     {
                         //stamp_message
-                        if (tmp.MessageType == EMessageType.SERVISNA_SPRAVA)
+                        if (tmp.MessageType == EMessageType.ServiceMessage)
                         {
                             var message = driver.ReadMessage(idxOne);
 

@@ -520,8 +520,8 @@ namespace BramelinDrv.CHDU
             ChduMessage init = ReadLastMessage(EMessageType.Init);
             if (init != null)
             {
-                registerKey = GetXmlValue(init.RequestData, "Key");
-                externalSerialNumber = GetXmlValue(init.RequestData, "ExternalSerialNumber");
+                registerKey = GetXmlValue(init.RequestData, "KEY");
+                externalSerialNumber = GetXmlValue(init.RequestData, "ESN");
             }
             return new ChduStoredInfo(GetSerialNumber(), GetUsedBlockCount() - 1, last, financialStatementDate, registerKey, externalSerialNumber);
         }
