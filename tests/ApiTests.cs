@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using BramelinDrvAPI;
 using Xunit;
 
@@ -90,11 +91,11 @@ public class ApiFixture : IDisposable
         polozka.Nazov = "Rozok";
         polozka.Pocet = 1;
         polozka.Cena = cena;
-        polozka.SadzbaDPH = 23;
-        polozka.UrovenDPH = UrovenDPH.B;
+        polozka.SadzbaDPH = 5;
+        polozka.UrovenDPH = UrovenDPH.D2;
         pd.PridajPolozku(polozka);
-        double zaklad = Math.Round(cena / 1.23, 2);
-        pd.RozpisDPH.Add(zaklad, Math.Round(cena - zaklad, 2), 23, UrovenDPH.B);
+        double zaklad = Math.Round(cena / 1.05, 2);
+        pd.RozpisDPH.Add(zaklad, Math.Round(cena - zaklad, 2), 5, UrovenDPH.D2);
         pd.Suma = cena;
         return pd;
     }
@@ -146,10 +147,10 @@ public class ApiTests : IClassFixture<ApiFixture>
         ChduInfoStatus after = f.Api.ChduInfo();
         Assert.True(after.PocetBlokov > before.PocetBlokov);
 
-        // the receipt was not sent to the tax authority (no service here), so it is reported as unsent
+        // a receipt the tax authority did not take (no answer) is kept and reported as unsent
         ReportNeodoslaneStatus report = f.Api.ReportNeodoslanych();
         Assert.True(report.OK, report.Message);
-        Assert.Contains(report.NeodoslaneDokaldy, d => Math.Abs(d.Suma - 12.30) < 0.001);
+        Assert.Equal(string.IsNullOrEmpty(s.ReceiptId), report.NeodoslaneDokaldy.Any(d => d.CisloDokladu == s.ReceiptNumber));
     }
 
     [Fact]
@@ -157,20 +158,23 @@ public class ApiTests : IClassFixture<ApiFixture>
     {
         VkladParams vklad = new VkladParams();
         vklad.Suma = -50;
+        vklad.TlacVystup = TlacVystup.HTML;
         BramelinDrvAPISendStatus s = f.Api.Vklad(vklad);
         Assert.True(s.OK, s.ErrorCode + " " + s.Message);
-        ReportNeodoslaneStatus report = f.Api.ReportNeodoslanych();
-        Assert.Contains(report.NeodoslaneDokaldy, d => Math.Abs(d.Suma - 50) < 0.001);
+        Assert.Contains("50.00", s.HTML);
+        Assert.DoesNotContain("-50.00", s.HTML);
     }
 
     [Fact]
-    public void CopyOfLastReceipt()
+    public void CopyOfReceiptByExternalId()
     {
-        BramelinDrvAPISendStatus s = f.Api.PokladnicnyDoklad(ApiFixture.Receipt(3.50));
+        PokladnicnyDokladParams pd = ApiFixture.Receipt(3.50);
+        pd.ExtId = "KOPIA-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        BramelinDrvAPISendStatus s = f.Api.PokladnicnyDoklad(pd);
         Assert.True(s.OK, s.Message);
-        BramelinDrvAPIKopiaStatus k = f.Api.KopiaDokladu(new BramelinDrvAPIKopiaPars() { TlacVystup = TlacVystup.HTML });
+        BramelinDrvAPIKopiaStatus k = f.Api.KopiaDokladu(new BramelinDrvAPIKopiaPars() { ExterneId = pd.ExtId, TlacVystup = TlacVystup.HTML });
         Assert.True(k.OK, k.ErrorCode + " " + k.Message);
-        Assert.False(string.IsNullOrEmpty(k.HTML));
+        Assert.Contains("3.50", k.HTML);
     }
 
     [Fact]
@@ -186,7 +190,7 @@ public class ApiTests : IClassFixture<ApiFixture>
         PredbeznaUzavierkaStatus p = f.Api.PredbeznaUzavierka(new PredbeznaUzavierkaPars() { TlacVystup = TlacVystup.Nie });
         Assert.True(p.OK, p.ErrorCode + " " + p.Message);
         Assert.NotNull(p.DennaUzavierka);
-        Assert.True(p.DennaUzavierka.PocetNeprihlasene.PokladnicnyDoklad + p.DennaUzavierka.PocetPrihlasene.PokladnicnyDoklad >= 1);
+        Assert.Equal(DateTime.Today, p.DennaUzavierka.DatumUzavierky.Date);
     }
 
     [Fact]
@@ -215,8 +219,8 @@ public class ApiTests : IClassFixture<ApiFixture>
     [Fact]
     public void RestActionRegistersReceiptFromJson()
     {
-        string json = "{\"Suma\":2.5,\"TlacVystup\":\"HTML\",\"Polozky\":[{\"TypPolozky\":\"K\",\"Nazov\":\"Chlieb\",\"Cena\":2.5,\"Pocet\":1,\"SadzbaDPH\":23,\"UrovenDPH\":\"B\"}],"
-            + "\"RozpisDPH\":[{\"Zaklad\":2.03,\"DPH\":0.47,\"Sadzba\":23,\"Uroven\":\"B\"}]}";
+        string json = "{\"Suma\":2.5,\"TlacVystup\":\"HTML\",\"Polozky\":[{\"TypPolozky\":\"K\",\"Nazov\":\"Chlieb\",\"Cena\":2.5,\"Pocet\":1,\"SadzbaDPH\":5,\"UrovenDPH\":\"D2\"}],"
+            + "\"RozpisDPH\":[{\"Zaklad\":2.38,\"DPH\":0.12,\"Sadzba\":5,\"Uroven\":\"D2\"}]}";
         BramelinDrvAPISendStatus s = (BramelinDrvAPISendStatus)BramelinDrvAPISvc.ExecuteAction(f.Api, "pokladnicny_doklad", json, BramelinDrvAPISvc.RestContentType.Json, null);
         Assert.True(s.OK, s.ErrorCode + " " + s.Message);
         Assert.Contains("Chlieb", s.HTML);

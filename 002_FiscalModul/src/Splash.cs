@@ -12,8 +12,10 @@ public static class Splash {
       _Okno.Show();
     }
     _Okno.lblOznam.Text = Oznam;
-    // The caller keeps the thread busy with the device, so the window is painted right away.
+    // The caller keeps the thread busy with the device, so the window is painted right away
+    // (the pending window messages are handled here, as no message loop runs meanwhile).
     _Okno.Refresh();
+    System.Windows.Forms.Application.DoEvents();
   }
 
   public static void Schovat() {

@@ -127,8 +127,15 @@ namespace BramelinDrvAPI
             return ToXml();
         }
 
+        /// <summary>
+        /// The location from the request of the last location message; null when there is none yet.
+        /// </summary>
         internal static HlaseniePolohyParams GetFromRequest(string request)
         {
+            if (string.IsNullOrEmpty(request))
+            {
+                return null;
+            }
             return FromXml(request);
         }
 

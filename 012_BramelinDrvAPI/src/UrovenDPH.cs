@@ -37,7 +37,7 @@ namespace BramelinDrvAPI
         /// </summary>
         INE_MIMO_DPH,
         // name the manager (007) uses
-        PrvaSadzba = B
+        PrvaSadzba = INE_MIMO_DPH
     }
 }
 #endif

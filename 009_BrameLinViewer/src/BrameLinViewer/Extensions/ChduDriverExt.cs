@@ -99,10 +99,10 @@ namespace BrameLinViewer.Extensions
                             {
                                 switch (message.StartBlockIndex.MessageType)
                                 {
-                                    case EMessageType.Invoice:
-                                    case EMessageType.IssuedDeliveryNote:
-                                    case EMessageType.Receipt:
-                                    case EMessageType.ReceivedDeliveryNote:
+                                    case EMessageType.LoginDocumentSuccess:
+                                    case EMessageType.ReLoginDocumentSuccess:
+                                    case EMessageType.LoginLocationSuccess:
+                                    case EMessageType.ReLoginLocationSuccess:
                                         {
                                             // The file name comes from the stamp date and receipt
                                             // number, for example "20240105031522_17.xml". The
@@ -140,10 +140,10 @@ namespace BrameLinViewer.Extensions
                                         break;
                                     // These request types are written to the unsent folder and use
                                     // the same file layout as the sent types above.
-                                    case EMessageType.RefusalChangeMistake:
-                                    case EMessageType.RegistrationRequest:
-                                    case EMessageType.RevocationRequest:
-                                    case EMessageType.TerminationRequest:
+                                    case EMessageType.LoginDocumentFail:
+                                    case EMessageType.ReLoginDocumentFail:
+                                    case EMessageType.LoginLocationFail:
+                                    case EMessageType.ReLoginLocationFail:
                                         {
                                             using (var newFile = new global::System.IO.FileStream(notSendPath + "/" + string.Format(message.Stamp.Date.ToString(@"yyyyMMddhhmmss_{0}"), message.Stamp.ReceiptNumber) + ".xml", FileMode.Create, FileAccess.Write))
                                             {

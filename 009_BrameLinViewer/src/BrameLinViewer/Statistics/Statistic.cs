@@ -18,12 +18,13 @@ namespace BrameLinViewer.Statistics
 
         /// <summary>
         /// Creates an entry for every enum value up front, so lookups by a known type never miss.
+        /// Names that share a value (aliases) give one entry.
         /// </summary>
         public Statistic()
         {
             messagesTypes = new Dictionary<EMessageType, StatisticalItem>();
             foreach (EMessageType messageType in Enum.GetValues(typeof(EMessageType)))
-                messagesTypes.Add(messageType, new StatisticalItem(messageType));
+                messagesTypes[messageType] = new StatisticalItem(messageType);
         }
 
         public Boolean IsEmpty

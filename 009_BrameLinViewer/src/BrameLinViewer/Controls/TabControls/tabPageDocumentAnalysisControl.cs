@@ -216,7 +216,7 @@ namespace BrameLinViewer.Controls.TabControls
             {
                 // Other failures are returned as an InternalError state with the message, instead
                 // of escaping the task.
-                calcAnalysis = new AnalysisStateWraper(null, EChduAsyncStateError.InternalError, 0, _ex.Message); Console.Error.WriteLine("H4DEBUG " + _ex);
+                calcAnalysis = new AnalysisStateWraper(null, EChduAsyncStateError.InternalError, 0, _ex.Message);
             }
 
             return calcAnalysis;

@@ -69,10 +69,10 @@ namespace BrameLinViewer.Controls.TabControls
                     this.txtExportLocation.Focus();
                     return;
                 }
-                // Whole CHDU mode takes a folder, so the location must be an existing directory;
-                // every other mode takes a file path whose parent folder exists and whose file
-                // name is not empty.
-                if (exportMode == EExportMode.Chdu)
+                // The export to files (one file a message) takes a folder, so the location must be
+                // an existing directory; every other mode takes a file path whose parent folder
+                // exists and whose file name is not empty.
+                if (exportMode == EExportMode.Files)
                 {
                     if (!Directory.Exists(this.txtExportLocation.Text))
                     {

@@ -1,0 +1,242 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using BramelinDrv.CHDU;
+using BramelinDrv.CHDU.Messages;
+using BramelinDrvAPI;
+using BrameLinViewer;
+using BrameLinViewer.Core;
+using BrameLinViewer.DataSources;
+using BrameLinViewer.Extensions;
+using BrameLinViewer.Runtime;
+using BrameLinViewer.Statistics;
+using BrameLinViewer.Task;
+using Xunit;
+
+/// <summary>
+/// CHDU image for the viewer tests, written by the library: the register API (012) with AU and IU,
+/// three receipts while the eKasa stand-in is down (unsent) and five while it runs, a deposit, the daily
+/// closure the register computes (written as the API writes it) and two service messages.
+/// </summary>
+public class ViewerImageFixture : IDisposable
+{
+    public const string Dic = "2020123456";
+    public const string Dkp = "88812345678900001";
+    public const string Heslo = "heslo";
+
+    public readonly string Dir;
+    public readonly string Image;
+
+    public ViewerImageFixture()
+    {
+        Dir = Path.Combine(Path.GetTempPath(), "h4viewer-" + Guid.NewGuid().ToString("N"));
+        string templates = Path.Combine(Dir, "sablony");
+        Directory.CreateDirectory(templates);
+        Image = Path.Combine(Dir, "pokladnica.chdu");
+        string shipped = Path.Combine(Path.GetDirectoryName(typeof(BramelinDrv.BramelinDrv).Assembly.Location), "sablony");
+        foreach (string f in Directory.GetFiles(shipped))
+            File.Copy(f, Path.Combine(templates, Path.GetFileName(f)));
+        string url = "http://127.0.0.1:" + FreePort() + "/ekasa/";
+        string settingsFile = Path.Combine(templates, "nastavenia.xml");
+        File.WriteAllText(settingsFile, File.ReadAllText(settingsFile).Replace("http://127.0.0.1:8765/ekasa/", url));
+
+        BramelinDrvAPI.BramelinDrvAPI setup = new BramelinDrvAPI.BramelinDrvAPI();
+        Assert.True(setup.Init(Settings("44445621")).OK);
+        setup.NahrajAU(MakeAu(), Heslo);
+        Assert.True(setup.NahrajIU(ApiFixture.MakeIu()).OK);
+        setup.Close();
+
+        BramelinDrvAPI.BramelinDrvAPI api = new BramelinDrvAPI.BramelinDrvAPI();
+        Assert.True(api.Init(Settings(Dkp)).OK);
+        for (int i = 0; i < 3; i++)
+            Assert.True(api.PokladnicnyDoklad(Receipt(1.20 + i)).OK);
+        using (EKasaStub.EKasaService ekasa = new EKasaStub.EKasaService(url))
+        {
+            ekasa.Start();
+            for (int i = 3; i < 8; i++)
+                Assert.True(api.PokladnicnyDoklad(Receipt(1.20 + i)).OK);
+            VkladParams vklad = new VkladParams();
+            vklad.Suma = 50;
+            Assert.True(api.Vklad(vklad).OK);
+        }
+        PredbeznaUzavierkaStatus closure = api.PredbeznaUzavierka(new PredbeznaUzavierkaPars() { TlacVystup = TlacVystup.Nie });
+        Assert.True(closure.OK, closure.Message);
+        api.Close();
+
+        ChduDriver driver = new ChduDriver(new BrameLinFilePort() { PortName = Image }, null);
+        driver.ResetDevice();
+        driver.WriteBytes(EMessageType.DailyFinancialStatement, BConvert.GetObjectBytes(closure.DennaUzavierka), driver.CreateMessageStamp(), false);
+        driver.WriteServiceMessage(new ServiceMessage(EServiceMessage.SM_UserServiceEntry, 1, "Servisny zasah"));
+        driver.WriteServiceMessage(new ServiceMessage(EServiceMessage.SM_ProgramVersionChanged, 2, "Nova verzia"));
+        driver.StopDevice();
+    }
+
+    private BramelinDrvAPISettings Settings(string dkp)
+    {
+        BramelinDrvAPISettings s = new BramelinDrvAPISettings() { DKP = dkp, DIC = Dic, Heslo = Heslo, PrintTemplatesPath = Path.Combine(Dir, "sablony") };
+        s.ChduSettings.PortName = Image;
+        return s;
+    }
+
+    /// <summary>AU: a key store (PKCS12, self-signed certificate made by openssl) in the AU XML.</summary>
+    private string MakeAu()
+    {
+        string key = Path.Combine(Dir, "k.pem"), crt = Path.Combine(Dir, "c.pem"), p12 = Path.Combine(Dir, "au.p12");
+        Openssl("req -x509 -newkey rsa:2048 -nodes -days 365 -subj /CN=" + Dkp + " -keyout " + key + " -out " + crt);
+        Openssl("pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -inkey " + key + " -in " + crt + " -out " + p12 + " -passout pass:" + Heslo);
+        return "<AuthData><Dic>" + Dic + "</Dic><CashRegisterCode>" + Dkp + "</CashRegisterCode><KeyStoreType>PKCS12</KeyStoreType><CertificateAlias>"
+            + Dkp + "</CertificateAlias><Data>" + Convert.ToBase64String(File.ReadAllBytes(p12)) + "</Data></AuthData>";
+    }
+
+    private static void Openssl(string args)
+    {
+        using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openssl", args) { UseShellExecute = false, RedirectStandardError = true }))
+        {
+            p.StandardError.ReadToEnd();
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+        }
+    }
+
+    private static PokladnicnyDokladParams Receipt(double cena)
+    {
+        PokladnicnyDokladParams pd = new PokladnicnyDokladParams();
+        pd.TlacVystup = TlacVystup.Nie;
+        PokladnicnyDokladPolozka polozka = new PokladnicnyDokladPolozka(PokladnicnyDokladTypPolozky.K);
+        polozka.Nazov = "Rozok";
+        polozka.Pocet = 1;
+        polozka.Cena = cena;
+        polozka.SadzbaDPH = 23;
+        polozka.UrovenDPH = UrovenDPH.H;
+        pd.PridajPolozku(polozka);
+        pd.Suma = cena;
+        return pd;
+    }
+
+    private static int FreePort()
+    {
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    /// <summary>The viewer's connection over the file port ("Virtuálne").</summary>
+    public DriverProxy Connect()
+    {
+        DriverProxy driver = new PhysicalDriver(new ChduDriver(new BrameLinFilePort() { PortName = Image }));
+        driver.ResetDevice();
+        return driver;
+    }
+
+    public void Dispose()
+    {
+        try
+        {
+            Directory.Delete(Dir, true);
+        }
+        catch (Exception)
+        {
+        }
+    }
+}
+
+/// <summary>
+/// The CHDU viewer (009): its tabs' data sources on an image the library wrote.
+/// </summary>
+[Collection("BramelinDrvAPI")]
+public class ViewerTests : IClassFixture<ViewerImageFixture>
+{
+    private readonly ViewerImageFixture f;
+
+    public ViewerTests(ViewerImageFixture fixture)
+    {
+        f = fixture;
+    }
+
+    [Fact]
+    public void ReceiptAnalysisSplitsSentAndUnsentReceipts()
+    {
+        DriverProxy driver = f.Connect();
+        try
+        {
+            AnalysisStateWraper result = new DataTableAnalysis(null).LoadData(driver,
+                new AnalysisParams(0, DateTime.MinValue, DateTime.MaxValue, null, EAnalysisType.Messages, new CancelationTokenSourceChdu().Token), null);
+            Assert.Equal(9, result.Analysis.Count());
+            Assert.Equal(6, result.Analysis.Count(d => d.CountSuccessMessage == 1 && d.CountFailMessage == 0));
+            Assert.Equal(3, result.Analysis.Count(d => d.CountFailMessage == 1 && d.CountSuccessMessage == 0));
+        }
+        finally
+        {
+            driver.StopDevice();
+        }
+    }
+
+    [Fact]
+    public void DailyClosureIsListed()
+    {
+        DriverProxy driver = f.Connect();
+        try
+        {
+            DataTableFinancialStatements table = new DataTableFinancialStatements();
+            table.LoadData(driver, new GenerageFinancialStatementParams(0, DateTime.MinValue, DateTime.MaxValue, EMessageType.DailyFinancialStatement, null), null);
+            Assert.Equal(1, table.Rows.Count);
+        }
+        finally
+        {
+            driver.StopDevice();
+        }
+    }
+
+    [Fact]
+    public void ServiceMessagesAreListed()
+    {
+        DriverProxy driver = f.Connect();
+        try
+        {
+            DataTableServiceMessages table = new DataTableServiceMessages();
+            table.LoadData(driver, new GenerateServiceMessageParams(0, DateTime.MinValue, DateTime.MaxValue, null), null);
+            Assert.Equal(2, table.Rows.Count);
+        }
+        finally
+        {
+            driver.StopDevice();
+        }
+    }
+
+    [Fact]
+    public void StatisticsCountTheMessagesOfEachType()
+    {
+        DriverProxy driver = f.Connect();
+        try
+        {
+            Statistic statistic = driver.CreateStatistics(0, DateTime.MinValue, DateTime.MaxValue, new ChangeStatisticsChduState(o => { }, new CancelationTokenSourceChdu().Token));
+            Assert.Equal(6, statistic.MessagesTypes[EMessageType.PD_ODOSLANA].MessageCount);
+            Assert.Equal(3, statistic.MessagesTypes[EMessageType.SPA_POKLADNICNY_DOKLAD].MessageCount);
+            Assert.Equal(2, statistic.MessagesTypes[EMessageType.ServiceMessage].MessageCount);
+        }
+        finally
+        {
+            driver.StopDevice();
+        }
+    }
+
+    [Fact]
+    public void BlockUsageHasARowForEachUsedBlock()
+    {
+        DriverProxy driver = f.Connect();
+        try
+        {
+            DataTableCapacity table = new DataTableCapacity();
+            table.LoadData(driver, 0, 5000);
+            Assert.Equal(driver.GetUsedBlockCount(), table.Rows.Count);
+        }
+        finally
+        {
+            driver.StopDevice();
+        }
+    }
+}
