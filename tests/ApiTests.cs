@@ -144,6 +144,8 @@ public class ApiTests : IClassFixture<ApiFixture>
         BramelinDrvAPISendStatus s = f.Api.PokladnicnyDoklad(ApiFixture.Receipt(12.30));
         Assert.True(s.OK, s.ErrorCode + " " + s.Message);
         Assert.False(string.IsNullOrEmpty(s.UniqueBlockIdentifier));
+        // the quantity reaches the driver as a number with the driver's precision
+        Assert.Contains("1.000 ks", s.HTML);
         ChduInfoStatus after = f.Api.ChduInfo();
         Assert.True(after.PocetBlokov > before.PocetBlokov);
 

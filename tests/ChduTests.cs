@@ -138,7 +138,7 @@ public class ChduTests : IDisposable
             ChduMessage receipt = copy.ReadMessageFromExternalId("ext-2", null);
             Assert.Equal(written[1].StartBlockID, receipt.StartBlockID);
             Assert.Equal(longReceipt, receipt.Request);
-            Assert.Null(copy.ReadLastMessage(EMessageType.ServiceMessage));
+            Assert.Equal(StateCode.TDS_MESSAGE_NOT_FOUND, Assert.Throws<BramelinDrvException>(() => copy.ReadLastMessage(EMessageType.ServiceMessage)).ErrorCode);
         }
         finally
         {

@@ -123,7 +123,7 @@ public class EngineTests : IDisposable
             + "\" Platidlo_Vydavok=\"0.00\" ExtId=\"" + extId + "\" TaxFreeAmount=\"0.00\" ReducedVatAmount=\"0.00\" BasicVatAmount=\""
             + (cena - zaklad).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "\" TaxBaseBasic=\""
             + zaklad.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "\" TaxBaseReduced=\"0.00\" PckAmount=\"0.00\">"
-            + "<Polozky><Polozka TypPolozky=\"K\" Nazov=\"Rožok\" Cena=\"" + c + "\" Pocet=\"1\" SadzbaDPH=\"23.00\" UrovenDPH=\"B\" /></Polozky></PD>";
+            + "<Polozky><Polozka TypPolozky=\"K\" Nazov=\"Rožok\" Cena=\"" + c + "\" Pocet=\"1\" SadzbaDPH=\"23.00\" UrovenDPH=\"H\" /></Polozky></PD>";
     }
 
     [Fact]

@@ -71,7 +71,14 @@ public class ViewerImageFixture : IDisposable
         driver.WriteServiceMessage(new ServiceMessage(EServiceMessage.SM_UserServiceEntry, 1, "Servisny zasah"));
         driver.WriteServiceMessage(new ServiceMessage(EServiceMessage.SM_ProgramVersionChanged, 2, "Nova verzia"));
         driver.StopDevice();
+        Sent = CountMessages(EMessageType.LoginDocumentSuccess, EMessageType.ReLoginDocumentSuccess);
+        Unsent = CountMessages(EMessageType.LoginDocumentFail, EMessageType.ReLoginDocumentFail);
+        FirstSent = CountMessages(EMessageType.PD_ODOSLANA);
+        FirstUnsent = CountMessages(EMessageType.SPA_POKLADNICNY_DOKLAD);
     }
+
+    /// <summary>Receipts (sent, first sent, kept unsent, kept unsent the first time) on the image, counted with the library alone.</summary>
+    public readonly int Sent, FirstSent, Unsent, FirstUnsent;
 
     private BramelinDrvAPISettings Settings(string dkp)
     {
@@ -124,6 +131,23 @@ public class ViewerImageFixture : IDisposable
         return port;
     }
 
+    /// <summary>Messages of the given types on the image, read with the library alone.</summary>
+    private int CountMessages(params EMessageType[] types)
+    {
+        ChduDriver driver = new ChduDriver(new BrameLinFilePort() { PortName = Image }, null);
+        driver.ResetDevice();
+        int count = 0;
+        for (long block = 0; block < driver.GetUsedBlockCount(); )
+        {
+            ChduMessage message = driver.ReadMessage(block);
+            if (types.Contains(message.StartBlockIndex.MessageType))
+                count++;
+            block += Math.Max(1, message.BlockCount);
+        }
+        driver.StopDevice();
+        return count;
+    }
+
     /// <summary>The viewer's connection over the file port ("Virtuálne").</summary>
     public DriverProxy Connect()
     {
@@ -165,9 +189,12 @@ public class ViewerTests : IClassFixture<ViewerImageFixture>
         {
             AnalysisStateWraper result = new DataTableAnalysis(null).LoadData(driver,
                 new AnalysisParams(0, DateTime.MinValue, DateTime.MaxValue, null, EAnalysisType.Messages, new CancelationTokenSourceChdu().Token), null);
+            // 8 receipts and a deposit; the ones the eKasa stand-in took count as successful, the ones kept
+            // while it was down as failed (a receipt sent later has both)
             Assert.Equal(9, result.Analysis.Count());
-            Assert.Equal(6, result.Analysis.Count(d => d.CountSuccessMessage == 1 && d.CountFailMessage == 0));
-            Assert.Equal(3, result.Analysis.Count(d => d.CountFailMessage == 1 && d.CountSuccessMessage == 0));
+            Assert.Equal(f.Sent, result.Analysis.Sum(d => d.CountSuccessMessage));
+            Assert.Equal(f.Unsent, result.Analysis.Sum(d => d.CountFailMessage));
+            Assert.True(result.Analysis.Sum(d => d.CountFailMessage) > 0);
         }
         finally
         {
@@ -214,9 +241,28 @@ public class ViewerTests : IClassFixture<ViewerImageFixture>
         try
         {
             Statistic statistic = driver.CreateStatistics(0, DateTime.MinValue, DateTime.MaxValue, new ChangeStatisticsChduState(o => { }, new CancelationTokenSourceChdu().Token));
-            Assert.Equal(6, statistic.MessagesTypes[EMessageType.PD_ODOSLANA].MessageCount);
-            Assert.Equal(3, statistic.MessagesTypes[EMessageType.SPA_POKLADNICNY_DOKLAD].MessageCount);
+            Assert.Equal(f.FirstSent, statistic.MessagesTypes[EMessageType.PD_ODOSLANA].MessageCount);
+            Assert.Equal(f.FirstUnsent, statistic.MessagesTypes[EMessageType.SPA_POKLADNICNY_DOKLAD].MessageCount);
             Assert.Equal(2, statistic.MessagesTypes[EMessageType.ServiceMessage].MessageCount);
+        }
+        finally
+        {
+            driver.StopDevice();
+        }
+    }
+
+    [Fact]
+    public void ExportToFilesSplitsSentAndUnsentReceipts()
+    {
+        string folder = Path.Combine(f.Dir, "Files");
+        Directory.CreateDirectory(folder);
+        DriverProxy driver = f.Connect();
+        try
+        {
+            Exportstate state = driver.ExportToFiles(folder, null, false, null);
+            Assert.True(state.OK);
+            Assert.Equal(f.Sent, Directory.GetFiles(Path.Combine(folder, "Odoslané"), "*.xml").Length);
+            Assert.Equal(f.Unsent, Directory.GetFiles(Path.Combine(folder, "Neodoslané"), "*.xml").Length);
         }
         finally
         {
@@ -238,5 +284,72 @@ public class ViewerTests : IClassFixture<ViewerImageFixture>
         {
             driver.StopDevice();
         }
+    }
+}
+
+/// <summary>
+/// The viewer's main form (009): connecting, refused connections, configuration saved and loaded.
+/// </summary>
+[Collection("BramelinDrvAPI")]
+public class ViewerFormTests : IClassFixture<ViewerImageFixture>
+{
+    private readonly ViewerImageFixture f;
+
+    public ViewerFormTests(ViewerImageFixture fixture)
+    {
+        f = fixture;
+    }
+
+    [Fact]
+    public void ImageConnectsAndWrongSettingsAreRefused()
+    {
+        ChduDriver reader = new ChduDriver(new BrameLinFilePort() { PortName = f.Image }, null);
+        reader.ResetDevice();
+        long blocks = reader.GetUsedBlockCount();
+        reader.StopDevice();
+        using (FormMain form = new FormMain())
+        {
+            DriverProxy driver = null;
+            ConnectionParams virtualParams = new ConnectionParams(EPortType.Virtual, f.Image);
+            form.CreateConnection(ref driver, ref virtualParams, true);
+            Assert.NotNull(driver);
+            Assert.Equal(blocks, driver.GetUsedBlockCount());
+            driver.StopDevice();
+
+            // no REST URL in the settings, no IP address for the CHDU server: no driver
+            DriverProxy rest = null;
+            ConnectionParams restParams = new ConnectionParams(EPortType.Rest, string.Empty);
+            form.CreateConnection(ref rest, ref restParams, true);
+            Assert.Null(rest);
+            DriverProxy tcp = null;
+            ConnectionParams tcpParams = new ConnectionParams(EPortType.ChduServer, string.Empty);
+            form.CreateConnection(ref tcp, ref tcpParams, true);
+            Assert.Null(tcp);
+        }
+    }
+
+    [Fact]
+    public void ConfigurationIsSavedAndLoaded()
+    {
+        string first = Path.Combine(f.Dir, "config1.xml"), second = Path.Combine(f.Dir, "config2.xml");
+        FormMain saved = new FormMain();
+        BrameLinViewerApp.FormApplication = saved;
+        BrameLinViewerApp.Save(first);
+        saved.Dispose();
+        BrameLinViewer.Settings.XML.ApplicationSettingsSer settings = Serialization.DeserializeFileToObject<BrameLinViewer.Settings.XML.ApplicationSettingsSer>(first);
+        Assert.Contains(settings.Windows.Window, w => w.Id == "ext_0x10");
+
+        // the export page's filter without the print group: a second form takes it from the file
+        string text = File.ReadAllText(first);
+        int export = text.IndexOf("<Window Id=\"ext_0x10\"");
+        int print = text.IndexOf("<MessageGroupPrint>1</MessageGroupPrint>", export);
+        File.WriteAllText(first, text.Substring(0, print) + "<MessageGroupPrint>0</MessageGroupPrint>" + text.Substring(print + 40));
+        FormMain loaded = new FormMain();
+        BrameLinViewerApp.FormApplication = loaded;
+        BrameLinViewerApp.Load(first);
+        BrameLinViewerApp.Save(second);
+        loaded.Dispose();
+        string again = File.ReadAllText(second);
+        Assert.Contains("<MessageGroupPrint>0</MessageGroupPrint>", again.Substring(again.IndexOf("<Window Id=\"ext_0x10\"")));
     }
 }

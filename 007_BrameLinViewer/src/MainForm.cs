@@ -2474,7 +2474,8 @@ internal sealed class MainForm : Form
     this.linkLabelUnsentCount.LinkColor = Color.Black;
     this.linkLabelUnsentCount.Location = new Point(122, 35);
     this.linkLabelUnsentCount.Name = "linkLabelHistoryEventAccess";
-    this.linkLabelUnsentCount.Size = new Size(74, 15);
+    // Mono draws (and hit-tests) a link only when its line fits the label's height.
+    this.linkLabelUnsentCount.Size = new Size(74, 20);
     this.linkLabelUnsentCount.TabIndex = 16;
     this.toolTip.SetToolTip(this.linkLabelUnsentCount, "Počet neodoslaných do EET je aktualizované počas otvorenia pri ceste CHDU->PC (počas neprázdneho odoslania ) a pri ceste PC->CHDU (počas zatvárania). Aplikácie EET, ktoré priebežne nesledujú informácie o EET nevedia o správach vytvorených alebo odoslaných z väčších aplikácií.");
     this.linkLabelUnsentCount.LinkClicked += new LinkLabelLinkClickedEventHandler(this.UnsentLink_LinkClicked);

@@ -94,6 +94,9 @@ namespace BrameLinViewer {
 
         public EMessageGroup MessageGroup {
             get {
+                // All three groups ticked means no group restriction (the library's group values
+                // are no flags, so their combination would name one group only).
+                if (chkMessageGroupSystem.Checked && chkMessageGroupData.Checked && chkMessageGroupPrint.Checked) return EMessageGroup.AllMessageType;
                 // With no group ticked the result is default(EMessageGroup), the zero value.
                 var ret = default(EMessageGroup);
                 if (chkMessageGroupSystem.Checked) ret |= EMessageGroup.System;

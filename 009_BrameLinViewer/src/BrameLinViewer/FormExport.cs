@@ -176,7 +176,7 @@ namespace BrameLinViewer
                         {
                             FileName = ep.ExportLocation,
                             Filter = ep.Filter,
-                            ExportMode = EFilterMode.Chdu,
+                            ExportMode = EFilterMode.FilterChdu,
                             StartChdu = startFromStart,
                             MinimalExportBlockCount = minimalBlockCount,
                             ChangeExporting = new ChangeExportingChduState((e) =>

@@ -263,7 +263,7 @@ namespace BramelinDrv
 
                 bool online = answer.Delivered;
                 EMessageType messageType = online ? EMessageType.PD_ODOSLANA
-                    : (type == "VY" ? EMessageType.SPA_VYDAVKOVY_POKLADNICNY_DOKLAD : EMessageType.SPA_POKLADNICNY_DOKLAD);
+                    : EMessageType.SPA_POKLADNICNY_DOKLAD;
                 bool sales = type == "PD" || type == "UF";
 
                 Dictionary<string, string> vars = receiptVariables(dm, id, false);
@@ -336,7 +336,7 @@ namespace BramelinDrv
         }
 
         /// <summary>
-        /// Sadzby DPH dokladu: z rekapitulacie (uroven B = zakladna, D1 = znizena), inak platne zakonne sadzby
+        /// Sadzby DPH dokladu: z rekapitulacie (uroven H = zakladna, D1 = znizena), inak platne zakonne sadzby
         /// </summary>
         private static void setVatRates(DataMessage dm, BramelinDrvRekap rekap, DateTime now)
         {
@@ -345,7 +345,7 @@ namespace BramelinDrv
             {
                 foreach (BramelinDrvPolozkaRozpisuDPH p in rekap.GetRozpisDPH())
                 {
-                    if (p.Uroven == "B" && (p.Zaklad != 0 || basic < 0))
+                    if (p.Uroven == "H" && (p.Zaklad != 0 || basic < 0))
                         basic = p.Sadzba;
                     else if (p.Uroven == "D1" && (p.Zaklad != 0 || reduced < 0))
                         reduced = p.Sadzba;
@@ -353,7 +353,7 @@ namespace BramelinDrv
             }
             foreach (global::BramelinDrv.Common.PolozkaSadzbyDPH s in global::BramelinDrv.Common.BramelinDrvPovoleneSadzbyDPH.GetPovoleneSadzby(now, string.Empty))
             {
-                if (s.Uroven == "B" && basic < 0)
+                if (s.Uroven == "H" && basic < 0)
                     basic = s.Sadzba;
                 if (s.Uroven == "D1" && reduced < 0)
                     reduced = s.Sadzba;
@@ -470,7 +470,7 @@ namespace BramelinDrv
             foreach (ChduMessage msg in allMessages())
             {
                 EMessageType t = msg.StartBlockIndex.MessageType;
-                if (t == EMessageType.SaleOfflineAck)
+                if (t == EMessageType.ReLoginDocumentSuccess)
                 {
                     SendReceiptServiceMessage ack = ackOf(msg);
                     if (ack != null)
@@ -497,7 +497,7 @@ namespace BramelinDrv
         {
             try
             {
-                return StringSerializer.Deserialize(msg.Request, typeof(SendReceiptServiceMessage)) as SendReceiptServiceMessage;
+                return StringSerializer.Deserialize(msg.ServiceMessage, typeof(SendReceiptServiceMessage)) as SendReceiptServiceMessage;
             }
             catch (Exception)
             {
@@ -512,7 +512,7 @@ namespace BramelinDrv
         {
             foreach (ChduMessage msg in allMessages())
             {
-                if (msg.StartBlockIndex.MessageType != EMessageType.SaleOfflineAck)
+                if (msg.StartBlockIndex.MessageType != EMessageType.ReLoginDocumentSuccess)
                     continue;
                 SendReceiptServiceMessage ack = ackOf(msg);
                 if (ack != null && ack.BlockId == blockId)
@@ -601,11 +601,21 @@ namespace BramelinDrv
                     BlockId = u.Message.StartBlockID,
                     ReceiptId = dm.receiptId
                 };
-                ChduMessage msg = newMessage(EMessageType.SaleOfflineAck);
-                msg.Request = StringSerializer.Serialize(ack);
+                ChduMessage msg = newMessage(EMessageType.ReLoginDocumentSuccess);
+                msg.Request = creator.body;
                 msg.Response = answer.Response;
+                msg.ServiceMessage = StringSerializer.Serialize(ack);
                 writeMessage(msg, stamp =>
                 {
+                    stamp.FirstLoginMessageBlock = u.Message.StartBlockID;
+                    if (u.Message.Stamp != null)
+                    {
+                        // priznak opakovaneho prihlasenia opisuje doklad, ktory prihlasuje
+                        stamp.ReceiptNumber = u.Message.Stamp.ReceiptNumber;
+                        stamp.ReceiptType = u.Message.Stamp.ReceiptType;
+                        stamp.ExternalId = u.Message.Stamp.ExternalId;
+                        stamp.Amount = u.Message.Stamp.Amount;
+                    }
                     if (stamp.FailCounts > 0)
                         stamp.FailCounts--;
                     if (stamp.FailCounts == 0)

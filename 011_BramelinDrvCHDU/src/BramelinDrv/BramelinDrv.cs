@@ -517,7 +517,8 @@ namespace BramelinDrv
 
         private ChduMessage getLastMessage(EMessageType[] types)
         {
-            return driver().ReadLastMessage(types);
+            long start = driver().FindLastBlock(types, -1);
+            return start < 0 ? null : driver().ReadMessage(start);
         }
 
         public ChduMessage GetLastMessage(EMessageType[] types)

@@ -23,6 +23,8 @@ namespace BramelinDrv
     {
         /// <summary>Port sa neda otvorit</summary>
         public const int TDS_OPEN_ERROR = 4000;
+        /// <summary>Sprava danych typov v CHDU nie je</summary>
+        public const int TDS_MESSAGE_NOT_FOUND = 4002;
         /// <summary>Neznama odpoved zariadenia</summary>
         public const int TDS_UNKNOWN_RESPONSE = 4003;
         /// <summary>Zariadenie je zaneprazdnene</summary>

@@ -29,6 +29,18 @@ namespace BrameLinViewer.Forms
                 items.Fill(new DataMessage(message.Request));
             }
             this.tblItems.DataSource = items;
+            SetHeader(DataTableDocumentItems.ColumnName, "Názov");
+            SetHeader(DataTableDocumentItems.ColumnQuantity, "Počet");
+            SetHeader(DataTableDocumentItems.ColumnPrice, "Cena");
+            SetHeader(DataTableDocumentItems.ColumnVatRate, "Sadzba DPH");
+            SetHeader(DataTableDocumentItems.ColumnItemType, "Typ položky");
+            SetHeader(DataTableDocumentItems.ColumnReferenceReceiptId, "Referenčný doklad");
+        }
+
+        private void SetHeader(string column, string text)
+        {
+            if (this.tblItems.Columns.Contains(column))
+                this.tblItems.Columns[column].HeaderText = text;
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

@@ -372,12 +372,14 @@ namespace BramelinDrv.CHDU
         }
 
         /// <summary>
-        /// Posledna sprava danych typov (null alebo prazdne pole = lubovolny typ); null ak nie je
+        /// Posledna sprava danych typov (null alebo prazdne pole = lubovolny typ); ak nie je, BramelinDrvException 4002
         /// </summary>
         public ChduMessage ReadLastMessage(EMessageType[] types, EReadMessageMode mode)
         {
             long start = FindLastBlock(types, -1);
-            return start < 0 ? null : ReadMessage(start, mode);
+            if (start < 0)
+                throw new BramelinDrvException(StateCode.TDS_MESSAGE_NOT_FOUND, "Správa typu " + (types != null && types.Length > 0 ? string.Join(", ", types) : "*") + " v CHDU nie je.");
+            return ReadMessage(start, mode);
         }
 
         /// <summary>
@@ -517,7 +519,8 @@ namespace BramelinDrv.CHDU
             }
             string registerKey = null;
             string externalSerialNumber = null;
-            ChduMessage init = ReadLastMessage(EMessageType.Init);
+            long initBlock = FindLastBlock(new EMessageType[] { EMessageType.Init }, -1);
+            ChduMessage init = initBlock < 0 ? null : ReadMessage(initBlock);
             if (init != null)
             {
                 registerKey = GetXmlValue(init.RequestData, "KEY");

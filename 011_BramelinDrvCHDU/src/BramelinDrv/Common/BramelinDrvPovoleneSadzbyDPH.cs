@@ -24,7 +24,7 @@ namespace BramelinDrv.Common
 
     /// <summary>
     /// Povolene sadzby DPH podla datumu (zmena sadzieb 1. 1. 2025) a urovne DPH
-    /// (B = zakladna, D1/D2 = znizene, H/OBAL/INE_MIMO_DPH = bez dane).
+    /// (H = zakladna, D1/D2 = znizene, B = oslobodene, OBAL/INE_MIMO_DPH = mimo DPH; ako ich cita BramelinDrvAPI).
     /// Volajuci moze nastavit vlastne sadzby pod klucom (Settings.PovoleneSadzbyDPH).
     /// </summary>
     public static class BramelinDrvPovoleneSadzbyDPH
@@ -34,20 +34,20 @@ namespace BramelinDrv.Common
 
         private static readonly PolozkaSadzbyDPH[] sadzbyDo2024 = new PolozkaSadzbyDPH[]
         {
-            new PolozkaSadzbyDPH("A", "B", 20),
+            new PolozkaSadzbyDPH("A", "H", 20),
             new PolozkaSadzbyDPH("B", "D1", 10),
             new PolozkaSadzbyDPH("C", "D2", 5),
-            new PolozkaSadzbyDPH("D", "H", 0),
+            new PolozkaSadzbyDPH("D", "B", 0),
             new PolozkaSadzbyDPH("E", "OBAL", 0),
             new PolozkaSadzbyDPH("F", "INE_MIMO_DPH", 0)
         };
 
         private static readonly PolozkaSadzbyDPH[] sadzbyOd2025 = new PolozkaSadzbyDPH[]
         {
-            new PolozkaSadzbyDPH("A", "B", 23),
+            new PolozkaSadzbyDPH("A", "H", 23),
             new PolozkaSadzbyDPH("B", "D1", 19),
             new PolozkaSadzbyDPH("C", "D2", 5),
-            new PolozkaSadzbyDPH("D", "H", 0),
+            new PolozkaSadzbyDPH("D", "B", 0),
             new PolozkaSadzbyDPH("E", "OBAL", 0),
             new PolozkaSadzbyDPH("F", "INE_MIMO_DPH", 0)
         };

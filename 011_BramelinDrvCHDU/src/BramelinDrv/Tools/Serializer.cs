@@ -7,18 +7,18 @@ using System.Xml.Serialization;
 namespace BramelinDrv.Tools
 {
     /// <summary>
-    /// XML serializacia objektov
+    /// JSON serializacia objektov (REST volania BramelinDrvAPI posielaju application/json)
     /// </summary>
     public static class Serializer
     {
         public static string Serialize(object obj)
         {
-            return StringSerializer.Serialize(obj, false);
+            return Newtonsoft.Json.JsonConvert.SerializeObject(obj);
         }
 
-        public static object Deserialize(string xml, Type type)
+        public static object Deserialize(string json, Type type)
         {
-            return StringSerializer.Deserialize(xml, type);
+            return Newtonsoft.Json.JsonConvert.DeserializeObject(json, type);
         }
     }
 

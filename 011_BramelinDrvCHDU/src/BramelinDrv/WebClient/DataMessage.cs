@@ -299,7 +299,7 @@ namespace BramelinDrv.WebClient
             {
                 rekap.AddRozpisDPHQuiet(new BramelinDrvPolozkaRozpisuDPH()
                 {
-                    Uroven = "B",
+                    Uroven = "H",
                     Sadzba = getVatRateBasic(),
                     Zaklad = MessageUtils.getDoubleFromString(taxBaseBasic),
                     DPH = MessageUtils.getDoubleFromString(basicVatAmount)
