@@ -180,6 +180,22 @@ public class ApiTests : IClassFixture<ApiFixture>
     }
 
     [Fact]
+    public void DepositFoundByExternalId()
+    {
+        // as the REST duplicate check asks: by external id within a date window (stamp dates keep the day only)
+        VkladParams vklad = new VkladParams() { Suma = 7, TlacVystup = TlacVystup.HTML, ExtId = "VK-" + Guid.NewGuid().ToString("N").Substring(0, 8) };
+        DateTime od = DateTime.Today;
+        BramelinDrvAPISendStatus s = f.Api.Vklad(vklad);
+        Assert.True(s.OK, s.Message);
+        f.Api.PokladnicnyDoklad(ApiFixture.Receipt(1.10));
+        BramelinDrvAPIDokladInfoStatus i = f.Api.GetDokladInfo(new BramelinDrvAPIDokladInfoPars() { ExterneId = vklad.ExtId, DatumOd = od, DatumDo = DateTime.Now });
+        Assert.True(i.OK, i.ErrorCode + " " + i.Message);
+        Assert.Equal(vklad.ExtId, i.ExterneCislo);
+        Assert.Equal(7m, i.HodnotaDokladu);
+        Assert.Equal(s.ReceiptNumber, i.CisloDokladu.ToString());
+    }
+
+    [Fact]
     public void ReceiptWithUnroundedAmountIsRefused()
     {
         Assert.Throws<BramelinDrvAPIException>(() => ApiFixture.Receipt(1.234));
@@ -196,11 +212,30 @@ public class ApiTests : IClassFixture<ApiFixture>
     }
 
     [Fact]
+    public void IntervalClosureIsPrintedWithItsTemplate()
+    {
+        f.Api.PokladnicnyDoklad(ApiFixture.Receipt(2.20));
+        IntervalovaUzavierkaStatus iu = f.Api.IntervalovaUzavierka(new IntervalovaUzavierkaPars() { DatumOd = DateTime.Today, DatumDo = DateTime.Today.AddDays(1), TlacVystup = TlacVystup.HTML });
+        Assert.True(iu.OK, iu.ErrorCode + " " + iu.Message);
+        // the period comes from the closure's own print parameters (IU_DatumOd2 ...)
+        Assert.Contains(DateTime.Today.ToString("dd.MM.yyyy") + " - " + DateTime.Today.AddDays(1).ToString("dd.MM.yyyy"), iu.HTML);
+    }
+
+    [Fact]
     public void DailyClosureRefusedWithoutLicence()
     {
         // The licence comes from the vendor's site, which is not reachable: the register has no licence.
-        f.Api.PokladnicnyDoklad(ApiFixture.Receipt(1.00));
-        VytvorDennuUzavierkuStatus v = f.Api.VytvorDennuUzavierku(new VytvorDennuUzavierkuPars());
+        // A closure of the day stands in the CHDU (written as CreateDailyStatement writes one), so reading it
+        // reaches the licence check.
+        Assert.True(f.Api.PokladnicnyDoklad(ApiFixture.Receipt(1.00)).OK);
+        f.Api.Close();
+        BramelinDrv.CHDU.ChduDriver drv = new BramelinDrv.CHDU.ChduDriver(new BramelinDrv.CHDU.ChduDriverSettings() { PortName = f.Image });
+        BramelinDrv.CHDU.MessageStamp stamp = drv.CreateMessageStamp();
+        stamp.Date = DateTime.Today.AddHours(12);
+        drv.WriteBytes(BramelinDrv.CHDU.EMessageType.DailyFinancialStatement, BramelinDrv.CHDU.BConvert.GetObjectBytes(new DennaUzavierka() { DatumUzavierky = DateTime.Today }), stamp, false);
+        drv.StopDevice();
+        f.Api = new BramelinDrvAPI.BramelinDrvAPI();
+        Assert.True(f.Api.Init(f.Settings(ApiFixture.Dkp)).OK);
         DennaUzavierkaStatus d = f.Api.DennaUzavierka(new DennaUzavierkaPars() { DatumOd = DateTime.Today, DatumDo = DateTime.Today.AddDays(1) });
         Assert.False(d.OK, "daily closure without a licence");
         Assert.Contains("Licencia", d.Message);

@@ -18,6 +18,12 @@ public class FindRestTests
 {
     private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+    /// <summary>The finder installs its certificate check only where none is set; other tests in this process may have set one.</summary>
+    public FindRestTests()
+    {
+        ServicePointManager.ServerCertificateValidationCallback = null;
+    }
+
     /// <summary>Starts the stand-in register (GET https://ip:81/get_info) and waits until it listens.</summary>
     internal static Process StartRegister(string ip, string dkp, string name, string api)
     {

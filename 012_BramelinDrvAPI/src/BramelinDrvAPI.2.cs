@@ -782,14 +782,18 @@ namespace BramelinDrvAPI
             }
             else if (!string.IsNullOrEmpty(request.ExterneId))
             {
-                // External id search covers only Vklad, Neplatny, Vyber and Paragon messages
-                // within DatumOd..DatumDo.
+                // External id search covers only receipt messages within DatumOd..DatumDo: Vklad,
+                // Neplatny, Vyber and Paragon, and the driver's receipts (kind in the stamp) registered,
+                // offline and registered later.
                 return SearchLastReceiptByExternalId(GetChduDriver(), request.ExterneId, new EMessageType[]
                 {
                         EMessageType.Vklad,
                         EMessageType.Neplatny,
                         EMessageType.Vyber,
-                        EMessageType.Paragon
+                        EMessageType.Paragon,
+                        EMessageType.LoginDocumentSuccess,
+                        EMessageType.LoginDocumentFail,
+                        EMessageType.ReLoginDocumentSuccess
                 }, request.DatumOd, request.DatumDo);
             }
             else //ani jedno z predoslych kriterii sa nenaplnilo

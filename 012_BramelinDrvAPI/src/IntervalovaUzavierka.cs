@@ -244,10 +244,10 @@ namespace BramelinDrvAPI
 				// currencies the higher slots are not rewritten here.
 				foreach (var key in dikZostatokP.Keys)
 				{
-					ret.AddPrintParam(string.Format("IU_Z_P{0}", iP), 
-						dikZostatokP[key].ToString("N2", ci));
-					ret.AddPrintParam(string.Format("IU_Z2_P{0}", iP), 
-						dikZostatokK[key].ToString("N2", ci));
+					ret[string.Format("IU_Z_P{0}", iP)] = 
+						dikZostatokP[key].ToString("N2", ci);
+					ret[string.Format("IU_Z2_P{0}", iP)] = 
+						dikZostatokK[key].ToString("N2", ci);
 					// IU_ZL_P{n} holds the currency code that labels slot n.
 					ret.AddPrintParam(string.Format("IU_ZL_P{0}", iP), key);
 

@@ -21,9 +21,9 @@ namespace BramelinDrvAPI
         {
             // An empty key also fails, since the pattern needs at least one character; a null key
             // throws from Regex.
-            if (!Regex.IsMatch(key, @"^[A-Za-z0-9]+$"))
+            if (!Regex.IsMatch(key, @"^[A-Za-z0-9_:.]+$"))
             {
-                throw new Exception(@"The Key '" + key + @"' contains an invalid character. Only A-Z and 0-9 letters are allowed!");
+                throw new Exception(@"The Key '" + key + @"' contains an invalid character. Only A-Z, 0-9, '_', ':' and '.' are allowed!");
             }
         }
 

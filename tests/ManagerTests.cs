@@ -1,0 +1,135 @@
+extern alias Manager;
+
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using Session = Manager::BramelinSession;
+
+/// <summary>
+/// The service/manager tool (007) on a CHDU image through its own session (BramelinSession) and main
+/// window: connect, AU load with the right and a wrong password, and the state the window binds to.
+/// </summary>
+[Collection("BramelinDrvAPI")]
+public class ManagerTests : IDisposable
+{
+    private const string Dic = "2020123456";
+    private const string Dkp = "88812345678900001";
+    private const string Heslo = "heslo";
+
+    private readonly string dir;
+    private readonly string image;
+    private readonly string templates;
+
+    public ManagerTests()
+    {
+        dir = Path.Combine(Path.GetTempPath(), "manager-tests-" + Guid.NewGuid().ToString("N"));
+        templates = Path.Combine(dir, "sablony");
+        Directory.CreateDirectory(templates);
+        string shipped = Path.Combine(Path.GetDirectoryName(typeof(BramelinDrvAPI.BramelinDrvAPI).Assembly.Location), "sablony");
+        foreach (string f in Directory.GetFiles(shipped))
+            File.Copy(f, Path.Combine(templates, Path.GetFileName(f)));
+        image = Path.Combine(dir, "pokladnica.chdu");
+    }
+
+    public void Dispose()
+    {
+        try
+        {
+            Session.GetInstance().Reset();
+        }
+        catch (Exception)
+        {
+        }
+        try
+        {
+            Directory.Delete(dir, true);
+        }
+        catch (IOException)
+        {
+        }
+    }
+
+    /// <summary>
+    /// AU: a PKCS12 key store with a self-signed certificate (openssl) in the AU XML.
+    /// </summary>
+    private string MakeAu()
+    {
+        string key = Path.Combine(dir, "k.pem"), crt = Path.Combine(dir, "c.pem"), p12 = Path.Combine(dir, "au.p12");
+        Run("req -x509 -newkey rsa:2048 -nodes -days 365 -subj /CN=" + Dkp + " -keyout " + key + " -out " + crt);
+        Run("pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -inkey " + key + " -in " + crt + " -out " + p12 + " -passout pass:" + Heslo);
+        return "<AuthData><Dic>" + Dic + "</Dic><CashRegisterCode>" + Dkp + "</CashRegisterCode>"
+            + "<KeyStoreType>PKCS12</KeyStoreType><CertificateAlias>" + Dkp + "</CertificateAlias>"
+            + "<Data>" + Convert.ToBase64String(File.ReadAllBytes(p12)) + "</Data></AuthData>";
+    }
+
+    private static void Run(string args)
+    {
+        using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openssl", args) { UseShellExecute = false, RedirectStandardError = true }))
+        {
+            p.StandardError.ReadToEnd();
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+        }
+    }
+
+    private static T Field<T>(object form, string name)
+    {
+        return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+    }
+
+    [Fact]
+    public void ConnectEnablesTheJobsOfTheMainWindow()
+    {
+        using (Form form = (Form)Activator.CreateInstance(typeof(Manager::MainForm), true))
+        {
+            form.Show();
+            Application.DoEvents();
+            // before Connect only the connection controls are usable
+            Assert.True(Field<Button>(form, "buttonConnect").Enabled);
+            Assert.False(Field<Button>(form, "buttonCopy").Enabled);
+            Assert.False(Field<ToolStripMenuItem>(form, "menuItemShiftClosure").Enabled);
+            Assert.True(Field<RadioButton>(form, "radioButtonCurrentDate").Checked);
+
+            // the manual-date box carries the port; the cache path the templates
+            Field<RadioButton>(form, "radioButtonManualDate").Checked = true;
+            Field<TextBox>(form, "textBoxManualDate").Text = image;
+            Field<TextBox>(form, "textBoxCachePath").Text = templates;
+            form.GetType().GetMethod("Connect", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+            Application.DoEvents();
+
+            Assert.True(Session.GetInstance().IsConnected);
+            Assert.False(Field<Button>(form, "buttonConnect").Enabled);
+            Assert.True(Field<Button>(form, "buttonCopy").Enabled);
+            Assert.True(Field<ToolStripMenuItem>(form, "menuItemShiftClosure").Enabled);
+            form.Close();
+        }
+    }
+
+    [Fact]
+    public void AuLoadsOnlyWithItsPassword()
+    {
+        Session session = Session.GetInstance();
+        BramelinDrvAPI.BramelinDrvAPIInitResult init = session.Initialize(string.Empty, string.Empty, templates, image, true);
+        Assert.True(session.IsConnected, init.Message);
+        string au = MakeAu();
+
+        BramelinDrvAPI.BramelinDrvAPIInitResult wrong = session.LoadAuthorization(au, "zle", false);
+        Assert.False(wrong.OK, "wrong password accepted");
+
+        session.LoadAuthorization(au, Heslo, false);
+        session.RefreshStatus();
+        Assert.True(session.ExistsAU);
+        Assert.Equal(Dic, session.BramelinDriver.BramelinInfo().Dic);
+    }
+
+    [Fact]
+    public void OnlyTheServicePairSkipsTheRegistrationCheck()
+    {
+        Session session = Session.GetInstance();
+        Assert.True(session.IsValidDicDkp("2023315489", "44445621"));
+        Assert.False(session.IsValidDicDkp(Dic, Dkp));
+        Assert.False(session.IsValidDicDkp("2023315489", Dkp));
+    }
+}
