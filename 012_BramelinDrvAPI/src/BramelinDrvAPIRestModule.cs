@@ -9,6 +9,8 @@ namespace BramelinDrvAPI
     public class BramelinDrvAPIRestModule : IHttpModule
     {
         private string mAttr = "/taxisdrv.svc/";
+        // The clients (the viewer's REST finder and connection, the fiscal module) call /taxisapi/<ver>/<action>.
+        private string mAttrApi = "/taxisapi/";
 
         /// <summary>
         /// Constructor
@@ -24,12 +26,13 @@ namespace BramelinDrvAPI
             // in lower case.
             string path = context.Request.RawUrl.ToLower();
 
-            int pos = path.IndexOf(mAttr);
+            string marker = path.IndexOf(mAttr) > -1 ? mAttr : mAttrApi;
+            int pos = path.IndexOf(marker);
             if (pos > -1)
             {
                 // Keeps only what follows the marker; for example, "/x/taxisdrv.svc/v1/send" gives
                 // "v1/send".
-                path = path.Substring(pos + mAttr.Length);
+                path = path.Substring(pos + marker.Length);
                 string[] paths = path.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
 
                 // Exactly two segments means a version and an action; "kasa" maps to the service
