@@ -356,20 +356,24 @@ public class WizardPage : UserControl {
     }
 
     public void Postrelay(InitContext context) {
-        this.Initialize(context);
         this.OnLoading(context);
     }
 
     public void PreparePage(InitContext context) {
-        this.Initialize(context);
         this.OnLoading(context);
     }
 
+    /// <summary>
+    /// Runs after the wizard has set the buttons for the page, so a page's own navigation update
+    /// (ModeSelectionPanel hides Finish until a choice is made) comes last.
+    /// </summary>
     public void Active(InitContext context) {
+        this.Initialize(context);
         this.OnLoaded(context);
     }
 
     public virtual void OnPageEntered(InitContext context) {
+        this.Initialize(context);
         this.OnLoaded(context);
     }
 
