@@ -3,6 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Data;
+using brameLin.FindRest;
 using BramelinDrv.CHDU;
 using BramelinDrv.CHDU.Messages;
 using BramelinDrvAPI;
@@ -351,5 +354,51 @@ public class ViewerFormTests : IClassFixture<ViewerImageFixture>
         loaded.Dispose();
         string again = File.ReadAllText(second);
         Assert.Contains("<MessageGroupPrint>0</MessageGroupPrint>", again.Substring(again.IndexOf("<Window Id=\"ext_0x10\"")));
+    }
+
+    /// <summary>
+    /// Find REST over the range 127.0.0 lists the REST service of 012, run by the stand-in ASP.NET host
+    /// (stubs/aspnet-host, built with the solution) on 127.0.0.93:8080 with a copy of the built web folder.
+    /// </summary>
+    [Fact]
+    public void FindRestListsTheRestService()
+    {
+        string outDir = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+        string host = Path.Combine(outDir, "AspNetHost", "aspnet-host.exe"), web = Path.Combine(outDir, "BramelinDrvAPI", "web");
+        Assert.True(File.Exists(host), host);
+        string root = Path.Combine(f.Dir, "web");
+        foreach (string file in Directory.GetFiles(web, "*", SearchOption.AllDirectories))
+        {
+            string copy = root + file.Substring(web.Length);
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(file, copy, true);
+        }
+        File.WriteAllText(Path.Combine(root, "web.config"), File.ReadAllText(Path.Combine(web, "web.config")).Replace(web, root));
+        File.Copy(f.Image, Path.Combine(root, "data", "pokladnica.chdu"), true);
+        string dkp = System.Xml.Linq.XDocument.Load(Path.Combine(root, "web.config")).Descendants("add").First(a => (string)a.Attribute("key") == "DKP").Attribute("value").Value;
+
+        System.Diagnostics.Process service = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
+            "\"" + host + "\" --port 8080 --address 127.0.0.93 --root \"" + root + "\" --nonstop") { UseShellExecute = false, RedirectStandardOutput = true });
+        try
+        {
+            while (!service.StandardOutput.ReadLine().StartsWith("Listening on port"))
+            {
+            }
+            DataTable table = new DataTableRestItems();
+            brameLin.FindRest.AsyncTaskParams search = new brameLin.FindRest.AsyncTaskParams(null, table, "127.0.0", 15000);
+            using (FormFindRest form = new FormFindRest())
+            {
+                typeof(FormFindRest).GetMethod("FillReceipts", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form,
+                    new object[] { new brameLin.FindRest.AsyncTaskParam(new brameLin.FindRest.AsyncTaskParams(search, new CancelationTokenSource().Token), o => { }) });
+            }
+            DataRow row = table.Select(DataTableRestItems.COLUMN_IP + " = '127.0.0.93'").Single();
+            Assert.Equal(dkp, row[DataTableRestItems.COLUMN_DKP]);
+            Assert.StartsWith("BramelinDrvAPI", (string)row[DataTableRestItems.COLUMN_API]);
+        }
+        finally
+        {
+            service.Kill();
+            service.WaitForExit();
+        }
     }
 }

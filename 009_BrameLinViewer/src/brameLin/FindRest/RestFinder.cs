@@ -233,8 +233,10 @@ namespace brameLin.FindRest
             request.Accept = "application/json";
             request.MediaType = "application/json";
 
-            // The POST is sent with no request body.
+            // The POST is sent with no request body. Its length 0 is stated, as .NET does by itself;
+            // Mono sends no Content-Length then and the server answers 411 (Length Required).
             request.Method = "POST";
+            request.ContentLength = 0;
 
             HttpWebResponse httpResponse = null;
 
