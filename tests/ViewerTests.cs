@@ -374,6 +374,7 @@ public class ViewerFormTests : IClassFixture<ViewerImageFixture>
             File.Copy(file, copy, true);
         }
         File.WriteAllText(Path.Combine(root, "web.config"), File.ReadAllText(Path.Combine(web, "web.config")).Replace(web, root));
+        Directory.CreateDirectory(Path.Combine(root, "data"));
         File.Copy(f.Image, Path.Combine(root, "data", "pokladnica.chdu"), true);
         string dkp = System.Xml.Linq.XDocument.Load(Path.Combine(root, "web.config")).Descendants("add").First(a => (string)a.Attribute("key") == "DKP").Attribute("value").Value;
 
