@@ -222,6 +222,53 @@ public class ApiTests : IClassFixture<ApiFixture>
     }
 
     [Fact]
+    public void IntervalClosureWithVatBreakdownIsPrinted()
+    {
+        // the breakdown's keys are paths ("//dajZmluvy12T14//oznZaklad/Zaklad_05.00"); they travel to the driver encoded
+        f.Api.PokladnicnyDoklad(ApiFixture.Receipt(3.10));
+        IntervalovaUzavierkaStatus iu = f.Api.IntervalovaUzavierka(new IntervalovaUzavierkaPars() { DatumOd = DateTime.Today, DatumDo = DateTime.Today.AddDays(1), RozpisDph = true, TlacVystup = TlacVystup.HTML });
+        Assert.True(iu.OK, iu.ErrorCode + " " + iu.Message);
+        Assert.NotEmpty(iu.Uzavierka.RozpisPD.RozpisDPH);
+        Assert.Contains("INTERVALOV", iu.HTML);
+    }
+
+    [Fact]
+    public void AuCountsAsLoadedOnlyWithItsPassword()
+    {
+        // the manager connects with an empty password and asks for the AU password while the AU is written but not loaded
+        try
+        {
+            BramelinDrvAPISettings bezHesla = f.Settings("44445621");
+            bezHesla.Heslo = string.Empty;
+            f.Api.Init(bezHesla);
+            BramelinInfoStatus zapisane = f.Api.BramelinInfo();
+            Assert.True(zapisane.ZapisaneAU);
+            Assert.False(zapisane.NacitaneAU);
+            Assert.True(zapisane.Chdu.JeRegistrovane);
+
+            f.Api.Init(f.Settings("44445621"));
+            Assert.True(f.Api.BramelinInfo().NacitaneAU);
+        }
+        finally
+        {
+            f.Api.Init(f.Settings(ApiFixture.Dkp));
+        }
+    }
+
+    [Fact]
+    public void InfoReportTemplateOfTheManager()
+    {
+        // the manager's info report (F12, info-report wizard) prints with the driver's template id and parameter names
+        string text = f.Api.TlacTextuSablona(new BramelinDrvAPITlacTextParams()
+        {
+            SablonaId = BramelinDrv.TDTLocalizedStrings.TDTemplateIdParam,
+            PrintParams = new PrintParams().AddPrintParam(BramelinDrv.TDTLocalizedStrings.TDInfoCHDUSerialNrParam, "7654321"),
+            TlacVystup = TlacVystup.HTML
+        });
+        Assert.Contains("7654321", text);
+    }
+
+    [Fact]
     public void DailyClosureRefusedWithoutLicence()
     {
         // The licence comes from the vendor's site, which is not reachable: the register has no licence.

@@ -19,9 +19,10 @@ namespace BramelinDrvAPI
 
         private void CheckKey(string key)
         {
-            // An empty key also fails, since the pattern needs at least one character; a null key
-            // throws from Regex.
-            if (!Regex.IsMatch(key, @"^[A-Za-z0-9_:.]+$"))
+            // The rule of the viewer's twin (validateKey): the key must hold a name (A-Z, '_', ':' then
+            // A-Z, 0-9, '_', ':', '.'); the VAT breakdown's keys are paths ("//dajZmluvy12T14//oznZaklad/Zaklad_23.00"),
+            // which ToXml encodes. An empty key fails; a null key throws from Regex.
+            if (!Regex.IsMatch(key, "[a-zA-Z_:]([a-zA-Z0-9_:.])*"))
             {
                 throw new Exception(@"The Key '" + key + @"' contains an invalid character. Only A-Z, 0-9, '_', ':' and '.' are allowed!");
             }
@@ -66,7 +67,8 @@ namespace BramelinDrvAPI
                     // Null values are skipped, so a key with null disappears from the XML.
                     if (kvp.Value != null)
                     {
-                        xtw.WriteAttributeString(kvp.Key, kvp.Value);
+                        // a key that is no XML name (the VAT breakdown's paths) travels encoded; the driver decodes it
+                        xtw.WriteAttributeString(XmlConvert.EncodeLocalName(kvp.Key), kvp.Value);
                     }
                 }
                 xtw.WriteEndElement();

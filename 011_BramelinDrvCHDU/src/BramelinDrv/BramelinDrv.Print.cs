@@ -106,7 +106,7 @@ namespace BramelinDrv
             if (element == null)
                 return;
             foreach (XmlAttribute a in element.Attributes)
-                vars[a.LocalName] = a.Value;
+                vars[XmlConvert.DecodeName(a.LocalName)] = a.Value;
         }
 
         private static void addIdentity(Dictionary<string, string> vars, IdentityData id)

@@ -275,14 +275,16 @@ namespace BramelinDrv
                 r.ExistsBramelinMessage = drv.IsUsed();
 
                 KeyStoreInfo ks = readKeyStoreInfo();
-                r.ExistsAU = ks.Exists;
+                // ExistsAU = AU nacitane (otvorene heslom), WriteAU/WriteIU = AU/IU zapisane v CHDU (012: NacitaneAU, ZapisaneAU)
+                r.ExistsAU = ks.Loaded;
                 r.DKP = ks.Dkp;
                 r.DIC = ks.Dic;
                 r.ExpirationDate = ks.Expiration;
                 r.ExistsIU = getLastMessage(new EMessageType[] { EMessageType.IdentityData }) != null;
-                r.WriteAU = r.IsConnectedChdu;
-                r.WriteIU = r.IsConnectedChdu && r.ExistsAU;
-                r.WriteSU = r.IsConnectedChdu && r.ExistsAU && r.ExistsIU;
+                r.WriteAU = r.IsConnectedChdu && ks.Exists;
+                r.WriteIU = r.IsConnectedChdu && r.ExistsIU;
+                // registrovane = CHDU ma registracny kluc (inicializacna sprava); 012 (ChduStatus) to overuje pred AU a IU
+                r.WriteSU = r.IsConnectedChdu && !string.IsNullOrEmpty(r.RegisterKey);
 
                 ChduMessage lastReceipt = getLastMessage(receiptTypes);
                 DataMessage last = lastReceipt != null ? DataMessage.GetDataMessage(lastReceipt.Request, lastReceipt.Response, null, null) : null;
@@ -337,6 +339,7 @@ namespace BramelinDrv
         private class KeyStoreInfo
         {
             internal bool Exists;
+            internal bool Loaded;
             internal string Dic = string.Empty;
             internal string Dkp = string.Empty;
             internal DateTime Expiration = DateTime.MinValue;
@@ -359,6 +362,7 @@ namespace BramelinDrv
                 info.Dkp = MessageUtils.GetValue(root, "CashRegisterCode");
                 BramelinDrvKeyStore ks = BramelinDrvKeyStore.LoadFromXml(au.Request, settings.KeyStorePassword);
                 info.Expiration = ks.ExpirationDate;
+                info.Loaded = true;
             }
             catch (Exception)
             {
@@ -428,6 +432,7 @@ namespace BramelinDrv
                 msg.Request = xml;
                 ChduResultWriteBlock w = writeMessage(msg, null);
                 trace(TraceEventType.Info, "AU zapísané do bloku " + w.StartBlockID);
+                settings.KeyStorePassword = password;
                 result.OK = true;
                 if (ks.ExpirationDate < DateTime.Now.AddDays(30))
                     result.AddWarning(BramelinDrvWarningCode.TAXISDRVAPI_AU_EXPIRUJE, "Platnosť autentifikačných údajov končí " + ks.ExpirationDate.ToString("d") + ".");
