@@ -6,7 +6,7 @@ using System.Text;
 
 namespace BramelinDrv.CHDU
 {
-    static class BFunctions
+    public static class BFunctions
     {
         internal static bool IsBitSet(byte Byte, short Position)
         {
@@ -42,7 +42,7 @@ namespace BramelinDrv.CHDU
         /// <param name="value">string na zasifrovanie</param>
         /// <param name="key">heslo na zasifrovanie</param>
         /// <returns>Vracia zasifrovany string</returns>
-        internal static string Encrypt(string value, string key)
+        public static string Encrypt(string value, string key)
         {
             //Encode string to byte array.
             var strBytes = Encoding.Unicode.GetBytes(value);
@@ -70,7 +70,7 @@ namespace BramelinDrv.CHDU
         /// <param name="value">string na desifrovanie</param>
         /// <param name="key">heslo na desifrovanie</param>
         /// <returns>Vracia desifrovany string</returns>
-        internal static string Decrypt(string value, string key)
+        public static string Decrypt(string value, string key)
         {
             value = value.Replace(" ", "+");
             var strBytes = Convert.FromBase64String(value);
