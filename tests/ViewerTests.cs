@@ -212,7 +212,7 @@ public class ViewerTests : IClassFixture<ViewerImageFixture>
         try
         {
             DataTableFinancialStatements table = new DataTableFinancialStatements();
-            table.LoadData(driver, new GenerageFinancialStatementParams(0, DateTime.MinValue, DateTime.MaxValue, EMessageType.DailyFinancialStatement, null), null);
+            table.LoadData(driver, new GenerageFinancialStatementParams(0, DateTime.MinValue, DateTime.MaxValue, EMessageType.FinanciatStatement, null), null);
             Assert.Equal(1, table.Rows.Count);
         }
         finally

@@ -258,11 +258,11 @@ namespace BrameLinViewer.DataSources
         public void LoadData(DriverProxy driver, GenerageFinancialStatementParams prms, Action<object> Callback)
         {
             // Any other message type loads nothing, but RefreshSourceData still fires.
-            if (prms.MessageType == EMessageType.DailyFinancialStatement)
+            if (prms.MessageType == EMessageType.Uzavierka)
             {
                 LoadFinancialStatementData(driver, prms, Callback);
             }
-            else if (prms.MessageType == EMessageType.MonthlySummary)
+            else if (prms.MessageType == EMessageType.IntervalovaUzavierka)
             {
                 LoadTurnsFinancialStatementData(driver, prms, Callback);
             }
@@ -283,7 +283,7 @@ namespace BrameLinViewer.DataSources
             {
                 // The walk starts from the newest daily closing on the card. If it cannot be read,
                 // the method returns with the table unchanged.
-                nextMessage = driver.ReadLastMessage(new EMessageType[] { EMessageType.DailyFinancialStatement });
+                nextMessage = driver.ReadLastMessage(new EMessageType[] { EMessageType.Uzavierka });
             }
             catch (Exception)
             {
@@ -361,7 +361,7 @@ namespace BrameLinViewer.DataSources
 
                 // A shift closing is recorded, and then the scan continues from the nearest
                 // readable block below it.
-                if (nextMessage.StartBlockIndex.MessageType == EMessageType.MonthlySummary)
+                if (nextMessage.StartBlockIndex.MessageType == EMessageType.IntervalovaUzavierka)
                 {
                     IntervalovaUzavierka iu = BConvert.GetObject(nextMessage.RequestData, typeof(IntervalovaUzavierka)) as IntervalovaUzavierka;
                     AddRow(nextMessage.StartBlockID, iu);
@@ -391,7 +391,7 @@ namespace BrameLinViewer.DataSources
                 try
                 {
                     ChduBlockIndex blockIndex = driver.ReadBlockIndex(block);
-                    if (blockIndex.MessageType == EMessageType.DailyFinancialStatement)
+                    if (blockIndex.MessageType == EMessageType.Uzavierka)
                     {
                         return driver.ReadMessage(block);
                     }

@@ -102,7 +102,7 @@ namespace BrameLinViewer.DataSources
                     if (tmp.IsStampMessage)
                     {
                         //stamp_message
-                        if (tmp.MessageType == EMessageType.ServiceMessage)
+                        if (tmp.MessageType == EMessageType.SERVISNA_SPRAVA)
                         {
                             var message = driver.ReadMessage(idxOne);
 

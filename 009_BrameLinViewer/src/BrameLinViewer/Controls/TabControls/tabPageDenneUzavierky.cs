@@ -47,12 +47,12 @@ namespace BrameLinViewer.Controls.TabControls
             // funkcna klavesa F2 - vyhladanie dennych uzavierok
             if (keyData == Keys.F2)
             {
-                this.LoadFinanciatStatement(EMessageType.DailyFinancialStatement);
+                this.LoadFinanciatStatement(EMessageType.FinanciatStatement);
             }
             // funkcna klavesa F3 - vyhladanie smenovych uzavierok
             else if (keyData == Keys.F3)
             {
-                this.LoadFinanciatStatement(EMessageType.MonthlySummary);
+                this.LoadFinanciatStatement(EMessageType.LastTurnClosureOfProtocol);
             }
 
             // After F2 or F3 the key is still passed to the base, so it is not marked as handled
@@ -121,7 +121,7 @@ namespace BrameLinViewer.Controls.TabControls
         /// <param name="e">Event args</param>
         private void btnGenerateFinanciatStatement_Click(object sender, EventArgs e)
         {
-            this.LoadFinanciatStatement(EMessageType.DailyFinancialStatement);
+            this.LoadFinanciatStatement(EMessageType.FinanciatStatement);
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace BrameLinViewer.Controls.TabControls
         /// <param name="e">Event args</param>
         private void btnGenerateLastTurnClosures_Click(object sender, EventArgs e)
         {
-            this.LoadFinanciatStatement(EMessageType.MonthlySummary);
+            this.LoadFinanciatStatement(EMessageType.LastTurnClosureOfProtocol);
         }
 
         /// <summary>
@@ -170,7 +170,7 @@ namespace BrameLinViewer.Controls.TabControls
             this.tblUzavierky.Focus();
 
             // posledna uzavierka obratu
-            if (messageType == EMessageType.MonthlySummary)
+            if (messageType == EMessageType.LastTurnClosureOfProtocol)
             {
                 this.tblUzavierky.Columns[DataTableFinancialStatements.ColumnDatumUzavierky].Visible = false;
                 this.tblUzavierky.Columns[DataTableFinancialStatements.ColumnPredchadzajucaUzavierka].Visible = false;
