@@ -301,6 +301,17 @@ public class ApiTests : IClassFixture<ApiFixture>
     }
 
     [Fact]
+    public void CopyOfShiftClosureByDateAfterReceipt()
+    {
+        BramelinZmenovaUzavierkaStatus z = f.Api.ZmenovaUzavierka(new BramelinZmenovaUzavierkaParams { TlacVystup = TlacVystup.Nie });
+        Assert.True(z.OK, z.ErrorCode + " " + z.Message);
+        Assert.True(f.Api.PokladnicnyDoklad(ApiFixture.Receipt(1.40)).OK);
+        BramelinZmenovaUzavierkaStatus k = f.Api.KopiaZmenovejUzavierky(new BramelinKopiaZmenovejUzavierkyParams { DatumPo = DateTime.Now, TlacVystup = TlacVystup.Nie });
+        Assert.True(k.OK, k.ErrorCode + " " + k.Message);
+        Assert.Equal(z.UniqueBlockIdentifier, k.UniqueBlockIdentifier);
+    }
+
+    [Fact]
     public void RestActionRegistersReceiptFromJson()
     {
         string json = "{\"Suma\":2.5,\"TlacVystup\":\"HTML\",\"Polozky\":[{\"TypPolozky\":\"K\",\"Nazov\":\"Chlieb\",\"Cena\":2.5,\"Pocet\":1,\"SadzbaDPH\":5,\"UrovenDPH\":\"D2\"}],"

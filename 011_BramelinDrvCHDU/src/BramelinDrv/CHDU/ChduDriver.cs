@@ -581,6 +581,11 @@ namespace BramelinDrv.CHDU
             {
                 long start = GetUsedBlockCount();
                 byte[] stampBytes = rawStamp;
+                // a shift closure written without a stamp still gets one, so later stamps carry the pointer to it
+                if (stamp == null && rawStamp == null && messageType == EMessageType.TurnsFinancialStatement)
+                {
+                    stamp = CreateMessageStamp();
+                }
                 if (stamp != null)
                 {
                     SetStampBlockId(stamp, messageType, start);
