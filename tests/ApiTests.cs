@@ -196,6 +196,17 @@ public class ApiTests : IClassFixture<ApiFixture>
     }
 
     [Fact]
+    public void DepositFoundByReceiptNumber()
+    {
+        BramelinDrvAPISendStatus s = f.Api.Vklad(new VkladParams() { Suma = 9, TlacVystup = TlacVystup.Nie });
+        Assert.True(s.OK, s.Message);
+        f.Api.PokladnicnyDoklad(ApiFixture.Receipt(1.20));
+        BramelinDrvAPIDokladInfoStatus i = f.Api.GetDokladInfo(new BramelinDrvAPIDokladInfoPars() { CisloDokladu = int.Parse(s.ReceiptNumber), Rok = DateTime.Now.Year, Mesiac = DateTime.Now.Month });
+        Assert.True(i.OK, i.ErrorCode + " " + i.Message);
+        Assert.Equal(9m, i.HodnotaDokladu);
+    }
+
+    [Fact]
     public void ReceiptWithUnroundedAmountIsRefused()
     {
         Assert.Throws<BramelinDrvAPIException>(() => ApiFixture.Receipt(1.234));
@@ -209,6 +220,18 @@ public class ApiTests : IClassFixture<ApiFixture>
         Assert.True(p.OK, p.ErrorCode + " " + p.Message);
         Assert.NotNull(p.DennaUzavierka);
         Assert.Equal(DateTime.Today, p.DennaUzavierka.DatumUzavierky.Date);
+    }
+
+    [Fact]
+    public void DepositAndWithdrawalMoveTheCashBalance()
+    {
+        // the closures' end balance is the newest stamp's running total P1
+        decimal pred = f.Api.PredbeznaUzavierka(new PredbeznaUzavierkaPars() { TlacVystup = TlacVystup.Nie }).DennaUzavierka.KonecnyZostatok;
+        Assert.True(f.Api.Vklad(new VkladParams() { Suma = 50, TlacVystup = TlacVystup.Nie }).OK);
+        Assert.True(f.Api.Vyber(new VyberParams() { Suma = 20, TlacVystup = TlacVystup.Nie }).OK);
+        PredbeznaUzavierkaStatus p = f.Api.PredbeznaUzavierka(new PredbeznaUzavierkaPars() { TlacVystup = TlacVystup.Nie });
+        Assert.True(p.OK, p.ErrorCode + " " + p.Message);
+        Assert.Equal(pred + 30M, p.DennaUzavierka.KonecnyZostatok);
     }
 
     [Fact]

@@ -737,9 +737,13 @@ namespace BramelinDrvAPI
             {
                 ChduBlockData blockData = driver.ReadBlock(startBlockPosition);
 
-                // Only Vklad and Vyber messages are matched by number, month and year here.
+                // Vklad and Vyber messages and the driver's receipts (kind in the stamp: registered, offline,
+                // registered later) are matched by number, month and year here.
                 if (blockData.BlockIndex.MessageType == EMessageType.Vklad ||
-                   blockData.BlockIndex.MessageType == EMessageType.Vyber)
+                   blockData.BlockIndex.MessageType == EMessageType.Vyber ||
+                   blockData.BlockIndex.MessageType == EMessageType.LoginDocumentSuccess ||
+                   blockData.BlockIndex.MessageType == EMessageType.LoginDocumentFail ||
+                   blockData.BlockIndex.MessageType == EMessageType.ReLoginDocumentSuccess)
                 {
                     MessageStamp stamp = MessageStamp.CreateMessageStamp(blockData.Data);
                     

@@ -264,7 +264,8 @@ namespace BramelinDrv
                 bool online = answer.Delivered;
                 EMessageType messageType = online ? EMessageType.PD_ODOSLANA
                     : EMessageType.SPA_POKLADNICNY_DOKLAD;
-                bool sales = type == "PD" || type == "UF";
+                // the running totals are the cash balance (012's closures): sales, deposits and withdrawals less the change
+                bool sales = type != "ND";
 
                 Dictionary<string, string> vars = receiptVariables(dm, id, false);
                 addPrintParams(vars, MessageUtils.FindElement(pd, "PrintParams"));
@@ -289,7 +290,7 @@ namespace BramelinDrv
                     stamp.Vydavok = vydavok;
                     if (sales)
                     {
-                        stamp.Total_P1 += platidla[1];
+                        stamp.Total_P1 += platidla[1] - vydavok;
                         stamp.Total_P2 += platidla[2];
                         stamp.Total_P3 += platidla[3];
                         stamp.Total_P4 += platidla[4];
