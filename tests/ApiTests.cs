@@ -30,7 +30,7 @@ public class ApiFixture : IDisposable
         BramelinDrvAPIInitResult r = setup.Init(Settings("44445621"));
         Assert.True(r.OK, "setup init: " + r.Message);
         // The AU is written to the CHDU before the vendor site is told about it; that site is not reachable here.
-        setup.NahrajAU(MakeAu(), Heslo);
+        setup.NahrajAU(MakeAu(Dir, Dic, Dkp, Heslo), Heslo);
         BramelinDrvAPIInitResult iu = setup.NahrajIU(MakeIu());
         Assert.True(iu.OK, "IU: " + iu.Message);
         setup.Close();
@@ -54,13 +54,13 @@ public class ApiFixture : IDisposable
     /// <summary>
     /// AU: a key store (PKCS12 with a self-signed certificate made by openssl) in the AU XML.
     /// </summary>
-    public string MakeAu()
+    public static string MakeAu(string dir, string dic, string dkp, string heslo)
     {
-        string key = Path.Combine(Dir, "k.pem"), crt = Path.Combine(Dir, "c.pem"), p12 = Path.Combine(Dir, "au.p12");
-        Run("req -x509 -newkey rsa:2048 -nodes -days 365 -subj /CN=" + Dkp + " -keyout " + key + " -out " + crt);
-        Run("pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -inkey " + key + " -in " + crt + " -out " + p12 + " -passout pass:" + Heslo);
-        return "<AuthData><Dic>" + Dic + "</Dic><CashRegisterCode>" + Dkp + "</CashRegisterCode>"
-            + "<KeyStoreType>PKCS12</KeyStoreType><CertificateAlias>" + Dkp + "</CertificateAlias>"
+        string key = Path.Combine(dir, "k.pem"), crt = Path.Combine(dir, "c.pem"), p12 = Path.Combine(dir, "au.p12");
+        Run("req -x509 -newkey rsa:2048 -nodes -days 365 -subj /CN=" + dkp + " -keyout " + key + " -out " + crt);
+        Run("pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -inkey " + key + " -in " + crt + " -out " + p12 + " -passout pass:" + heslo);
+        return "<AuthData><Dic>" + dic + "</Dic><CashRegisterCode>" + dkp + "</CashRegisterCode>"
+            + "<KeyStoreType>PKCS12</KeyStoreType><CertificateAlias>" + dkp + "</CertificateAlias>"
             + "<Data>" + Convert.ToBase64String(File.ReadAllBytes(p12)) + "</Data></AuthData>";
     }
 

@@ -44,7 +44,7 @@ public class EngineTests : IDisposable
             .Replace("http://127.0.0.1:8765/ekasa/", url)
             .Replace("<PrinterOutputPath></PrinterOutputPath>", "<PrinterOutputPath>" + Path.Combine(dir, "tlac") + "</PrinterOutputPath>"));
 
-        au = MakeAu(Dic, Dkp, Password);
+        au = ApiFixture.MakeAu(dir, Dic, Dkp, Password);
         iu = "<IdentityData><Dic>" + Dic + "</Dic><IcDph>SK" + Dic + "</IcDph><Ico>12345678</Ico>"
             + "<CorporateBodyFullName>Testovacia s.r.o.</CorporateBodyFullName>"
             + "<PhysicalAddress><Country>SK</Country><Municipality>Bratislava</Municipality><StreetName>Hlavná</StreetName>"
@@ -74,30 +74,6 @@ public class EngineTests : IDisposable
         int port = ((IPEndPoint)l.LocalEndpoint).Port;
         l.Stop();
         return port;
-    }
-
-    /// <summary>
-    /// AU made for the test: a self-signed certificate with its key in a PKCS#12 store (openssl)
-    /// </summary>
-    private string MakeAu(string dic, string dkp, string password)
-    {
-        string key = Path.Combine(dir, "k.pem"), cert = Path.Combine(dir, "c.pem"), p12 = Path.Combine(dir, "au.p12");
-        Run("openssl", "req -x509 -newkey rsa:2048 -nodes -days 365 -subj /CN=" + dkp + " -keyout " + key + " -out " + cert);
-        Run("openssl", "pkcs12 -export -in " + cert + " -inkey " + key + " -out " + p12 + " -passout pass:" + password
-            + " -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
-        return "<AuthData><Dic>" + dic + "</Dic><CashRegisterCode>" + dkp + "</CashRegisterCode><KeyStoreType>PKCS12</KeyStoreType>"
-            + "<CertificateAlias>" + dkp + "</CertificateAlias><Data>" + Convert.ToBase64String(File.ReadAllBytes(p12)) + "</Data></AuthData>";
-    }
-
-    private static void Run(string file, string args)
-    {
-        ProcessStartInfo psi = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
-        using (Process p = Process.Start(psi))
-        {
-            p.StandardError.ReadToEnd();
-            p.WaitForExit();
-            Assert.Equal(0, p.ExitCode);
-        }
     }
 
     private Drv.BramelinDrv NewDriver()

@@ -51,29 +51,6 @@ public class ManagerTests : IDisposable
         }
     }
 
-    /// <summary>
-    /// AU: a PKCS12 key store with a self-signed certificate (openssl) in the AU XML.
-    /// </summary>
-    private string MakeAu()
-    {
-        string key = Path.Combine(dir, "k.pem"), crt = Path.Combine(dir, "c.pem"), p12 = Path.Combine(dir, "au.p12");
-        Run("req -x509 -newkey rsa:2048 -nodes -days 365 -subj /CN=" + Dkp + " -keyout " + key + " -out " + crt);
-        Run("pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -inkey " + key + " -in " + crt + " -out " + p12 + " -passout pass:" + Heslo);
-        return "<AuthData><Dic>" + Dic + "</Dic><CashRegisterCode>" + Dkp + "</CashRegisterCode>"
-            + "<KeyStoreType>PKCS12</KeyStoreType><CertificateAlias>" + Dkp + "</CertificateAlias>"
-            + "<Data>" + Convert.ToBase64String(File.ReadAllBytes(p12)) + "</Data></AuthData>";
-    }
-
-    private static void Run(string args)
-    {
-        using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openssl", args) { UseShellExecute = false, RedirectStandardError = true }))
-        {
-            p.StandardError.ReadToEnd();
-            p.WaitForExit();
-            Assert.Equal(0, p.ExitCode);
-        }
-    }
-
     private static T Field<T>(object form, string name)
     {
         return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
@@ -113,7 +90,7 @@ public class ManagerTests : IDisposable
         Session session = Session.GetInstance();
         BramelinDrvAPI.BramelinDrvAPIInitResult init = session.Initialize(string.Empty, string.Empty, templates, image, true);
         Assert.True(session.IsConnected, init.Message);
-        string au = MakeAu();
+        string au = ApiFixture.MakeAu(dir, Dic, Dkp, Heslo);
 
         BramelinDrvAPI.BramelinDrvAPIInitResult wrong = session.LoadAuthorization(au, "zle", false);
         Assert.False(wrong.OK, "wrong password accepted");

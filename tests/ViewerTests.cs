@@ -47,7 +47,7 @@ public class ViewerImageFixture : IDisposable
 
         BramelinDrvAPI.BramelinDrvAPI setup = new BramelinDrvAPI.BramelinDrvAPI();
         Assert.True(setup.Init(Settings("44445621")).OK);
-        setup.NahrajAU(MakeAu(), Heslo);
+        setup.NahrajAU(ApiFixture.MakeAu(Dir, Dic, Dkp, Heslo), Heslo);
         Assert.True(setup.NahrajIU(ApiFixture.MakeIu()).OK);
         setup.Close();
 
@@ -88,26 +88,6 @@ public class ViewerImageFixture : IDisposable
         BramelinDrvAPISettings s = new BramelinDrvAPISettings() { DKP = dkp, DIC = Dic, Heslo = Heslo, PrintTemplatesPath = Path.Combine(Dir, "sablony") };
         s.ChduSettings.PortName = Image;
         return s;
-    }
-
-    /// <summary>AU: a key store (PKCS12, self-signed certificate made by openssl) in the AU XML.</summary>
-    private string MakeAu()
-    {
-        string key = Path.Combine(Dir, "k.pem"), crt = Path.Combine(Dir, "c.pem"), p12 = Path.Combine(Dir, "au.p12");
-        Openssl("req -x509 -newkey rsa:2048 -nodes -days 365 -subj /CN=" + Dkp + " -keyout " + key + " -out " + crt);
-        Openssl("pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -inkey " + key + " -in " + crt + " -out " + p12 + " -passout pass:" + Heslo);
-        return "<AuthData><Dic>" + Dic + "</Dic><CashRegisterCode>" + Dkp + "</CashRegisterCode><KeyStoreType>PKCS12</KeyStoreType><CertificateAlias>"
-            + Dkp + "</CertificateAlias><Data>" + Convert.ToBase64String(File.ReadAllBytes(p12)) + "</Data></AuthData>";
-    }
-
-    private static void Openssl(string args)
-    {
-        using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openssl", args) { UseShellExecute = false, RedirectStandardError = true }))
-        {
-            p.StandardError.ReadToEnd();
-            p.WaitForExit();
-            Assert.Equal(0, p.ExitCode);
-        }
     }
 
     private static PokladnicnyDokladParams Receipt(double cena)
