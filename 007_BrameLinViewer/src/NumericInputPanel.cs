@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// One number (the RS232 input speed), as the RS232 group of PrintSettingsDialog reads it: an
 /// empty or non-numeric box gives null.
 /// </summary>
-public sealed class NumericInputPanel : UserControl
+public class NumericInputPanel : UserControl
 {
     private Label labelNumber;
     private TextBox textBoxNumber;
