@@ -47,9 +47,9 @@ namespace BramelinDrv.CHDU
         CURRENCY_CHANGE__ = 8,
         Exchange = 8,
         Vsetky = 9,
-        PriceCorrection = 10,
+        PriceCorrection = 8,
         RECEIPT_CORRECTION__ = 10,
-        Opravenka = 10,
+        Opravenka = 6,
         EKLZ_Report = 11,
         MrnReceipt = 12,
         Necessary = 13,
@@ -112,8 +112,8 @@ namespace BramelinDrv.CHDU
     /// </summary>
     public enum EServiceMessage
     {
-        Informacia = 0,
         SM_UserServiceEntry = 1,
+        Informacia = 1,
         SM_ChduChanged = 2,
         SM_ProgramVersionChanged = 3,
         SM_StampParamsChanged = 4,
