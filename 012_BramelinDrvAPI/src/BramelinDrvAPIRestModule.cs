@@ -47,7 +47,7 @@ namespace BramelinDrvAPI
 
                     if (action == "kasa")
                     {
-                        newPath = "/taxisdrv.svc/";
+                        newPath = "/taxisdrv.svc";
                     }
                     else
                     {
@@ -59,7 +59,7 @@ namespace BramelinDrvAPI
                 }
                 else if (paths.Length == 0)
                 {
-                    context.RewritePath("/taxisdrv.svc/");
+                    context.RewritePath("/taxisdrv.svc");
                     return;
                 }
 

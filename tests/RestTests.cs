@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Net;
+using Xunit;
+
+/// <summary>
+/// The REST service of 012 (web.config, module, handler) in the stand-in ASP.NET host on 127.0.0.1, on a copy of
+/// the built web folder: answers that come before the API is opened.
+/// </summary>
+public class RestTests
+{
+    [Fact]
+    public void ServiceAnswersRootAndMissingCredentialsWithItsOwnJson()
+    {
+        string outDir = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+        string host = Path.Combine(outDir, "AspNetHost", "aspnet-host.exe"), web = Path.Combine(outDir, "BramelinDrvAPI", "web");
+        string root = Path.Combine(Path.GetTempPath(), "h3rest-" + Guid.NewGuid().ToString("N"));
+        foreach (string file in Directory.GetFiles(web, "*", SearchOption.AllDirectories))
+        {
+            string copy = root + file.Substring(web.Length);
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(file, copy, true);
+        }
+        File.WriteAllText(Path.Combine(root, "web.config"), File.ReadAllText(Path.Combine(web, "web.config")).Replace(web, root));
+        System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        System.Diagnostics.Process service = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
+            "\"" + host + "\" --port " + port + " --address 127.0.0.1 --root \"" + root + "\" --nonstop") { UseShellExecute = false, RedirectStandardOutput = true });
+        try
+        {
+            while (!service.StandardOutput.ReadLine().StartsWith("Listening on port"))
+            {
+            }
+            string b = "http://127.0.0.1:" + port;
+            // the service root (and "kasa", which the module maps to it) is the handler's own "unknown request"
+            foreach (string path in new[] { "/taxisdrv.svc/", "/taxisapi/v1/kasa" })
+                Assert.StartsWith("501 {\"ErrorCode\":8005,", Answer(b + path, null));
+            // no credentials: 401 with the JSON error alone
+            Assert.Equal("401 {\"ErrorCode\":8001,\"Message\":\"Unauthorized\"}", Answer(b + "/taxisdrv.svc/v1/chdu_info", "{}"));
+        }
+        finally
+        {
+            service.Kill();
+            service.WaitForExit();
+            Directory.Delete(root, true);
+        }
+    }
+
+    private static string Answer(string url, string body)
+    {
+        HttpWebRequest r = (HttpWebRequest)WebRequest.Create(url);
+        r.Method = body == null ? "GET" : "POST";
+        r.ContentType = "application/json";
+        if (body != null)
+            using (StreamWriter w = new StreamWriter(r.GetRequestStream()))
+                w.Write(body);
+        HttpWebResponse a;
+        try
+        {
+            a = (HttpWebResponse)r.GetResponse();
+        }
+        catch (WebException ex)
+        {
+            a = (HttpWebResponse)ex.Response;
+        }
+        using (a)
+        using (StreamReader s = new StreamReader(a.GetResponseStream()))
+            return (int)a.StatusCode + " " + s.ReadToEnd();
+    }
+}
