@@ -1498,4 +1498,21 @@ namespace BramelinDrvAPI
             Html            
         }
     }
+
+    /// <summary>
+    /// REST action names and XML node names that the parameter classes use as their document type and action.
+    /// </summary>
+    internal static class BramelinRestAPI
+    {
+        internal static class Action
+        {
+            internal const string PokladnicaDoklad = Constants.cTYP_RACUN;
+            internal const string FRPredbeznaUzavierka = BramelinDrvAPISvc.RestActions.PredbeznaUzavierkaA;
+        }
+
+        internal static class Node
+        {
+            internal const string PrintParams = "PrintParams";
+        }
+    }
 }
