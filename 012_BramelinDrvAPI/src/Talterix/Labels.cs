@@ -452,6 +452,7 @@ namespace Talterix
             /// <remarks> Internal use only. Allow only the library to overload. </remarks>
             internal string GetAction() { return this.action; }
             internal void SetAction(string value) { this.action = value; }
+            internal void InitForModule(string module) { this.SetAction(module); }
 
             private string query;
 
