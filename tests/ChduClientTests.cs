@@ -29,7 +29,7 @@ public class ChduClientTests : IDisposable
         BrameLinFilePort port = new BrameLinFilePort(Serial) { PortName = image };
         port.Open();
         port.DirtyWrite(0, FirstIndex, Encoding.UTF8.GetBytes("blok 0"), false);
-        port.DirtyWrite(1, FirstIndex + 1, Encoding.UTF8.GetBytes("blok 1 – dáta"), false);
+        port.DirtyWrite(1, FirstIndex + 1, Encoding.UTF8.GetBytes("blok 1 – dáta"), true);
         port.Close();
     }
 
@@ -81,6 +81,7 @@ public class ChduClientTests : IDisposable
                 ChduBlockData block = (ChduBlockData)Call(client, "ReadBlock", 1L);
                 Assert.Equal("blok 1 – dáta", Encoding.UTF8.GetString(block.Data));
                 Assert.Equal(FirstIndex + 1, block.BlockIndex.ID);
+                Assert.True(block.BlockIndex.IsPrinted);
             }
             finally
             {

@@ -77,7 +77,7 @@ internal sealed class BramelinClient
 
     /// <summary>
     /// Reads a fixed 8-byte frame whose first two bytes are the response code. Any code other than
-    /// OK throws its own error number, and unknown codes throw 4003.
+    /// OK (or OK for a printed block) throws its own error number, and unknown codes throw 4003.
     /// </summary>
     List<byte> Receive(bool isReadResult, List<byte> request)
     {
@@ -105,6 +105,7 @@ internal sealed class BramelinClient
             switch (responseCode)
             {
                 case constants.SERIAL_PORT_RESPONSE_CODE_OK:
+                case constants.SERIAL_PORT_RESPONSE_CODE_OK_DUMP:
                     break;
                 case constants.SERIAL_PORT_RESPONSE_CODE_ES_BUSY:
                     throw new BramelinDrvException(4004, Resources.StrErrorEsBusyResponse);
