@@ -8,6 +8,6 @@ internal static class Program
 	private static void Main()
 	{
 		Application.EnableVisualStyles();
-		Application.Run(new ActionSettingsForm(ApplicationSetup.Load(ConfigPaths.GetSetupFilePath())));
+		new ActionSettingsForm(ApplicationSetup.Load(ConfigPaths.GetSetupFilePath())).ShowDialog();
 	}
 }
