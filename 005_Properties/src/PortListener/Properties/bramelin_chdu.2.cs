@@ -2,8 +2,8 @@ using System;
 using System.IO;
 
 // The pieces of the string-lookup runtime (bramelin_chdu.cs) that the first commit lacks, with only
-// what it takes to compile. This is no decoder: its data resource is not in the repository, and
-// nothing here holds a key or a text.
+// what it takes to compile. This is no decoder: the reader reads no resource, and nothing here
+// holds a key, a mixing function or a text.
 
 [Flags]
 internal enum StringFlags
@@ -22,17 +22,17 @@ internal static class TokenMixer
 {
 	internal static int Combine(int first, int second)
 	{
-		return first ^ second;
+		return 0;
 	}
 
 	internal static int Merge(int first, int second)
 	{
-		return first ^ second;
+		return 0;
 	}
 
 	internal static int Scramble(int first, int second)
 	{
-		return first ^ second;
+		return 0;
 	}
 }
 
@@ -41,11 +41,11 @@ internal static partial class StringLookup
 	private sealed partial class ResourceReader
 	{
 		/// <summary>
-		/// The resource is absent, so the reader sees an empty stream.
+		/// The reader reads no resource: it sees an empty stream.
 		/// </summary>
 		public Stream GetStream()
 		{
-			return stream ?? Stream.Null;
+			return Stream.Null;
 		}
 
 		public short ReadInt16()
@@ -151,7 +151,7 @@ internal static partial class MachineSignature
 	{
 		internal static int GetSeed()
 		{
-			return GetMetadataToken(typeof(SignatureSeed));
+			return 0;
 		}
 	}
 
@@ -159,7 +159,7 @@ internal static partial class MachineSignature
 	{
 		internal static int GetToken()
 		{
-			return GetMetadataToken(typeof(TokenSource));
+			return 0;
 		}
 	}
 }
