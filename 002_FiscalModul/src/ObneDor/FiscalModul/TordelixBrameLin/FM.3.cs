@@ -363,8 +363,7 @@ namespace ObneDor.FiscalModul.TordelixBrameLin
                 return false;
             }
 
-            // The "hh" format gives a 12-hour hour with no AM/PM marker.
-            return LCDText(string.Format("  {0:dd.MM.yyyy hh:mm}", DateTime.Now), "");
+            return LCDText(string.Format("  {0:dd.MM.yyyy HH:mm}", DateTime.Now), "");
         }
 
         public string Stav()

@@ -1080,6 +1080,8 @@ namespace ObneDor.FiscalModul.TordelixBrameLin
                     DisplaySerialPort.Open();
                     // Sends the same byte as DisplayClear, so the display starts empty.
                     DisplaySerialPort.Write(new byte[] { 0x0C }, 0, 1);
+                    // ESC Q A / ESC Q B address the two 20-character lines of the display
+                    _LCDPocetZnakov = 20;
                 }
                 catch (Exception e)
                 {
