@@ -157,9 +157,20 @@ namespace ObneDor.FiscalModul.TordelixBrameLin
 
         public bool UlozDokladyPoslednehoObchodnehoDnaDoCsv()
         {
-            if (!OK)
+            List<BinaryJournalItem> Paragony = null;
+            if (!VratParagonyPoslednehoObchodnehoDna(ref Paragony))
             {
                 return false;
+            }
+            Directory.CreateDirectory(Path.Combine(CestaHDD, "Journal"));
+            CSVVymaz();
+            // Each receipt goes to CSVPridajBlocek as the records it reads: its number as the key (BFR) and
+            // as RN, the date (RDT), the total (RT) and one item row of the total (PRIA 2), which
+            // CSVJeKonzistentny adds up.
+            foreach (BinaryJournalItem p in Paragony)
+            {
+                string Suma = p.Sumar.ToString("F2", CultureInfo.InvariantCulture);
+                CSVPridajBlocek(string.Join("\0", "BFR\t\t\t\t" + p.Cislo, "RN\t" + p.Cislo, $"RDT\t{p.DatumCas:ddMMyyyy}\t{p.DatumCas:HHmmss}", $"RT\t{Suma}\t\t{Suma}", $"PRIA\t2\t{p.ID}\t{Suma}\t0"));
             }
             return true;
         }
@@ -169,9 +180,14 @@ namespace ObneDor.FiscalModul.TordelixBrameLin
             // The list is replaced before the readiness check, so the caller never keeps old
             // contents.
             Paragony = new List<BinaryJournalItem>();
-            if (!OK)
+            List<DokladItem> Doklady = null;
+            if (!OK || !VratDnesneDoklady(ref Doklady))
             {
                 return false;
+            }
+            foreach (DokladItem d in Doklady.Where(x => x.Typ == VratTypDokladuSlovom("PD")))
+            {
+                Paragony.Add(new BinaryJournalItem { DatumCas = d.Datum, Cislo = d.Cislo, CisloDU = Paragon_CisloDU, Sumar = d.Suma, SumarHruby = d.Suma, ID = d.ID });
             }
             return true;
         }
