@@ -185,7 +185,8 @@ namespace ObneDor.FiscalModul.TordelixBrameLin
             {
                 return false;
             }
-            foreach (DokladItem d in Doklady.Where(x => x.Typ == VratTypDokladuSlovom("PD")))
+            // All of the day's documents: their type (the stamp's receipt type) is a hidden string here
+            foreach (DokladItem d in Doklady)
             {
                 Paragony.Add(new BinaryJournalItem { DatumCas = d.Datum, Cislo = d.Cislo, CisloDU = Paragon_CisloDU, Sumar = d.Suma, SumarHruby = d.Suma, ID = d.ID });
             }
