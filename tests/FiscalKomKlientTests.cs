@@ -62,7 +62,10 @@ public class FiscalKomKlientTests
 
 			// The module's copies under CestaHDD: receipt, deposit, the Z closure and the next closure number.
 			string den = Path.Combine(pipe, "Printer", DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"), DateTime.Now.ToString("dd"));
-			Assert.Contains("Rozok", File.ReadAllText(Path.Combine(den, "0001_PD.html")));
+			string kopia = File.ReadAllText(Path.Combine(den, "0001_PD.html"));
+			Assert.Contains("Rozok", kopia);
+			// the receipt template prints the header, footer and seller the POS gave ParagonUzatvorit
+			Assert.True(kopia.Contains("Priklad") && kopia.Contains("Dakujeme za nakup") && kopia.Contains("Pokladnik 1"), kopia);
 			Assert.Single(Directory.GetFiles(den, "*_VK.html"));
 			Assert.Single(Directory.GetFiles(Path.Combine(pipe, "Printer", DateTime.Now.ToString("yyyy")), "DU_*.html"));
 			Assert.True(File.Exists(Path.Combine(pipe, "DU.txt")));
