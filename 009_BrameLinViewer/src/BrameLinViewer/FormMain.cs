@@ -256,6 +256,10 @@ namespace BrameLinViewer
                 Driver.StopDevice();
             }
             this.SetInfo(null);
+            // The reading pages forget the CHDU, so they scan the next one again.
+            this.tabPageBrameLinMessagesControl1.Disconnect();
+            this.tabPageTaxISblocksControl1.Disconnect();
+            this.tabPageBlocksControl1.Disconnect();
             //  Switch it back
             this.btnConnect.Text = "Pripojiť";
             // Set Driver to null..

@@ -180,6 +180,14 @@ namespace BrameLinViewer.Controls.TabControls
 
 		#region GUI methods
 
+		// OnLoad runs once; after a Disconnect the page scans the newly connected CHDU when shown.
+		public override void OnActivated()
+		{
+			base.OnActivated();
+			if (!isMessageInicialized)
+				this.OnLoad(EventArgs.Empty);
+		}
+
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);

@@ -51,6 +51,14 @@ namespace BrameLinViewer.Controls.TabControls
 			currentBlock = -1;
 		}
 
+		// OnLoad runs once; after a Disconnect the page scans the newly connected CHDU when shown.
+		public override void OnActivated()
+		{
+			base.OnActivated();
+			if (!isBlockHeaderInicialized)
+				this.OnLoad(EventArgs.Empty);
+		}
+
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);

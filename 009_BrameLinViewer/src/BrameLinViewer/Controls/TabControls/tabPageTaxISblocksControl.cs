@@ -433,6 +433,14 @@ namespace BrameLinViewer.Controls.TabControls
         }
         #endregion
 
+        // OnLoad runs once; after a Disconnect the page scans the newly connected CHDU when shown.
+        public override void OnActivated()
+        {
+            base.OnActivated();
+            if (!isBrameLinBlockHeaderInicialized)
+                this.OnLoad(EventArgs.Empty);
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
