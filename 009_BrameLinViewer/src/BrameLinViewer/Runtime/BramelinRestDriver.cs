@@ -548,8 +548,10 @@ namespace BrameLinViewer.Runtime
                 pars.ExportMode = EExportMode.GZIP;
             }
 
-            // The response body is written straight to fileName.
-            this.ExecuteCommand(new RestAction("export/chdu/bytes", pars, typeof(void), fileName));
+            // The response body is written straight to fileName; a refusal reaches the caller.
+            var data = this.SendData(new RestAction("export/chdu/bytes", pars, typeof(void), fileName));
+            if (data.Exception != null)
+                throw data.Exception;
         }
     }
 }

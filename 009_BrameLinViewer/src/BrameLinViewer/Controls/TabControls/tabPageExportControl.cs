@@ -107,7 +107,14 @@ namespace BrameLinViewer.Controls.TabControls
                     { 
                         messageType = brameLinFilter?.BuildBaseChduFilter(BrameLinViewerApp.ChduDriver);
                     }           
-                    BrameLinViewerApp.ChduDriver.ExportChdu(this.txtExportLocation.Text, messageType);
+                    try
+                    {
+                        BrameLinViewerApp.ChduDriver.ExportChdu(this.txtExportLocation.Text, messageType);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(this, "Export zlyhal!" + Environment.NewLine + ex.Message, "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
                 else
                 {
@@ -140,9 +147,9 @@ namespace BrameLinViewer.Controls.TabControls
         }
         private void btnExportLocationPicker_Click(object sender, EventArgs e)
         {
-            // Whole CHDU mode picks a folder, matching the directory check in Export; the other
+            // The export to files picks a folder, matching the directory check in Export; the other
             // modes pick a file name.
-            if (((ComboBoxItem<EExportMode>)this.cmbFilterMode.SelectedItem).Value == EExportMode.Chdu)
+            if (((ComboBoxItem<EExportMode>)this.cmbFilterMode.SelectedItem).Value == EExportMode.Files)
             {
                 using (var dlg = new FolderBrowserDialog())
                 {
