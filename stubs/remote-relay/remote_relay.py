@@ -12,6 +12,9 @@ register's CHDU through it:
          -> {"Query": ACTION, "Values": {"PK", "RESPONSE": <the register's answer>}, "NParams": ""}
     POST <url>?action=$stop&dkp=<DKP>               -> {}
 
+A refusal of the register (a code it does not accept) is answered with the register's HTTP status and
+{"Message": <its answer>}, on $is_alive as on $set, as the viewer's driver handles a refusal.
+
     python3 stubs/remote-relay/remote_relay.py --port 8191 --register http://127.0.0.1:8080/taxisdrv.svc/v1
 
 The viewer reaches it through its appSettings key RemoteUrl (http://127.0.0.1:8191/BramelinDrvBos.ashx).
@@ -43,6 +46,17 @@ class RelayHandler(BaseHTTPRequestHandler):
         self.end_headers()
         self.wfile.write(data)
 
+    def forward(self, name, content, dkp):
+        """The register's REST action name with the body content (Basic DKP:<dkp>): (HTTP status, text)."""
+        request = urllib.request.Request(self.register.rstrip("/") + "/" + name, data=content, method="POST")
+        request.add_header("Content-Type", "application/json; charset=utf-8")
+        request.add_header("Authorization", "Basic " + base64.b64encode(("DKP:" + dkp).encode()).decode())
+        try:
+            with urllib.request.urlopen(request, timeout=60) as reply:
+                return reply.status, reply.read().decode("utf-8")
+        except urllib.error.HTTPError as err:
+            return err.code, err.read().decode("utf-8", "replace")
+
     def do_POST(self):
         query = urllib.parse.parse_qs(urllib.parse.urlparse(self.path).query)
         action = query.get("action", [""])[0]
@@ -51,6 +65,15 @@ class RelayHandler(BaseHTTPRequestHandler):
         body = self.rfile.read(length).decode("utf-8") if length else ""
         RelayHandler.counter += 1
         if action == "$is_alive":
+            # a register that refuses the code is not one the relay commands: the refusal is passed on
+            try:
+                status, text = self.forward("bramelin_info", b"{}", dkp)
+            except (urllib.error.URLError, OSError) as err:
+                self.answer(502, {"Message": str(err)})
+                return
+            if status != 200:
+                self.answer(status, {"Message": text})
+                return
             self.answer(200, {"DKP": dkp, "IPAddress": urllib.parse.urlparse(self.register).hostname,
                               "IsAlive": datetime.datetime.now().strftime("%Y-%m-%dT%H:%M:%S"),
                               "LastRequestId": str(RelayHandler.counter), "Counter": RelayHandler.counter})
@@ -61,17 +84,13 @@ class RelayHandler(BaseHTTPRequestHandler):
                 self.answer(400, {"Message": "bad request"})
                 return
             name = values.get("ACTION") or ""
-            content = (values.get("CONTENT") or "{}").encode("utf-8")
-            request = urllib.request.Request(self.register.rstrip("/") + "/" + name, data=content, method="POST")
-            request.add_header("Content-Type", "application/json; charset=utf-8")
-            request.add_header("Authorization", "Basic " + base64.b64encode(("DKP:" + dkp).encode()).decode())
             try:
-                with urllib.request.urlopen(request, timeout=60) as reply:
-                    text = reply.read().decode("utf-8")
-            except urllib.error.HTTPError as err:
-                text = err.read().decode("utf-8", "replace")
+                status, text = self.forward(name, (values.get("CONTENT") or "{}").encode("utf-8"), dkp)
             except (urllib.error.URLError, OSError) as err:
                 self.answer(502, {"Message": str(err)})
+                return
+            if status != 200:
+                self.answer(status, {"Message": text})
                 return
             self.answer(200, {"Query": name, "Values": {"PK": values.get("PK") or "", "RESPONSE": text}, "NParams": ""})
         elif action == "$stop":
