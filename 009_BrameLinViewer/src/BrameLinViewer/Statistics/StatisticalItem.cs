@@ -109,8 +109,7 @@ namespace BrameLinViewer.Statistics
                 LastMessageDate = FirstMessageDate;
             }
             AddReceiptType(stampBlockData);
-            // Keyed by stamp date; SortedDictionary.Add throws on a second message with the same
-            // timestamp.
+            // Keyed by stamp date; a second message of the same timestamp gets the next free tick.
             Messages.Add(stampBlockData.Stamp.Date, new StatisticalMessageItem((uint)(stampBlockData.ID - stampBlockData.BlockIndex.BlockNumber + 1), (ushort)stampBlockData.BlockIndex.BlockNumber));
         }
 

@@ -28,5 +28,15 @@ namespace BrameLinViewer.Statistics
         {
             get { return DateTime.MinValue; }
         }
+
+        /// <summary>
+        /// A message of a timestamp already held is keyed a tick later, so both count.
+        /// </summary>
+        public new void Add(DateTime date, StatisticalMessageItem item)
+        {
+            while (ContainsKey(date))
+                date = date.AddTicks(1);
+            base.Add(date, item);
+        }
     }
 }
