@@ -680,7 +680,7 @@ namespace BrameLinViewer.Controls.TabControls
                             }
                             if (this.chkItemDPH.Checked)
                             {
-                                int dph = -1;
+                                int dph = (int)BConvert.StringToDecimal(this.txtItemDPH.Text, (decimal)-1);
 
                                 ComboBoxItem<EComparisonOperator> selectedOperator = null;
                                 if (this.cmbDocumentPriceOperator.InvokeRequired)
