@@ -296,7 +296,10 @@ public sealed class GridFilterForm : Form
                     }
                     CurrencyManager manager3 = (CurrencyManager) this.grid.BindingContext[this.grid.DataSource];
                     manager3.SuspendBinding();
-                    row.Visible = visible;
+                    // Mono refuses to hide the row at the manager's position even while binding
+                    // is suspended; that row stays visible there.
+                    if (visible || manager3.Position != row.Index || Type.GetType("Mono.Runtime") == null)
+                        row.Visible = visible;
                     manager3.ResumeBinding();
                 }
             }

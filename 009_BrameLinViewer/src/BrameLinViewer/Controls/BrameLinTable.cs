@@ -107,12 +107,12 @@ namespace BrameLinViewer.Controls {
             }
         }
 
-        protected override void OnCellMouseDown(DataGridViewCellMouseEventArgs e) {
-            base.OnCellMouseDown(e);
+        protected override void OnMouseDown(MouseEventArgs e) {
+            base.OnMouseDown(e);
             if (e.Button == MouseButtons.Right) {
-                // Row and column index -1 together mean the top-left header cell.
-                if (e.ColumnIndex == -1 && e.RowIndex == -1) {
-                    OnLeftTopCornerClicked(e);
+                // The top-left header cell, found by the hit test: Mono raises no CellMouseDown for it.
+                if (HitTest(e.X, e.Y).Type == DataGridViewHitTestType.TopLeftHeader) {
+                    OnLeftTopCornerClicked(new DataGridViewCellMouseEventArgs(-1, -1, e.X, e.Y, e));
                 }
             }
         }
