@@ -365,16 +365,17 @@ public class ViewerFormTests : IClassFixture<ViewerImageFixture>
             while (!service.StandardOutput.ReadLine().StartsWith("Listening on port"))
             {
             }
-            DataTable table = new DataTableRestItems();
+            DataTable table = new ReportTable();
             brameLin.FindRest.AsyncTaskParams search = new brameLin.FindRest.AsyncTaskParams(null, table, "127.0.0", 15000);
             using (FormFindRest form = new FormFindRest())
             {
                 typeof(FormFindRest).GetMethod("FillReceipts", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form,
                     new object[] { new brameLin.FindRest.AsyncTaskParam(new brameLin.FindRest.AsyncTaskParams(search, new CancelationTokenSource().Token), o => { }) });
             }
-            DataRow row = table.Select(DataTableRestItems.COLUMN_IP + " = '127.0.0.93'").Single();
-            Assert.Equal(dkp, row[DataTableRestItems.COLUMN_DKP]);
-            Assert.StartsWith("BramelinDrvAPI", (string)row[DataTableRestItems.COLUMN_API]);
+            // the columns are named by hidden strings: IP, DKP, name of the register, API version
+            DataRow row = table.Rows.Cast<DataRow>().Single(r => (string)r[0] == "127.0.0.93");
+            Assert.Equal(dkp, row[1]);
+            Assert.StartsWith("BramelinDrvAPI", (string)row[3]);
         }
         finally
         {

@@ -11,7 +11,7 @@ public sealed partial class FormBlockIndex : Form
     public FormBlockIndex()
     {
         InitializeComponent();
-        Icon = ResourcesHandler.GetResourceFile<Icon>("BrameLinViewer", "Resources", "taxisdrv_viewer.ico", SFunctions.GetIconFromStream);
+        Icon = ResourcesHandler.GetResourceFile<Icon>(StringTable.eba(-1236747756), StringTable.eba(-1236747774), StringTable.eba(-1236747726), new Func<Stream, Icon>(SFunctions.GetIconFromStream));
     }
 
     public FormBlockIndex(long blockIndex)

@@ -473,12 +473,12 @@ public sealed class tabPageUsageControl : tabPageBase
         // Abfol
         // 
         this.Abfol.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-        this.Abfol.DataPropertyName = DataTableCapacity.ColumnIdx;
+        this.Abfol.DataPropertyName = StringTable.eba(-1236787168);
         dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
         this.Abfol.DefaultCellStyle = dataGridViewCellStyle3;
         this.Abfol.FillWeight = 194.9239F;
         this.Abfol.HeaderText = StringTable.eba(-1236737950);
-		this.Abfol.Name = DataTableCapacity.ColumnIdx;
+		this.Abfol.Name = StringTable.eba(-1236787168);
 		this.Abfol.ReadOnly = true;
 		this.Abfol.Resizable = System.Windows.Forms.DataGridViewTriState.True;
 		this.Abfol.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
@@ -486,10 +486,10 @@ public sealed class tabPageUsageControl : tabPageBase
 		// 
 		// ITEM
 		// 
-		this.ITEM.DataPropertyName = DataTableCapacity.ColumnProgress;
+		this.ITEM.DataPropertyName = StringTable.eba(-1236786731);
 		this.ITEM.FillWeight = 5.076141F;
 		this.ITEM.HeaderText = StringTable.eba(-1236786749);
-		this.ITEM.Name = DataTableCapacity.ColumnProgress;
+		this.ITEM.Name = StringTable.eba(-1236786731);
 		this.ITEM.ReadOnly = true;
 		this.ITEM.Resizable = System.Windows.Forms.DataGridViewTriState.True;
 		this.ITEM.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;

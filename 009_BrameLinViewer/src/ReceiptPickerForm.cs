@@ -28,7 +28,7 @@ public sealed class FormFindRest : Form
     {
         InitializeComponent();
 
-        Icon = ResourcesHandler.GetResourceFile<System.Drawing.Icon>("BrameLinViewer", "Resources", "taxisdrv_viewer.ico", SFunctions.GetIconFromStream);
+        Icon = ResourcesHandler.GetResourceFile<System.Drawing.Icon>(StringTable.eba(-1236747756), StringTable.eba(-1236747774), StringTable.eba(-1236747726), SFunctions.GetIconFromStream);
 
         // Sets a non-public DataGridView property to true by name through reflection, because it
         // cannot be set from outside. The property name is a hidden string: where no property has
@@ -42,7 +42,7 @@ public sealed class FormFindRest : Form
         // Columns are defined in the designer and bound by DataPropertyName. Auto-generation would
         // add the table's other columns.
         receiptsGrid.AutoGenerateColumns = false;
-        receiptsGrid.DataSource = new DataTableRestItems();
+        receiptsGrid.DataSource = new ReportTable();
     }
 
     /// <summary>
@@ -128,7 +128,7 @@ public sealed class FormFindRest : Form
         // after the progress dialog closes.
         receiptsGrid.DataSource = null;
 
-        using (FormAsync dialog = new FormAsync(new AsyncTaskParams(this.FillReceipts, origTable, adressIp, this.GetSearchTimeout()), StringTable.eba(-1236770455), StringTable.eba(-1236770498), this.Icon))
+        using (FormAsync dialog = new FormAsync(new AsyncTaskParams(this.FillReceipts, origTable, adressIp, this.GetSearchTimeout()), StringTable.eba(-1236770455), StringTable.eba(-1236770498), ResourcesHandler.GetResourceFile<System.Drawing.Icon>(StringTable.eba(-1236747756), StringTable.eba(-1236747774), StringTable.eba(-1236747726), SFunctions.GetIconFromStream)))
         {
             dialog.ShowDialog(this);
         }
@@ -146,7 +146,7 @@ public sealed class FormFindRest : Form
         AsyncTaskParam parsArg = state as AsyncTaskParam;
         if (parsArg != null)
         {
-            DataTableRestItems taxesTable = parsArg.TaskParams.DataSource as DataTableRestItems;
+            ReportTable taxesTable = parsArg.TaskParams.DataSource as ReportTable;
             if (taxesTable != null)
             {
                 taxesTable.Clear();
@@ -187,10 +187,10 @@ public sealed class FormFindRest : Form
                 {
                     tax = new BramelinRestItem();
 
-                    tax.IP = currentRow[DataTableRestItems.COLUMN_IP]?.ToString() ?? string.Empty;
-                    tax.DKP = currentRow[DataTableRestItems.COLUMN_DKP]?.ToString() ?? string.Empty;
-                    tax.NazovEKasy = currentRow[DataTableRestItems.COLUMN_NAZOV_EKASY]?.ToString() ?? string.Empty;
-                    tax.API = currentRow[DataTableRestItems.COLUMN_API]?.ToString() ?? string.Empty;
+                    tax.IP = currentRow[StringTable.eba(-1236770091)]?.ToString() ?? string.Empty;
+                    tax.API = currentRow[StringTable.eba(-1236770103)]?.ToString() ?? string.Empty;
+                    tax.DKP = currentRow[StringTable.eba(-1236770054)]?.ToString() ?? string.Empty;
+                    tax.NazovEKasy = currentRow[StringTable.eba(-1236770065)]?.ToString() ?? string.Empty;
                 }
             }
         }
@@ -270,30 +270,30 @@ public sealed class FormFindRest : Form
         // 
         // titleColumn
         // 
-        this.titleColumn.DataPropertyName = DataTableRestItems.COLUMN_IP;
+        this.titleColumn.DataPropertyName = StringTable.eba(-1236770091);
         this.titleColumn.HeaderText = StringTable.eba(-1236770167);
-        this.titleColumn.Name = DataTableRestItems.COLUMN_IP;
+        this.titleColumn.Name = StringTable.eba(-1236770091);
         this.titleColumn.Width = 150;
         // 
         // subtitleColumn
         // 
-        this.subtitleColumn.DataPropertyName = DataTableRestItems.COLUMN_DKP;
+        this.subtitleColumn.DataPropertyName = StringTable.eba(-1236770054);
         this.subtitleColumn.HeaderText = StringTable.eba(-1236792326);
-        this.subtitleColumn.Name = DataTableRestItems.COLUMN_DKP;
+        this.subtitleColumn.Name = StringTable.eba(-1236770054);
         this.subtitleColumn.Width = 150;
         // 
         // pathColumn
         // 
         this.pathColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-        this.pathColumn.DataPropertyName = DataTableRestItems.COLUMN_NAZOV_EKASY;
+        this.pathColumn.DataPropertyName = StringTable.eba(-1236770065);
         this.pathColumn.HeaderText = StringTable.eba(-1236770119);
-        this.pathColumn.Name = DataTableRestItems.COLUMN_NAZOV_EKASY;
+        this.pathColumn.Name = StringTable.eba(-1236770065);
         // 
         // notesColumn
         // 
-        this.notesColumn.DataPropertyName = DataTableRestItems.COLUMN_API;
+        this.notesColumn.DataPropertyName = StringTable.eba(-1236770103);
         this.notesColumn.HeaderText = StringTable.eba(-1236770140);
-        this.notesColumn.Name = DataTableRestItems.COLUMN_API;
+        this.notesColumn.Name = StringTable.eba(-1236770103);
         this.notesColumn.Width = 150;
         // 
         // ReceiptPickerForm

@@ -1,4 +1,5 @@
 using System.Data;
+using brameLin.FindRest;
 
 internal sealed class ReportTable : DataTable
 {
@@ -14,15 +15,15 @@ internal sealed class ReportTable : DataTable
     /// A null record is ignored and adds no row; column keys must match the ones created in the
     /// constructor.
     /// </summary>
-    public void AddRow(RecordInfo cfg)
+    public void AddRow(BramelinRestItem cfg)
     {
         if (cfg != null)
         {
             DataRow row = NewRow();
-            row[StringTable.eba(-1236770091)] = cfg.Title();
-            row[StringTable.eba(-1236770054)] = cfg.Subtitle();
-            row[StringTable.eba(-1236770065)] = cfg.Path();
-            row[StringTable.eba(-1236770103)] = cfg.Notes();
+            row[StringTable.eba(-1236770091)] = cfg.IP;
+            row[StringTable.eba(-1236770054)] = cfg.DKP;
+            row[StringTable.eba(-1236770065)] = cfg.NazovEKasy;
+            row[StringTable.eba(-1236770103)] = cfg.API;
             Rows.Add(row);
         }
     }
