@@ -181,10 +181,10 @@ namespace BrameLinViewer.Controls.TabControls
 		#region GUI methods
 
 		// OnLoad runs once; after a Disconnect the page scans the newly connected CHDU when shown.
-		public override void OnActivated()
+		protected override void OnVisibleChanged(EventArgs e)
 		{
-			base.OnActivated();
-			if (!isMessageInicialized)
+			base.OnVisibleChanged(e);
+			if (this.Visible && !isMessageInicialized)
 				this.OnLoad(EventArgs.Empty);
 		}
 

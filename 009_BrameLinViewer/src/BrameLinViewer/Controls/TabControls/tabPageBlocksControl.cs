@@ -52,10 +52,10 @@ namespace BrameLinViewer.Controls.TabControls
 		}
 
 		// OnLoad runs once; after a Disconnect the page scans the newly connected CHDU when shown.
-		public override void OnActivated()
+		protected override void OnVisibleChanged(EventArgs e)
 		{
-			base.OnActivated();
-			if (!isBlockHeaderInicialized)
+			base.OnVisibleChanged(e);
+			if (this.Visible && !isBlockHeaderInicialized)
 				this.OnLoad(EventArgs.Empty);
 		}
 

@@ -434,10 +434,10 @@ namespace BrameLinViewer.Controls.TabControls
         #endregion
 
         // OnLoad runs once; after a Disconnect the page scans the newly connected CHDU when shown.
-        public override void OnActivated()
+        protected override void OnVisibleChanged(EventArgs e)
         {
-            base.OnActivated();
-            if (!isBrameLinBlockHeaderInicialized)
+            base.OnVisibleChanged(e);
+            if (this.Visible && !isBrameLinBlockHeaderInicialized)
                 this.OnLoad(EventArgs.Empty);
         }
 
