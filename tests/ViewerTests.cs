@@ -227,6 +227,9 @@ public class ViewerTests : IClassFixture<ViewerImageFixture>
             Assert.Equal(f.FirstSent, statistic.MessagesTypes[EMessageType.PD_ODOSLANA].MessageCount);
             Assert.Equal(f.FirstUnsent, statistic.MessagesTypes[EMessageType.SPA_POKLADNICNY_DOKLAD].MessageCount);
             Assert.Equal(2, statistic.MessagesTypes[EMessageType.ServiceMessage].MessageCount);
+            // stamps of one timestamp: each message is listed, none counted as damaged
+            Assert.Equal(f.FirstSent, statistic.MessagesTypes[EMessageType.PD_ODOSLANA].Messages.Count);
+            Assert.All(statistic.MessagesTypes.Values, item => Assert.Equal(0, item.DamagedCount));
         }
         finally
         {
