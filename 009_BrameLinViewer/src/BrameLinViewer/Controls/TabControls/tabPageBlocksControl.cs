@@ -51,6 +51,14 @@ namespace BrameLinViewer.Controls.TabControls
 			currentBlock = -1;
 		}
 
+		// OnLoad runs once; after a Disconnect the page scans the newly connected CHDU when shown.
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			if (this.Visible && !isBlockHeaderInicialized)
+				this.OnLoad(EventArgs.Empty);
+		}
+
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);

@@ -433,6 +433,14 @@ namespace BrameLinViewer.Controls.TabControls
         }
         #endregion
 
+        // OnLoad runs once; after a Disconnect the page scans the newly connected CHDU when shown.
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (this.Visible && !isBrameLinBlockHeaderInicialized)
+                this.OnLoad(EventArgs.Empty);
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
