@@ -102,6 +102,23 @@ public class ManagerTests : IDisposable
     }
 
     [Fact]
+    public void InfoReportPreviewPrintsCodeAndNote()
+    {
+        // "Náhľad" of the info report (F12) shows the report, with the code and note typed in the dialog
+        string tlac = Path.Combine(dir, "tlac");
+        string settings = Path.Combine(templates, "nastavenia.xml");
+        File.WriteAllText(settings, File.ReadAllText(settings).Replace("<PrinterOutputPath></PrinterOutputPath>", "<PrinterOutputPath>" + tlac + "</PrinterOutputPath>"));
+        Session session = Session.GetInstance();
+        session.Initialize(string.Empty, string.Empty, templates, image, true);
+        Assert.True(session.IsConnected);
+
+        Manager::BramelinDialogs.PrintReport(null, session, Manager::ChoiceKind.NahladNetlac, "Jan Technik", "T-17", "Kontrola po servise");
+        string printed = File.ReadAllText(Path.Combine(tlac, "default.txt"));
+        Assert.Contains("Kód: T-17", printed);
+        Assert.Contains("Poznámka: Kontrola po servise", printed);
+    }
+
+    [Fact]
     public void OnlyTheServicePairSkipsTheRegistrationCheck()
     {
         Session session = Session.GetInstance();

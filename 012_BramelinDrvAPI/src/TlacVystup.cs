@@ -28,6 +28,6 @@ namespace BramelinDrvAPI
         // names the fiscal module (ObneDor.FiscalModul) uses
         Tlac = Tlacit, Display = HTML, TlacStandardna = TlacAjHTML, Tlac_DisplayKopia = TlacAjHTML, FiskalnaTlac = Nie,
         // names the manager (007) uses
-        Html = HTML, Stdout = Tlacit, MultipleHtmls = TlacAjHTML, Nahlad = HTML, Zrusit = Nie, Vypis = Tlacit, Vyber = HTML
+        Html = HTML, Stdout = Tlacit, MultipleHtmls = TlacAjHTML, Nahlad = TlacAjHTML, Zrusit = Nie, Vypis = Tlacit, Vyber = HTML
     }
 }
