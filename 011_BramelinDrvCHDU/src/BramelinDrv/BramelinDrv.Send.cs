@@ -392,14 +392,15 @@ namespace BramelinDrv
                 dm.dic = id.getDic();
                 dm.cashRegisterCode = id.getCashRegisterCode();
                 dm.createDate = MessageUtils.getDatetimeAsNormalizedString(DateTime.Now);
-                dm.axisX = findValue(root, "axisX");
-                dm.axisY = findValue(root, "axisY");
-                dm.streetName = findValue(root, "streetName");
-                dm.buildingNumber = findValue(root, "buildingNumber");
-                dm.propertyRegistrationNumber = findValue(root, "propertyRegistrationNumber");
-                dm.municipality = findValue(root, "municipality");
-                dm.postalCode = findValue(root, "postalCode");
-                dm.locationOther = findValue(root, "other");
+                // poziadavka 012 (HlaseniePolohyParams.ToXml): <lat lat= lon=/>, <adresa mesto= psc= ulica= .../> alebo <popis_polohy>
+                dm.axisX = findValue(root, "lon");
+                dm.axisY = findValue(root, "lat");
+                dm.streetName = findValue(root, "ulica");
+                dm.buildingNumber = findValue(root, "cislo_orientacne");
+                dm.propertyRegistrationNumber = findValue(root, "cislo_supisne");
+                dm.municipality = findValue(root, "mesto");
+                dm.postalCode = findValue(root, "psc");
+                dm.locationOther = findValue(root, "popis_polohy");
                 bool gps = !string.IsNullOrEmpty(dm.axisX) && !string.IsNullOrEmpty(dm.axisY);
                 if (!gps && string.IsNullOrEmpty(dm.municipality) && string.IsNullOrEmpty(dm.locationOther))
                     throw new BramelinDrvException(BramelinDrvErrorCodes.CHYBNE_DATA, "Poloha neobsahuje GPS súradnice, adresu ani iný popis.");
@@ -416,6 +417,7 @@ namespace BramelinDrv
                 ChduMessage msg = newMessage(answer.Delivered ? EMessageType.PB_ODOSLANA : EMessageType.SPA_PB);
                 msg.Request = creator.body;
                 msg.Response = answer.Delivered ? answer.Response : string.Empty;
+                msg.ServiceMessage = request.DataXml; // poziadavka volajuceho (GetLastMessageRequest)
                 long expectedBlock = drv.GetUsedBlockCount();
                 ChduResultWriteBlock written = writeMessage(msg, stamp =>
                 {

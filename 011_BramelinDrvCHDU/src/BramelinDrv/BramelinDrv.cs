@@ -537,12 +537,12 @@ namespace BramelinDrv
         }
 
         /// <summary>
-        /// Poziadavka (XML) poslednej spravy daneho typu, prazdna ak ziadna nie je
+        /// Poziadavka (XML) poslednej spravy daneho typu, ako ju dal volajuci (poloha: v servisnej casti), prazdna ak ziadna nie je
         /// </summary>
         public string GetLastMessageRequest(EMessageType[] types)
         {
             ChduMessage msg = getLastMessage(types);
-            return msg != null ? msg.Request : string.Empty;
+            return msg == null ? string.Empty : string.IsNullOrEmpty(msg.ServiceMessage) ? msg.Request : msg.ServiceMessage;
         }
 
         public ChduMessage GetMessage(long blockId)
