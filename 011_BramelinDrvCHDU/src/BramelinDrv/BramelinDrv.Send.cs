@@ -339,7 +339,7 @@ namespace BramelinDrv
         }
 
         /// <summary>
-        /// Sadzby DPH dokladu: z rekapitulacie (uroven H = zakladna, D1 = znizena), inak platne zakonne sadzby
+        /// Sadzby DPH dokladu: z rekapitulacie (uroven H = zakladna, D1/D2 so zakladom = znizena), inak platne zakonne sadzby
         /// </summary>
         private static void setVatRates(DataMessage dm, BramelinDrvRekap rekap, DateTime now)
         {
@@ -350,7 +350,7 @@ namespace BramelinDrv
                 {
                     if (p.Uroven == "H" && (p.Zaklad != 0 || basic < 0))
                         basic = p.Sadzba;
-                    else if (p.Uroven == "D1" && (p.Zaklad != 0 || reduced < 0))
+                    else if ((p.Uroven == "D1" || p.Uroven == "D2") && (p.Zaklad != 0 || reduced < 0))
                         reduced = p.Sadzba;
                 }
             }
