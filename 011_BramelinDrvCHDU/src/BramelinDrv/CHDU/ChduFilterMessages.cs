@@ -60,7 +60,7 @@ namespace BramelinDrv.CHDU
             {
                 return false;
             }
-            if (MessageGroup != EMessageGroup.AllMessageType && type.GetMessageGroup() != MessageGroup)
+            if (MessageGroup != EMessageGroup.AllMessageType && (type.GetMessageGroup() & MessageGroup) == 0)
             {
                 return false;
             }

@@ -83,19 +83,19 @@ namespace BramelinDrv.CHDU
     }
 
     /// <summary>
-    /// Skupina typov sprav
+    /// Skupina typov sprav; priznaky s hodnotami BramelinDrvAPI.SkupinaSprav (012 ju sem pretypuje)
     /// </summary>
     public enum EMessageGroup
     {
-        AllMessageType = 0,
-        Data = 1,
-        eDataOwner = 1,
-        Print = 2,
-        ePrint = 2,
-        System = 3,
-        eSystem = 3,
-        cFsMessages = 4,
-        Unknown = 5
+        Unknown = 0,
+        System = 1,
+        eSystem = 1,
+        Data = 2,
+        eDataOwner = 2,
+        Print = 4,
+        ePrint = 4,
+        AllMessageType = 7,
+        cFsMessages = 8
     }
 
     /// <summary>
