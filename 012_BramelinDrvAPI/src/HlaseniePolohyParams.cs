@@ -77,12 +77,14 @@ namespace BramelinDrvAPI
                                     result.Adresa.CisloSupisne = reader.GetAttribute("cislo_supisne") ?? string.Empty;
                                     result.Adresa.Ulica = reader.GetAttribute("ulica") ?? string.Empty;
                                     break;
-                                // The outer element is also named popis_polohy, so on it Read
-                                // moves to its first child. The description is then overwritten by
-                                // the inner element's text, or left empty when there is none.
+                                // The outer element is also named popis_polohy: only the inner
+                                // one carries the description.
                                 case "popis_polohy":
-                                    reader.Read();
-                                    result.PopisPolohy = reader.Value;
+                                    if (reader.Depth > 0)
+                                    {
+                                        reader.Read();
+                                        result.PopisPolohy = reader.Value;
+                                    }
                                     break;
                             }
                         }
