@@ -145,17 +145,14 @@ namespace BramelinDrv
 
         /// <summary>
         /// Poradove cislo dokladu: v mesiaci posledneho dokladu pokracuje, v novom mesiaci zacina od 1
+        /// (cislo podla CHDU, teda aj po oprave cisla dokladu alebo vymene CHDU)
         /// </summary>
         private int nextReceiptNumber(DateTime now)
         {
-            ChduMessage last = getLastMessage(receiptTypes);
-            DataMessage dm = last != null ? DataMessage.GetDataMessage(last.Request, null, null, null) : null;
-            if (dm == null)
+            ChduStoredInfo info = driver().GetChduStoredInfo();
+            if (info.LastReceiptDate.Year != now.Year || info.LastReceiptDate.Month != now.Month)
                 return 1;
-            DateTime d = dm.createDateDT;
-            if (d.Year != now.Year || d.Month != now.Month)
-                return 1;
-            return MessageUtils.getIntFromString(dm.receiptNumber) + 1;
+            return info.LastReceiptNumber + 1;
         }
 
         /// <summary>
