@@ -464,20 +464,27 @@ namespace BramelinDrv.CHDU
         public MessageStampBlock ReadStampBlock(long blockId)
         {
             long stampBlock;
+            ChduMessage message = null;
             if (blockId < 0)
             {
                 stampBlock = FindLastStampBlock();
             }
             else
             {
-                ChduMessage message = ReadMessage(blockId);
+                message = ReadMessage(blockId);
                 stampBlock = message.BlockIndex.IsStampMessage ? message.StartBlockID + message.BlockCount - 1 : -1;
             }
             if (stampBlock < 0)
             {
                 throw new BramelinDrvException(StateCode.TDS_NO_MESSAGE, "Message has no stamp.");
             }
-            return new MessageStampBlock(ReadBlock(stampBlock));
+            MessageStampBlock result = new MessageStampBlock(ReadBlock(stampBlock));
+            if (message != null && result.Stamp != null)
+            {
+                // datum z udajov spravy (ChduMessage.Stamp)
+                result.Stamp.Date = message.Stamp.Date;
+            }
+            return result;
         }
 
         private long FindLastStampBlock()
@@ -517,6 +524,10 @@ namespace BramelinDrv.CHDU
                     financialStatementDate = statement.Date;
                 }
             }
+            // datum posledneho dokladu (alebo opravy cisla dokladu, vymeny CHDU) z udajov spravy (ChduMessage.Stamp)
+            long receiptBlock = FindLastBlock(new EMessageType[] { EMessageType.PD_ODOSLANA, EMessageType.SPA_POKLADNICNY_DOKLAD, EMessageType.PD_OPRAVA_ODOSLANA,
+                EMessageType.SPA_VYDAVKOVY_POKLADNICNY_DOKLAD, EMessageType.SetLastReceiptId, EMessageType.ChduExchange }, -1);
+            MessageStamp receipt = receiptBlock < 0 ? null : ReadMessage(receiptBlock).Stamp;
             string registerKey = null;
             string externalSerialNumber = null;
             long initBlock = FindLastBlock(new EMessageType[] { EMessageType.Init }, -1);
@@ -526,7 +537,7 @@ namespace BramelinDrv.CHDU
                 registerKey = GetXmlValue(init.RequestData, "KEY");
                 externalSerialNumber = GetXmlValue(init.RequestData, "ESN");
             }
-            return new ChduStoredInfo(GetSerialNumber(), GetUsedBlockCount() - 1, last, financialStatementDate, registerKey, externalSerialNumber);
+            return new ChduStoredInfo(GetSerialNumber(), GetUsedBlockCount() - 1, last, financialStatementDate, receipt != null ? receipt.Date : DateTime.MinValue, registerKey, externalSerialNumber);
         }
 
         private static string GetXmlValue(List<byte> xml, string name)

@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Xml;
+using BramelinDrv.WebClient;
 
 namespace BramelinDrv.CHDU
 {
@@ -128,6 +131,12 @@ namespace BramelinDrv.CHDU
                 if (!stampRead)
                 {
                     stamp = stampData.Count > 0 ? MessageStamp.CreateMessageStamp(stampData) : null;
+                    // format datumov priznaku je skryty retazec (citaju sa ako den citania): datum spravy z jej vlastnych udajov
+                    DateTime date = PlainDate();
+                    if (stamp != null && date != DateTime.MinValue)
+                    {
+                        stamp.Date = date;
+                    }
                     stampRead = true;
                 }
                 return stamp;
@@ -141,6 +150,29 @@ namespace BramelinDrv.CHDU
                 {
                     stampData.AddRange(value.ToBytes());
                 }
+            }
+        }
+
+        /// <summary>
+        /// Datum spravy z jej vlastnych udajov: poziadavka eKasa (createDate), denna uzavierka (DatumUzavierky),
+        /// servisna sprava (DT); MinValue, ak ho sprava nenesie
+        /// </summary>
+        private DateTime PlainDate()
+        {
+            try
+            {
+                XmlElement root = MessageUtils.LoadXml(Request).DocumentElement;
+                XmlElement data = MessageUtils.FindElement(root, "ReceiptData") ?? MessageUtils.FindElement(root, "LocationData");
+                string value = data != null ? MessageUtils.GetValue(data, "createDate") : MessageUtils.GetValue(root, "DatumUzavierky");
+                if (string.IsNullOrEmpty(value))
+                {
+                    value = MessageUtils.GetValue(root, "DT");
+                }
+                return string.IsNullOrEmpty(value) ? DateTime.MinValue : XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.Local);
+            }
+            catch (Exception)
+            {
+                return DateTime.MinValue;
             }
         }
 

@@ -7,7 +7,7 @@ namespace BramelinDrv.CHDU
     /// </summary>
     public class ChduStoredInfo
     {
-        internal ChduStoredInfo(string serialNumber, long lastWriteBlock, MessageStamp last, DateTime lastFinancialStatementDT, string registerKey, string externalSerialNumber)
+        internal ChduStoredInfo(string serialNumber, long lastWriteBlock, MessageStamp last, DateTime lastFinancialStatementDT, DateTime lastReceiptDate, string registerKey, string externalSerialNumber)
         {
             MessageStamp stamp = last ?? new MessageStamp();
             SerialNumber = serialNumber;
@@ -23,7 +23,7 @@ namespace BramelinDrv.CHDU
             FailCounts = stamp.FailCounts;
             OldestFailBlock = stamp.OldestFailBlock;
             LastReceiptNumber = stamp.LastReceiptNumber;
-            LastReceiptDate = stamp.LastReceiptDate;
+            LastReceiptDate = lastReceiptDate;
             LastFinancialStatement = stamp.LastFinancialStatement;
             LastFinancialStatementDT = lastFinancialStatementDT;
             LastErrorCode = stamp.ErrorCode;
