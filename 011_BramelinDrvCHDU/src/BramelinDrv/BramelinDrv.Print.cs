@@ -65,15 +65,17 @@ namespace BramelinDrv
         }
 
         /// <summary>
-        /// Vystup sablony: Tlacit = na tlaciaren, HTML = vrati HTML
+        /// Vystup sablony: Tlacit = na tlaciaren, HTML = vrati HTML; len Tlacit vrati vytlaceny text (tak ho citaju FM a spravca)
         /// </summary>
         private string output(string templateId, Dictionary<string, string> vars, Dictionary<string, List<Dictionary<string, string>>> lists, TlacVystup vystup, string printerName)
         {
             PrintDefinitions defs = GetPrintSettings();
+            string printed = string.Empty;
             if ((vystup & TlacVystup.Tlacit) != 0)
             {
                 checkPrinter(printerName);
-                printer.Print(printerName, TemplateRenderer.Render(defs.GetTemplate(templateId, false), vars, lists, false));
+                printed = TemplateRenderer.Render(defs.GetTemplate(templateId, false), vars, lists, false);
+                printer.Print(printerName, printed);
             }
             if ((vystup & TlacVystup.HTML) != 0)
             {
@@ -82,7 +84,7 @@ namespace BramelinDrv
                     return TemplateRenderer.Render(template, vars, lists, true);
                 return TemplateRenderer.TextToHtml(TemplateRenderer.Render(template, vars, lists, false));
             }
-            return string.Empty;
+            return printed;
         }
 
         private static Dictionary<string, string> newVars()
