@@ -298,7 +298,11 @@ namespace BramelinDrv
                 r.OfflineCount = unsent.Count;
                 r.LastOfflineMessageDate = unsent.Count > 0 ? unsent[0].Data.createDateDT : DateTime.MinValue;
                 if (unsent.Count > 0)
-                    r.WarningCode |= BramelinDrvWarningCode.TAXISDRVAPI_OFFLINE;
+                {
+                    // cakajuce doklady su upozornenie sluzby (2), ktore FM a API prechadzaju, so spravou pre tych, co ho zobrazia
+                    r.WarningCode |= BramelinDrvWarningCode.TAXISDRVAPI_SLUZBA_VYPNUTA;
+                    r.Message = "V CHDU sú neodoslané doklady: " + unsent.Count + ".";
+                }
                 if (!string.IsNullOrEmpty(printerName))
                     checkPrinter(printerName);
                 r.OK = true;
