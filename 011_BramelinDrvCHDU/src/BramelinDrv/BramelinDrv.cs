@@ -264,6 +264,9 @@ namespace BramelinDrv
                 r.ChduExtSN = info.ExternalSerialNumber;
                 r.ChduVersion = drv.GetVersion();
                 r.ChduBlocks = drv.GetUsedBlockCount();
+                // zamknute, kym sa doklad nedopisal (jeho sprava konci bez bloku priznaku): 012 ho opravi ako poskodeny offline doklad
+                ChduBlockIndex lastBlock = r.ChduBlocks > 0 ? drv.ReadBlockIndex(r.ChduBlocks - 1) : null;
+                r.IsLockedChdu = lastBlock != null && !lastBlock.IsStampMessage && Array.IndexOf(receiptTypes, lastBlock.MessageType) >= 0;
                 r.RegisterKey = registerKey(info);
                 r.IsException48 = info.Vynimka48;
                 r.LastFinancialStatementDate = info.LastFinancialStatementDT;
