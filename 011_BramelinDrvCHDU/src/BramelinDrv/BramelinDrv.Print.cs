@@ -238,7 +238,7 @@ namespace BramelinDrv
                     if (Array.IndexOf(receiptTypes, msg.StartBlockIndex.MessageType) < 0)
                         continue;
                     DataMessage dm = DataMessage.GetDataMessage(msg.Request, null, null, null);
-                    if (dm != null && MessageUtils.getIntFromString(dm.receiptNumber) == cisloDokladu && dm.createDateDT.Year == rok && dm.createDateDT.Month == mesiac)
+                    if (dm != null && (int)MessageUtils.getDecimalFromString(dm.receiptNumber) == cisloDokladu && dm.createDateDT.Year == rok && dm.createDateDT.Month == mesiac)
                         found = msg;
                 }
                 if (found == null)

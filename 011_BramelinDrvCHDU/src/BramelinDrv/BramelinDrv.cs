@@ -294,7 +294,7 @@ namespace BramelinDrv
                 if (last != null)
                 {
                     r.LastReceiptDate = last.createDateDT;
-                    r.LastReceiptNumber = MessageUtils.getIntFromString(last.receiptNumber);
+                    r.LastReceiptNumber = (int)MessageUtils.getDecimalFromString(last.receiptNumber);
                 }
 
                 List<UnsentMessage> unsent = getUnsent(new UnsentMessagesFilter());

@@ -60,7 +60,7 @@ namespace BramelinDrv.Print
                 return;
 
             XmlElement root = MessageUtils.LoadXml(File.ReadAllText(file)).DocumentElement;
-            int precision = MessageUtils.getIntFromString(MessageUtils.GetValue(root, "QuantityPrecision"));
+            int precision = (int)MessageUtils.getDecimalFromString(MessageUtils.GetValue(root, "QuantityPrecision"));
             if (precision > 0)
                 QuantityPrecision = precision;
             FsServiceUrl = MessageUtils.GetValue(root, "FsServiceUrl");
@@ -76,10 +76,10 @@ namespace BramelinDrv.Print
                         continue;
                     Payments.Add(new PaymentDef()
                     {
-                        Index = MessageUtils.getIntFromString(MessageUtils.GetValue(e, "Index")),
+                        Index = (int)MessageUtils.getDecimalFromString(MessageUtils.GetValue(e, "Index")),
                         Payment = MessageUtils.GetValue(e, "Nazov"),
                         Currency = MessageUtils.GetValue(e, "Mena"),
-                        DecimalPlaces = MessageUtils.getIntFromString(MessageUtils.GetValue(e, "DesatinneMiesta")),
+                        DecimalPlaces = (int)MessageUtils.getDecimalFromString(MessageUtils.GetValue(e, "DesatinneMiesta")),
                         ChangeMoney = string.Equals(MessageUtils.GetValue(e, "VydavaSa"), "true", StringComparison.OrdinalIgnoreCase)
                     });
                 }

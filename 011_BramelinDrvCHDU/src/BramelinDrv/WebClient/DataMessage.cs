@@ -176,8 +176,8 @@ namespace BramelinDrv.WebClient
                 basicVatAmount = MessageUtils.GetValue(data, "basicVatAmount");
                 reducedVatAmount = MessageUtils.GetValue(data, "reducedVatAmount");
                 taxFreeAmount = MessageUtils.GetValue(data, "taxFreeAmount");
-                vatRateBasic = MessageUtils.getDoubleFromString(MessageUtils.GetValue(data, "vatRateBasic"));
-                vatRateReduced = MessageUtils.getDoubleFromString(MessageUtils.GetValue(data, "vatRateReduced"));
+                vatRateBasic = (double)MessageUtils.getDecimalFromString(MessageUtils.GetValue(data, "vatRateBasic"));
+                vatRateReduced = (double)MessageUtils.getDecimalFromString(MessageUtils.GetValue(data, "vatRateReduced"));
                 issueDate = MessageUtils.GetValue(data, "issueDate");
                 XmlElement itemsElement = MessageUtils.FindElement(data, "Items");
                 if (itemsElement != null)
@@ -261,7 +261,7 @@ namespace BramelinDrv.WebClient
         public string getReceiptId() { return receiptId; }
         public string getOkp() { return okp; }
         public string getException() { return exception ?? string.Empty; }
-        public int getSendingCount() { return MessageUtils.getIntFromString(sendingCount); }
+        public int getSendingCount() { return (int)MessageUtils.getDecimalFromString(sendingCount); }
 
         /// <summary>
         /// Kod typu dokladu eKasa (PD, UF, ND, VK, VY)
@@ -301,8 +301,8 @@ namespace BramelinDrv.WebClient
                 {
                     Uroven = "H",
                     Sadzba = getVatRateBasic(),
-                    Zaklad = MessageUtils.getDoubleFromString(taxBaseBasic),
-                    DPH = MessageUtils.getDoubleFromString(basicVatAmount)
+                    Zaklad = (double)MessageUtils.getDecimalFromString(taxBaseBasic),
+                    DPH = (double)MessageUtils.getDecimalFromString(basicVatAmount)
                 });
             }
             if (!string.IsNullOrEmpty(taxBaseReduced) || !string.IsNullOrEmpty(reducedVatAmount))
@@ -311,8 +311,8 @@ namespace BramelinDrv.WebClient
                 {
                     Uroven = "D1",
                     Sadzba = getVatRateReduced(),
-                    Zaklad = MessageUtils.getDoubleFromString(taxBaseReduced),
-                    DPH = MessageUtils.getDoubleFromString(reducedVatAmount)
+                    Zaklad = (double)MessageUtils.getDecimalFromString(taxBaseReduced),
+                    DPH = (double)MessageUtils.getDecimalFromString(reducedVatAmount)
                 });
             }
             return rekap;

@@ -39,12 +39,12 @@ namespace BramelinDrv.WebClient
             return 0M;
         }
 
+        /// <summary>
+        /// Cislo z textu; text, ktory nie je cislom (aj prazdny), vyhodi FormatException (tak ho citaju volajuci, napr. hladanie dokladov)
+        /// </summary>
         public static double getDoubleFromString(string value)
         {
-            double d;
-            if (!string.IsNullOrEmpty(value) && double.TryParse(value.Trim().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out d))
-                return d;
-            return 0;
+            return double.Parse((value ?? string.Empty).Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
         }
 
         public static float getFloatFromString(string value)
@@ -54,10 +54,7 @@ namespace BramelinDrv.WebClient
 
         public static int getIntFromString(string value)
         {
-            int i;
-            if (!string.IsNullOrEmpty(value) && int.TryParse(value.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out i))
-                return i;
-            return 0;
+            return int.Parse(value ?? string.Empty, NumberStyles.Integer, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
