@@ -20,6 +20,8 @@ namespace BramelinDrv.CHDU
         private readonly string configFile;
         private readonly object sync = new object();
         private string serialNumber;
+        // port zatvoreny volajucim (StopDevice) zostane zatvoreny az do dalsieho pripojenia (ResetDevice)
+        private bool stopped;
         private DateTime licenseDate = DateTime.MinValue;
         private long licenseNumber = -1;
         private int baudRateRS232;
@@ -92,6 +94,7 @@ namespace BramelinDrv.CHDU
                 }
                 OpenPort();
                 serialNumber = null;
+                stopped = false;
             }
         }
 
@@ -106,6 +109,7 @@ namespace BramelinDrv.CHDU
                 {
                     port.Close();
                 }
+                stopped = true;
             }
         }
 
@@ -140,6 +144,10 @@ namespace BramelinDrv.CHDU
             {
                 if (!port.IsOpen)
                 {
+                    if (stopped)
+                    {
+                        throw new BramelinDrvException(StateCode.TDS_OPEN_ERROR, string.Format("Port {0} is closed.", port.PortName));
+                    }
                     OpenPort();
                 }
                 List<byte> request = new List<byte>(Encoding.ASCII.GetBytes(command));
