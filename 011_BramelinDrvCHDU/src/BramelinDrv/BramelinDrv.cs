@@ -85,7 +85,6 @@ namespace BramelinDrv
         }
 
         // typy sprav dokladov a poloh: odoslane (online) a neodoslane (offline)
-        private static readonly EMessageType[] receiptSentTypes = new EMessageType[] { EMessageType.PD_ODOSLANA, EMessageType.PD_OPRAVA_ODOSLANA };
         private static readonly EMessageType[] receiptUnsentTypes = new EMessageType[] { EMessageType.SPA_POKLADNICNY_DOKLAD, EMessageType.SPA_VYDAVKOVY_POKLADNICNY_DOKLAD };
         private static readonly EMessageType[] locationUnsentTypes = new EMessageType[] { EMessageType.SPA_PB, EMessageType.SPA_RNM };
         private static readonly EMessageType[] receiptTypes = new EMessageType[] { EMessageType.PD_ODOSLANA, EMessageType.PD_OPRAVA_ODOSLANA, EMessageType.SPA_POKLADNICNY_DOKLAD, EMessageType.SPA_VYDAVKOVY_POKLADNICNY_DOKLAD };

@@ -37,8 +37,6 @@ namespace BramelinDrv
         public const int TDS_HARDWARE_ERROR = 4007;
         /// <summary>Chyba CRC</summary>
         public const int TDS_CRC_ERROR = 4008;
-        /// <summary>Kratka odpoved</summary>
-        public const int TDS_SHORT_RESPONSE = 4009;
         /// <summary>Chyba citania</summary>
         public const int TDS_READ_ERROR = 4011;
         /// <summary>Pamat je plna</summary>

@@ -273,13 +273,11 @@ namespace BramelinDrv
     /// </summary>
     public static class BramelinDrvWarningCode
     {
-        public const int TAXISDRVAPI_OFFLINE = 1;
         public const int TAXISDRVAPI_SLUZBA_VYPNUTA = 2;
         public const int TAXISDRVAPI_VERZIA_API_NEODPOVEDA = 4;
         public const int TAXISDRVAPI_WATCHDOG_CHYBA = 8;
         public const int TAXISDRVAPI_AU_EXPIRUJE = 16;
         public const int TAXISDRVAPI_SLUZBA_NEDOSTUPNA = 32;
         public const int TAXISDRVAPI_UPOZORNENIE_TKZ_BLOKADA = 64;
-        public const int TAXISDRVAPI_CHDU_PLNE = 128;
     }
 }

@@ -22,8 +22,6 @@ namespace BramelinDrv.CHDU
         private string serialNumber;
         // port zatvoreny volajucim (StopDevice) zostane zatvoreny az do dalsieho pripojenia (ResetDevice)
         private bool stopped;
-        private DateTime licenseDate = DateTime.MinValue;
-        private long licenseNumber = -1;
         private int baudRateRS232;
         private int printerBaudRate;
         private bool printerCheckReady;
@@ -146,7 +144,7 @@ namespace BramelinDrv.CHDU
                 {
                     if (stopped)
                     {
-                        throw new BramelinDrvException(StateCode.TDS_OPEN_ERROR, string.Format("Port {0} is closed.", port.PortName));
+                        throw new BramelinDrvException(StateCode.TDS_NOT_CONNECTED, string.Format("Port {0} is closed.", port.PortName));
                     }
                     OpenPort();
                 }
@@ -279,15 +277,6 @@ namespace BramelinDrv.CHDU
         public void SetPrinterCheckReady(bool check)
         {
             printerCheckReady = check;
-        }
-
-        /// <summary>
-        /// Licencia, ktora sa zapisuje do novych priznakov sprav
-        /// </summary>
-        internal void SetLicense(DateTime date, long number)
-        {
-            licenseDate = date;
-            licenseNumber = number;
         }
 
         #endregion
@@ -573,7 +562,7 @@ namespace BramelinDrv.CHDU
         /// </summary>
         public MessageStamp CreateMessageStamp()
         {
-            return new MessageStamp(new m(ReadMessageStamp(-1), licenseDate, licenseNumber));
+            return new MessageStamp(new m(ReadMessageStamp(-1), DateTime.MinValue, -1));
         }
 
         /// <summary>

@@ -48,11 +48,6 @@ namespace BramelinDrv.Print
         /// </summary>
         public string PrinterOutputPath { get; private set; }
 
-        public string TemplatesPath
-        {
-            get { return path; }
-        }
-
         private void Load()
         {
             string file = Path.Combine(path, SettingsFileName);

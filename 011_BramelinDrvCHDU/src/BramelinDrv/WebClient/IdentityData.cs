@@ -15,11 +15,6 @@ namespace BramelinDrv.WebClient
         /// </summary>
         public const string CASH_REGISTER_TYPE_PORTABLE = "PORTABLE";
 
-        /// <summary>
-        /// Typ stacionarnej pokladnice
-        /// </summary>
-        public const string CASH_REGISTER_TYPE_STANDARD = "STANDARD";
-
         private readonly XmlElement root;
         private readonly XmlElement corporateAddress;
         private readonly XmlElement organizationUnit;
