@@ -54,10 +54,20 @@ public class ApiFixture : IDisposable
     /// <summary>
     /// AU: a key store (PKCS12 with a self-signed certificate made by openssl) in the AU XML.
     /// </summary>
-    public static string MakeAu(string dir, string dic, string dkp, string heslo)
+    public static string MakeAu(string dir, string dic, string dkp, string heslo, bool expired = false)
     {
         string key = Path.Combine(dir, "k.pem"), crt = Path.Combine(dir, "c.pem"), p12 = Path.Combine(dir, "au.p12");
-        Run("req -x509 -newkey rsa:2048 -nodes -days 365 -subj /CN=" + dkp + " -keyout " + key + " -out " + crt);
+        if (expired)
+        {
+            // a certificate that ran out in 2020 (openssl ca takes the dates)
+            File.WriteAllText(Path.Combine(dir, "index.txt"), "");
+            File.WriteAllText(Path.Combine(dir, "serial"), "01\n");
+            File.WriteAllText(Path.Combine(dir, "ca.cnf"), "[ca]\ndefault_ca=d\n[d]\ndir=" + dir + "\ndatabase=$dir/index.txt\nserial=$dir/serial\nnew_certs_dir=$dir\ndefault_md=sha256\npolicy=p\n[p]\ncommonName=supplied\n");
+            Run("req -new -newkey rsa:2048 -nodes -subj /CN=" + dkp + " -keyout " + key + " -out " + crt + ".csr");
+            Run("ca -config " + Path.Combine(dir, "ca.cnf") + " -selfsign -keyfile " + key + " -in " + crt + ".csr -startdate 20200101000000Z -enddate 20200201000000Z -batch -notext -out " + crt);
+        }
+        else
+            Run("req -x509 -newkey rsa:2048 -nodes -days 365 -subj /CN=" + dkp + " -keyout " + key + " -out " + crt);
         Run("pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -inkey " + key + " -in " + crt + " -out " + p12 + " -passout pass:" + heslo);
         return "<AuthData><Dic>" + dic + "</Dic><CashRegisterCode>" + dkp + "</CashRegisterCode>"
             + "<KeyStoreType>PKCS12</KeyStoreType><CertificateAlias>" + dkp + "</CertificateAlias>"
@@ -207,6 +217,36 @@ public class ApiTests : IClassFixture<ApiFixture>
     }
 
     [Fact]
+    public void ReducedRateIsTheRateOfTheLevelWithTheBase()
+    {
+        // 012 adds D1 and D2 into one reduced base; the 5 % of level D2 is registered, not the 19 % of D1
+        BramelinDrvAPISendStatus s = f.Api.PokladnicnyDoklad(ApiFixture.Receipt(1.05));
+        Assert.True(s.OK, s.Message);
+        string request = BramelinDrv.BramelinDrv.ChduDriver.ReadMessage(s.UniqueBlockIdentifier).Request;
+        Assert.Equal(5, new BramelinDrv.WebClient.DataMessage(request).getVatRateReduced());
+    }
+
+    [Fact]
+    public void ReceiptNumberFollowsItsCorrection()
+    {
+        NastavenieDokladuStatus n = f.Api.NastavenieCislaDokladu(new NastavenieDokladuPars() { CisloPoslednehoDokladu = 500, Dovod = "servis" });
+        Assert.True(n.OK, n.Message);
+        Assert.Equal("501", f.Api.Vklad(new VkladParams() { Suma = 1, TlacVystup = TlacVystup.Nie }).ReceiptNumber);
+    }
+
+    [Fact]
+    public void LocationReportedAndReadBack()
+    {
+        BramelinDrvAPISendStatus gps = f.Api.HlaseniePolohy(new HlaseniePolohyParams(48.1486f, 17.1077f) { PovolUNemobilnej = true });
+        Assert.True(gps.OK, gps.ErrorCode + " " + gps.Message);
+        HlaseniePolohyParams p = f.Api.DajPoslednuPolohu();
+        Assert.Equal(17.1077f, p.Lon, 3);
+        HlaseniePolohyAdresa a = new HlaseniePolohyAdresa() { Mesto = "Kosice", Ulica = "Mlynska", PSC = "040 01" };
+        Assert.True(f.Api.HlaseniePolohy(new HlaseniePolohyParams(a) { PovolUNemobilnej = true }).OK);
+        Assert.Equal("Kosice", f.Api.DajPoslednuPolohu().Adresa.Mesto);
+    }
+
+    [Fact]
     public void ReceiptWithUnroundedAmountIsRefused()
     {
         Assert.Throws<BramelinDrvAPIException>(() => ApiFixture.Receipt(1.234));
@@ -289,6 +329,14 @@ public class ApiTests : IClassFixture<ApiFixture>
             TlacVystup = TlacVystup.HTML
         });
         Assert.Contains("7654321", text);
+        // printed only: the driver hands back the printed text, by which FM and the manager judge the print
+        string printed = f.Api.TlacTextuSablona(new BramelinDrvAPITlacTextParams()
+        {
+            SablonaId = BramelinDrv.TDTLocalizedStrings.TDTemplateIdParam,
+            PrintParams = new PrintParams().AddPrintParam(BramelinDrv.TDTLocalizedStrings.TDInfoCHDUSerialNrParam, "7654321"),
+            TlacVystup = TlacVystup.Tlacit
+        });
+        Assert.Contains("7654321", printed);
     }
 
     [Fact]

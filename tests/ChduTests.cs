@@ -147,6 +147,41 @@ public class ChduTests : IDisposable
     }
 
     [Fact]
+    public void DatesComeFromTheMessagesOwnData()
+    {
+        // the stamps' date format is a hidden string (read back as the day of reading): a receipt is dated by its eKasa
+        // createDate, a daily closure by its DatumUzavierky, so 012's daily closure finds the days apart
+        ChduDriver driver = new ChduDriver(new BrameLinFilePort { PortName = image });
+        driver.ResetDevice();
+        try
+        {
+            ChduResultWriteBlock r = driver.WriteBytes(EMessageType.PD_ODOSLANA, Encoding.UTF8.GetBytes("<RegisterReceiptRequest><ReceiptData createDate=\"2020-05-06T07:08:09\" /></RegisterReceiptRequest>"), driver.CreateMessageStamp(), false);
+            driver.WriteBytes(EMessageType.DailyFinancialStatement, Encoding.UTF8.GetBytes("<DennaUzavierka><DatumUzavierky>2020-05-05T00:00:00</DatumUzavierky></DennaUzavierka>"), driver.CreateMessageStamp(), false);
+            Assert.Equal(new DateTime(2020, 5, 6, 7, 8, 9), driver.ReadStampBlock(r.StartBlockID).Stamp.Date);
+            ChduStoredInfo info = driver.GetChduStoredInfo();
+            Assert.Equal(new DateTime(2020, 5, 6, 7, 8, 9), info.LastReceiptDate);
+            Assert.Equal(new DateTime(2020, 5, 5), info.LastFinancialStatementDT);
+
+            // 012 casts its message groups (SkupinaSprav flags) to the filter's
+            Assert.Equal(6, driver.ExportCHDU(new ChduExportSettings { FileName = Path.Combine(dir, "all.chdu"), ExportMode = EFilterMode.Chdu, Filter = new ChduFilterMessages { MessageGroup = (EMessageGroup)BramelinDrvAPI.SkupinaSprav.Vsetky } }).MessageCount);
+            Assert.Equal(5, driver.ExportCHDU(new ChduExportSettings { FileName = Path.Combine(dir, "data.chdu"), ExportMode = EFilterMode.Chdu, Filter = new ChduFilterMessages { MessageGroup = (EMessageGroup)BramelinDrvAPI.SkupinaSprav.Datove } }).MessageCount);
+
+            // closed by its caller, the port stays closed until the next connect
+            driver.StopDevice();
+            Assert.Equal(StateCode.TDS_NOT_CONNECTED, Assert.Throws<BramelinDrvException>(() => driver.GetUsedBlockCount()).ErrorCode);
+            driver.ResetDevice();
+            Assert.True(driver.GetUsedBlockCount() > 0);
+        }
+        finally
+        {
+            driver.StopDevice();
+        }
+        // the viewer's search refuses a number field whose text is no number by this exception
+        Assert.Throws<FormatException>(() => BramelinDrv.WebClient.MessageUtils.getIntFromString("abc"));
+        Assert.Throws<FormatException>(() => BramelinDrv.WebClient.MessageUtils.getDoubleFromString(""));
+    }
+
+    [Fact]
     public void FilePort_RefusesImageOfAnotherDevice()
     {
         ChduDriver driver = new ChduDriver(new BrameLinFilePort(Serial + 1) { PortName = image });

@@ -110,14 +110,18 @@ public class EngineTests : IDisposable
         Assert.True(drv.SetAuthData(au, Password).OK);
         Assert.True(drv.SetIdentityData(iu).OK);
 
-        // the eKasa service is down: the receipt is kept in the CHDU as unsent
-        Drv.BramelinDrvSendResult offline = drv.SendReceipt(new Drv.BramelinDrvSendRequest() { DataXml = Receipt("A-1", 1.20M), Print = TlacVystup.Nie });
+        // the eKasa service is down: the receipt is kept in the CHDU as unsent (012 writes IssueDate with milliseconds)
+        Drv.BramelinDrvSendResult offline = drv.SendReceipt(new Drv.BramelinDrvSendRequest() { DataXml = Receipt("A-1", 1.20M).Replace("<PD ", "<PD IssueDate=\"2020-01-02T03:04:05.67:\" "), Print = TlacVystup.Nie });
         Assert.Equal(0, offline.ErrorCode);
         Assert.NotEqual(0, offline.WarningCode & 32);
         Assert.True(string.IsNullOrEmpty(offline.ReceiptId));
         Assert.Equal("1", offline.ReceiptNumber);
         Assert.Matches("^[0-9a-f]{8}(-[0-9a-f]{8}){4}$", offline.OKP);
         Assert.Equal(1, offline.OfflineCount);
+        // a waiting document is the service warning (2) that FM passes over, with a message
+        Drv.BramelinDrvStatusResult waiting = drv.GetStatus();
+        Assert.Equal(Drv.BramelinDrvWarningCode.TAXISDRVAPI_SLUZBA_VYPNUTA, waiting.WarningCode);
+        Assert.Contains("1", waiting.Message);
 
         Drv.BramelinDrvSendResult online;
         using (EKasaService service = new EKasaService(url))
@@ -166,6 +170,7 @@ public class EngineTests : IDisposable
         Assert.Equal(EMessageType.SPA_POKLADNICNY_DOKLAD, first.StartBlockIndex.MessageType);
         DataMessage data = new DataMessage(first.Request);
         Assert.Equal("1.20", data.getAmount());
+        Assert.Equal("2020-01-02T03:04:05", data.issueDate);
         Assert.Equal(offline.OKP, data.getOkp());
         ChduMessage last = reader.ReadLastMessage(EMessageType.PD_ODOSLANA);
         Assert.Equal(online.ReceiptId, new DataMessage(last.Request, last.Response, null, null).getReceiptId());
@@ -196,5 +201,31 @@ public class EngineTests : IDisposable
         Assert.Equal(0, good.ErrorCode);
         Assert.Equal("1", good.ReceiptNumber);
         Assert.Equal(0M, drv.GetStatus().Total - 3.00M);
+    }
+
+    [Fact]
+    public void ExpiredAuSignsNothingAndUnfinishedReceiptLocks()
+    {
+        Drv.BramelinDrv drv = NewDriver();
+        Assert.True(drv.SetAuthData(au, Password).OK);
+        Assert.True(drv.SetIdentityData(iu).OK);
+        Assert.Equal(0, drv.SendReceipt(new Drv.BramelinDrvSendRequest() { DataXml = Receipt("C-1", 1.00M), Print = TlacVystup.Nie }).ErrorCode);
+        Assert.False(drv.GetStatus().IsLockedChdu);
+        // a receipt message whose write stopped before its stamp block: the CHDU is locked until 012 repairs it
+        ChduDriver chdu = Drv.BramelinDrv.ChduDriver;
+        chdu.WriteBytes(EMessageType.SPA_POKLADNICNY_DOKLAD, System.Text.Encoding.UTF8.GetBytes(Receipt("C-2", 1.00M)), null, false);
+        Assert.True(drv.GetStatus().IsLockedChdu);
+
+        // an AU that ran out (SetAuthData refuses it, so it is written straight into the CHDU): nothing is signed or sent
+        string old = Path.Combine(dir, "old");
+        Directory.CreateDirectory(old);
+        chdu.WriteBytes(EMessageType.AuthData, System.Text.Encoding.UTF8.GetBytes(ApiFixture.MakeAu(old, Dic, Dkp, Password, true)), chdu.CreateMessageStamp(), false);
+        using (EKasaService service = new EKasaService(url))
+        {
+            service.Start();
+            Assert.Equal(Drv.BramelinDrvErrorCodes.AU_EXPIROVANE, drv.SendReceipt(new Drv.BramelinDrvSendRequest() { DataXml = Receipt("C-3", 1.00M), Print = TlacVystup.Nie }).ErrorCode);
+            Assert.Equal(Drv.BramelinDrvErrorCodes.AU_EXPIROVANE, drv.SendLocation(new Drv.BramelinDrvSendRequest() { DataXml = "<popis_polohy><popis_polohy>Trh</popis_polohy></popis_polohy>" }).ErrorCode);
+            Assert.Equal(0, service.RegisteredCount);
+        }
     }
 }
