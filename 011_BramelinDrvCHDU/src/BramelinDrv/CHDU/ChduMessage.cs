@@ -132,8 +132,8 @@ namespace BramelinDrv.CHDU
                 {
                     stamp = stampData.Count > 0 ? MessageStamp.CreateMessageStamp(stampData) : null;
                     // format datumov priznaku je skryty retazec (citaju sa ako den citania): datum spravy z jej vlastnych udajov
-                    DateTime date = PlainDate();
-                    if (stamp != null && date != DateTime.MinValue)
+                    DateTime date = stamp != null ? PlainDate() : DateTime.MinValue;
+                    if (date != DateTime.MinValue)
                     {
                         stamp.Date = date;
                     }
