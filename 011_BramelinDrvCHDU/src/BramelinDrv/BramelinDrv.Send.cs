@@ -145,17 +145,14 @@ namespace BramelinDrv
 
         /// <summary>
         /// Poradove cislo dokladu: v mesiaci posledneho dokladu pokracuje, v novom mesiaci zacina od 1
+        /// (cislo podla CHDU, teda aj po oprave cisla dokladu alebo vymene CHDU)
         /// </summary>
         private int nextReceiptNumber(DateTime now)
         {
-            ChduMessage last = getLastMessage(receiptTypes);
-            DataMessage dm = last != null ? DataMessage.GetDataMessage(last.Request, null, null, null) : null;
-            if (dm == null)
+            ChduStoredInfo info = driver().GetChduStoredInfo();
+            if (info.LastReceiptDate.Year != now.Year || info.LastReceiptDate.Month != now.Month)
                 return 1;
-            DateTime d = dm.createDateDT;
-            if (d.Year != now.Year || d.Month != now.Month)
-                return 1;
-            return MessageUtils.getIntFromString(dm.receiptNumber) + 1;
+            return info.LastReceiptNumber + 1;
         }
 
         /// <summary>
@@ -169,6 +166,8 @@ namespace BramelinDrv
             {
                 ChduDriver drv = driver();
                 BramelinDrvKeyStore ks = GetKeyStore(settings.KeyStorePassword, false);
+                if (ks.ExpirationDate < DateTime.Now)
+                    throw new BramelinDrvException(BramelinDrvErrorCodes.AU_EXPIROVANE, "Platnosť autentifikačných údajov skončila " + ks.ExpirationDate.ToString("d") + ".");
                 IdentityData id = GetIdentityData(true);
                 if (ks.DIC != id.getDic() || ks.CashRegisterCode != id.getCashRegisterCode())
                     throw new BramelinDrvException(BramelinDrvErrorCodes.CHYBNE_IU, "Identifikačné údaje nezodpovedajú autentifikačným údajom.");
@@ -198,7 +197,8 @@ namespace BramelinDrv
                 dm.amount = MessageUtils.FormatAmount(amount);
                 dm.createDate = MessageUtils.getDatetimeAsNormalizedString(now);
                 string issueDate = attr(pd, "IssueDate");
-                dm.issueDate = string.IsNullOrEmpty(issueDate) ? dm.createDate : issueDate;
+                // 012 pise IssueDate s milisekundami ("2026-12-14T00:05:08.16:"): do eKasa ide v tvare createDate
+                dm.issueDate = string.IsNullOrEmpty(issueDate) ? dm.createDate : MessageUtils.getDatetimeAsNormalizedString(MessageUtils.getDatetimeFromNormalizedString(issueDate.Substring(0, Math.Min(issueDate.Length, 19))));
                 dm.paragonNumber = attr(pd, "Paragon_Number");
                 dm.paragon = string.IsNullOrEmpty(dm.paragonNumber) ? "false" : "true";
                 dm.invoiceNumber = attr(pd, "InvoiceNumber");
@@ -337,7 +337,7 @@ namespace BramelinDrv
         }
 
         /// <summary>
-        /// Sadzby DPH dokladu: z rekapitulacie (uroven H = zakladna, D1 = znizena), inak platne zakonne sadzby
+        /// Sadzby DPH dokladu: z rekapitulacie (uroven H = zakladna, D1/D2 so zakladom = znizena), inak platne zakonne sadzby
         /// </summary>
         private static void setVatRates(DataMessage dm, BramelinDrvRekap rekap, DateTime now)
         {
@@ -348,7 +348,7 @@ namespace BramelinDrv
                 {
                     if (p.Uroven == "H" && (p.Zaklad != 0 || basic < 0))
                         basic = p.Sadzba;
-                    else if (p.Uroven == "D1" && (p.Zaklad != 0 || reduced < 0))
+                    else if ((p.Uroven == "D1" || p.Uroven == "D2") && (p.Zaklad != 0 || reduced < 0))
                         reduced = p.Sadzba;
                 }
             }
@@ -373,6 +373,8 @@ namespace BramelinDrv
             {
                 ChduDriver drv = driver();
                 BramelinDrvKeyStore ks = GetKeyStore(settings.KeyStorePassword, false);
+                if (ks.ExpirationDate < DateTime.Now)
+                    throw new BramelinDrvException(BramelinDrvErrorCodes.AU_EXPIROVANE, "Platnosť autentifikačných údajov skončila " + ks.ExpirationDate.ToString("d") + ".");
                 IdentityData id = GetIdentityData(true);
                 XmlElement root;
                 try
@@ -388,14 +390,15 @@ namespace BramelinDrv
                 dm.dic = id.getDic();
                 dm.cashRegisterCode = id.getCashRegisterCode();
                 dm.createDate = MessageUtils.getDatetimeAsNormalizedString(DateTime.Now);
-                dm.axisX = findValue(root, "axisX");
-                dm.axisY = findValue(root, "axisY");
-                dm.streetName = findValue(root, "streetName");
-                dm.buildingNumber = findValue(root, "buildingNumber");
-                dm.propertyRegistrationNumber = findValue(root, "propertyRegistrationNumber");
-                dm.municipality = findValue(root, "municipality");
-                dm.postalCode = findValue(root, "postalCode");
-                dm.locationOther = findValue(root, "other");
+                // poziadavka 012 (HlaseniePolohyParams.ToXml): <lat lat= lon=/>, <adresa mesto= psc= ulica= .../> alebo <popis_polohy>
+                dm.axisX = findValue(root, "lon");
+                dm.axisY = findValue(root, "lat");
+                dm.streetName = findValue(root, "ulica");
+                dm.buildingNumber = findValue(root, "cislo_orientacne");
+                dm.propertyRegistrationNumber = findValue(root, "cislo_supisne");
+                dm.municipality = findValue(root, "mesto");
+                dm.postalCode = findValue(root, "psc");
+                dm.locationOther = findValue(root, "popis_polohy");
                 bool gps = !string.IsNullOrEmpty(dm.axisX) && !string.IsNullOrEmpty(dm.axisY);
                 if (!gps && string.IsNullOrEmpty(dm.municipality) && string.IsNullOrEmpty(dm.locationOther))
                     throw new BramelinDrvException(BramelinDrvErrorCodes.CHYBNE_DATA, "Poloha neobsahuje GPS súradnice, adresu ani iný popis.");
@@ -412,6 +415,7 @@ namespace BramelinDrv
                 ChduMessage msg = newMessage(answer.Delivered ? EMessageType.PB_ODOSLANA : EMessageType.SPA_PB);
                 msg.Request = creator.body;
                 msg.Response = answer.Delivered ? answer.Response : string.Empty;
+                msg.ServiceMessage = request.DataXml; // poziadavka volajuceho (GetLastMessageRequest)
                 long expectedBlock = drv.GetUsedBlockCount();
                 ChduResultWriteBlock written = writeMessage(msg, stamp =>
                 {

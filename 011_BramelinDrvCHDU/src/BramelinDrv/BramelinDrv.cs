@@ -85,7 +85,6 @@ namespace BramelinDrv
         }
 
         // typy sprav dokladov a poloh: odoslane (online) a neodoslane (offline)
-        private static readonly EMessageType[] receiptSentTypes = new EMessageType[] { EMessageType.PD_ODOSLANA, EMessageType.PD_OPRAVA_ODOSLANA };
         private static readonly EMessageType[] receiptUnsentTypes = new EMessageType[] { EMessageType.SPA_POKLADNICNY_DOKLAD, EMessageType.SPA_VYDAVKOVY_POKLADNICNY_DOKLAD };
         private static readonly EMessageType[] locationUnsentTypes = new EMessageType[] { EMessageType.SPA_PB, EMessageType.SPA_RNM };
         private static readonly EMessageType[] receiptTypes = new EMessageType[] { EMessageType.PD_ODOSLANA, EMessageType.PD_OPRAVA_ODOSLANA, EMessageType.SPA_POKLADNICNY_DOKLAD, EMessageType.SPA_VYDAVKOVY_POKLADNICNY_DOKLAD };
@@ -264,6 +263,9 @@ namespace BramelinDrv
                 r.ChduExtSN = info.ExternalSerialNumber;
                 r.ChduVersion = drv.GetVersion();
                 r.ChduBlocks = drv.GetUsedBlockCount();
+                // zamknute, kym sa doklad nedopisal (jeho sprava konci bez bloku priznaku): 012 ho opravi ako poskodeny offline doklad
+                ChduBlockIndex lastBlock = r.ChduBlocks > 0 ? drv.ReadBlockIndex(r.ChduBlocks - 1) : null;
+                r.IsLockedChdu = lastBlock != null && !lastBlock.IsStampMessage && Array.IndexOf(receiptTypes, lastBlock.MessageType) >= 0;
                 r.RegisterKey = registerKey(info);
                 r.IsException48 = info.Vynimka48;
                 r.LastFinancialStatementDate = info.LastFinancialStatementDT;
@@ -291,14 +293,18 @@ namespace BramelinDrv
                 if (last != null)
                 {
                     r.LastReceiptDate = last.createDateDT;
-                    r.LastReceiptNumber = MessageUtils.getIntFromString(last.receiptNumber);
+                    r.LastReceiptNumber = (int)MessageUtils.getDecimalFromString(last.receiptNumber);
                 }
 
                 List<UnsentMessage> unsent = getUnsent(new UnsentMessagesFilter());
                 r.OfflineCount = unsent.Count;
                 r.LastOfflineMessageDate = unsent.Count > 0 ? unsent[0].Data.createDateDT : DateTime.MinValue;
                 if (unsent.Count > 0)
-                    r.WarningCode |= BramelinDrvWarningCode.TAXISDRVAPI_OFFLINE;
+                {
+                    // cakajuce doklady su upozornenie sluzby (2), ktore FM a API prechadzaju, so spravou pre tych, co ho zobrazia
+                    r.WarningCode |= BramelinDrvWarningCode.TAXISDRVAPI_SLUZBA_VYPNUTA;
+                    r.Message = "V CHDU sú neodoslané doklady: " + unsent.Count + ".";
+                }
                 if (!string.IsNullOrEmpty(printerName))
                     checkPrinter(printerName);
                 r.OK = true;
@@ -537,12 +543,12 @@ namespace BramelinDrv
         }
 
         /// <summary>
-        /// Poziadavka (XML) poslednej spravy daneho typu, prazdna ak ziadna nie je
+        /// Poziadavka (XML) poslednej spravy daneho typu, ako ju dal volajuci (poloha: v servisnej casti), prazdna ak ziadna nie je
         /// </summary>
         public string GetLastMessageRequest(EMessageType[] types)
         {
             ChduMessage msg = getLastMessage(types);
-            return msg != null ? msg.Request : string.Empty;
+            return msg == null ? string.Empty : string.IsNullOrEmpty(msg.ServiceMessage) ? msg.Request : msg.ServiceMessage;
         }
 
         public ChduMessage GetMessage(long blockId)

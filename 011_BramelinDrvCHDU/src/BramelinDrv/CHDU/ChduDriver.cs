@@ -20,8 +20,8 @@ namespace BramelinDrv.CHDU
         private readonly string configFile;
         private readonly object sync = new object();
         private string serialNumber;
-        private DateTime licenseDate = DateTime.MinValue;
-        private long licenseNumber = -1;
+        // port zatvoreny volajucim (StopDevice) zostane zatvoreny az do dalsieho pripojenia (ResetDevice)
+        private bool stopped;
         private int baudRateRS232;
         private int printerBaudRate;
         private bool printerCheckReady;
@@ -92,6 +92,7 @@ namespace BramelinDrv.CHDU
                 }
                 OpenPort();
                 serialNumber = null;
+                stopped = false;
             }
         }
 
@@ -106,6 +107,7 @@ namespace BramelinDrv.CHDU
                 {
                     port.Close();
                 }
+                stopped = true;
             }
         }
 
@@ -140,6 +142,10 @@ namespace BramelinDrv.CHDU
             {
                 if (!port.IsOpen)
                 {
+                    if (stopped)
+                    {
+                        throw new BramelinDrvException(StateCode.TDS_NOT_CONNECTED, string.Format("Port {0} is closed.", port.PortName));
+                    }
                     OpenPort();
                 }
                 List<byte> request = new List<byte>(Encoding.ASCII.GetBytes(command));
@@ -271,15 +277,6 @@ namespace BramelinDrv.CHDU
         public void SetPrinterCheckReady(bool check)
         {
             printerCheckReady = check;
-        }
-
-        /// <summary>
-        /// Licencia, ktora sa zapisuje do novych priznakov sprav
-        /// </summary>
-        internal void SetLicense(DateTime date, long number)
-        {
-            licenseDate = date;
-            licenseNumber = number;
         }
 
         #endregion
@@ -464,20 +461,27 @@ namespace BramelinDrv.CHDU
         public MessageStampBlock ReadStampBlock(long blockId)
         {
             long stampBlock;
+            ChduMessage message = null;
             if (blockId < 0)
             {
                 stampBlock = FindLastStampBlock();
             }
             else
             {
-                ChduMessage message = ReadMessage(blockId);
+                message = ReadMessage(blockId);
                 stampBlock = message.BlockIndex.IsStampMessage ? message.StartBlockID + message.BlockCount - 1 : -1;
             }
             if (stampBlock < 0)
             {
                 throw new BramelinDrvException(StateCode.TDS_NO_MESSAGE, "Message has no stamp.");
             }
-            return new MessageStampBlock(ReadBlock(stampBlock));
+            MessageStampBlock result = new MessageStampBlock(ReadBlock(stampBlock));
+            if (message != null && result.Stamp != null)
+            {
+                // datum z udajov spravy (ChduMessage.Stamp)
+                result.Stamp.Date = message.Stamp.Date;
+            }
+            return result;
         }
 
         private long FindLastStampBlock()
@@ -517,6 +521,10 @@ namespace BramelinDrv.CHDU
                     financialStatementDate = statement.Date;
                 }
             }
+            // datum posledneho dokladu (alebo opravy cisla dokladu, vymeny CHDU) z udajov spravy (ChduMessage.Stamp)
+            long receiptBlock = FindLastBlock(new EMessageType[] { EMessageType.PD_ODOSLANA, EMessageType.SPA_POKLADNICNY_DOKLAD, EMessageType.PD_OPRAVA_ODOSLANA,
+                EMessageType.SPA_VYDAVKOVY_POKLADNICNY_DOKLAD, EMessageType.SetLastReceiptId, EMessageType.ChduExchange }, -1);
+            MessageStamp receipt = receiptBlock < 0 ? null : ReadMessage(receiptBlock).Stamp;
             string registerKey = null;
             string externalSerialNumber = null;
             long initBlock = FindLastBlock(new EMessageType[] { EMessageType.Init }, -1);
@@ -526,7 +534,7 @@ namespace BramelinDrv.CHDU
                 registerKey = GetXmlValue(init.RequestData, "KEY");
                 externalSerialNumber = GetXmlValue(init.RequestData, "ESN");
             }
-            return new ChduStoredInfo(GetSerialNumber(), GetUsedBlockCount() - 1, last, financialStatementDate, registerKey, externalSerialNumber);
+            return new ChduStoredInfo(GetSerialNumber(), GetUsedBlockCount() - 1, last, financialStatementDate, receipt != null ? receipt.Date : DateTime.MinValue, registerKey, externalSerialNumber);
         }
 
         private static string GetXmlValue(List<byte> xml, string name)
@@ -554,7 +562,7 @@ namespace BramelinDrv.CHDU
         /// </summary>
         public MessageStamp CreateMessageStamp()
         {
-            return new MessageStamp(new m(ReadMessageStamp(-1), licenseDate, licenseNumber));
+            return new MessageStamp(new m(ReadMessageStamp(-1), DateTime.MinValue, -1));
         }
 
         /// <summary>
