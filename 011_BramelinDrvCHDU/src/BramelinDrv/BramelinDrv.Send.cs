@@ -268,6 +268,7 @@ namespace BramelinDrv
                 bool sales = type != "ND";
 
                 Dictionary<string, string> vars = receiptVariables(dm, id, false);
+                addPrintParams(vars, pd);
                 addPrintParams(vars, MessageUtils.FindElement(pd, "PrintParams"));
                 Dictionary<string, List<Dictionary<string, string>>> lists = receiptLists(dm);
 
@@ -318,6 +319,7 @@ namespace BramelinDrv
                     result.AddWarning(BramelinDrvWarningCode.TAXISDRVAPI_SLUZBA_NEDOSTUPNA, "Doklad nebol odoslaný do systému eKasa (offline): " + answer.Error);
 
                 vars = receiptVariables(dm, id, false);
+                addPrintParams(vars, pd);
                 addPrintParams(vars, MessageUtils.FindElement(pd, "PrintParams"));
                 result.HTML = output(TemplateDoklad, vars, lists, request.Print, request.Printer);
             }
