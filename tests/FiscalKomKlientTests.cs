@@ -64,8 +64,8 @@ public class FiscalKomKlientTests
 			string den = Path.Combine(pipe, "Printer", DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"), DateTime.Now.ToString("dd"));
 			string kopia = File.ReadAllText(Path.Combine(den, "0001_PD.html"));
 			Assert.Contains("Rozok", kopia);
-			// the receipt template prints the header, footer and seller the POS gave ParagonUzatvorit
-			Assert.True(kopia.Contains("Priklad") && kopia.Contains("Dakujeme za nakup") && kopia.Contains("Pokladnik 1"), kopia);
+			// the receipt template prints the header, footer, seller and change the POS gave ParagonUzatvorit
+			Assert.True(kopia.Contains("Priklad") && kopia.Contains("Dakujeme za nakup") && kopia.Contains("Pokladnik 1") && kopia.Contains("3.55"), kopia);
 			Assert.Single(Directory.GetFiles(den, "*_VK.html"));
 			Assert.Single(Directory.GetFiles(Path.Combine(pipe, "Printer", DateTime.Now.ToString("yyyy")), "DU_*.html"));
 			Assert.True(File.Exists(Path.Combine(pipe, "DU.txt")));
