@@ -7,12 +7,14 @@ namespace BramelinDrv.Print
 {
     /// <summary>
     /// Doplnenie premennych do sablony: {NAZOV} nahradi hodnotou, blok {#ZOZNAM}...{/ZOZNAM}
-    /// sa zopakuje pre kazdy riadok zoznamu. Nezname premenne ostanu prazdne.
+    /// sa zopakuje pre kazdy riadok zoznamu. Nezname premenne ostanu prazdne; riadok, v ktorom su vsetky
+    /// premenne nezname (volajuci ich neodovzdal), sa vynecha.
     /// </summary>
     internal static class TemplateRenderer
     {
         private static readonly Regex blockRegex = new Regex(@"\{#([A-Za-z0-9_]+)\}(.*?)\{/\1\}", RegexOptions.Singleline);
         private static readonly Regex varRegex = new Regex(@"\{([A-Za-z0-9_]+)\}");
+        private static readonly Regex lineRegex = new Regex(@"^[^\n]*\{[A-Za-z0-9_]+\}[^\n]*(\n|$)", RegexOptions.Multiline);
 
         internal static string Render(string template, IDictionary<string, string> values, IDictionary<string, List<Dictionary<string, string>>> lists, bool html)
         {
@@ -25,6 +27,13 @@ namespace BramelinDrv.Print
                 foreach (Dictionary<string, string> row in rows)
                     sb.Append(Replace(m.Groups[2].Value, row, values, html));
                 return sb.ToString();
+            });
+            text = lineRegex.Replace(text, line =>
+            {
+                foreach (Match v in varRegex.Matches(line.Value))
+                    if (values.ContainsKey(v.Groups[1].Value))
+                        return line.Value;
+                return string.Empty;
             });
             return Replace(text, values, null, html);
         }
