@@ -7,8 +7,8 @@ namespace BramelinDrv.Print
 {
     /// <summary>
     /// Doplnenie premennych do sablony: {NAZOV} nahradi hodnotou, blok {#ZOZNAM}...{/ZOZNAM}
-    /// sa zopakuje pre kazdy riadok zoznamu. Nezname premenne ostanu prazdne; riadok, v ktorom su vsetky
-    /// premenne nezname (volajuci ich neodovzdal), sa vynecha.
+    /// sa zopakuje pre kazdy riadok zoznamu. Riadok s premennou, ktoru volajuci neodovzdal, sa vynecha
+    /// (doklad bez textov pokladnicneho programu sa vytlaci ako predtym).
     /// </summary>
     internal static class TemplateRenderer
     {
@@ -31,9 +31,9 @@ namespace BramelinDrv.Print
             text = lineRegex.Replace(text, line =>
             {
                 foreach (Match v in varRegex.Matches(line.Value))
-                    if (values.ContainsKey(v.Groups[1].Value))
-                        return line.Value;
-                return string.Empty;
+                    if (!values.ContainsKey(v.Groups[1].Value))
+                        return string.Empty;
+                return line.Value;
             });
             return Replace(text, values, null, html);
         }
