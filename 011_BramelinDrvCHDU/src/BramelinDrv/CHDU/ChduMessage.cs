@@ -154,8 +154,8 @@ namespace BramelinDrv.CHDU
         }
 
         /// <summary>
-        /// Datum spravy z jej vlastnych udajov: poziadavka eKasa (createDate), denna uzavierka (DatumUzavierky),
-        /// servisna sprava (DT); MinValue, ak ho sprava nenesie
+        /// Datum spravy z jej vlastnych udajov: poziadavka eKasa (createDate), denna uzavierka (DatumUzavierky);
+        /// MinValue, ak ho sprava nenesie
         /// </summary>
         private DateTime PlainDate()
         {
@@ -164,10 +164,6 @@ namespace BramelinDrv.CHDU
                 XmlElement root = MessageUtils.LoadXml(Request).DocumentElement;
                 XmlElement data = MessageUtils.FindElement(root, "ReceiptData") ?? MessageUtils.FindElement(root, "LocationData");
                 string value = data != null ? MessageUtils.GetValue(data, "createDate") : MessageUtils.GetValue(root, "DatumUzavierky");
-                if (string.IsNullOrEmpty(value))
-                {
-                    value = MessageUtils.GetValue(root, "DT");
-                }
                 return string.IsNullOrEmpty(value) ? DateTime.MinValue : XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.Local);
             }
             catch (Exception)
