@@ -7,14 +7,14 @@ namespace BramelinDrv.Print
 {
     /// <summary>
     /// Doplnenie premennych do sablony: {NAZOV} nahradi hodnotou, blok {#ZOZNAM}...{/ZOZNAM}
-    /// sa zopakuje pre kazdy riadok zoznamu. Riadok s premennou, ktoru volajuci neodovzdal, sa vynecha
-    /// (doklad bez textov pokladnicneho programu sa vytlaci ako predtym).
+    /// sa zopakuje pre kazdy riadok zoznamu. Riadok, ktoreho prvu premennu volajuci neodovzdal, sa vynecha
+    /// (doklad bez textov pokladnicneho programu sa vytlaci ako predtym); dalsie nezname premenne ostanu prazdne.
     /// </summary>
     internal static class TemplateRenderer
     {
         private static readonly Regex blockRegex = new Regex(@"\{#([A-Za-z0-9_]+)\}(.*?)\{/\1\}", RegexOptions.Singleline);
         private static readonly Regex varRegex = new Regex(@"\{([A-Za-z0-9_]+)\}");
-        private static readonly Regex lineRegex = new Regex(@"^[^\n]*\{[A-Za-z0-9_]+\}[^\n]*(\n|$)", RegexOptions.Multiline);
+        private static readonly Regex lineRegex = new Regex(@"^[^\n{]*\{([A-Za-z0-9_]+)\}[^\n]*(\n|$)", RegexOptions.Multiline);
 
         internal static string Render(string template, IDictionary<string, string> values, IDictionary<string, List<Dictionary<string, string>>> lists, bool html)
         {
@@ -28,13 +28,7 @@ namespace BramelinDrv.Print
                     sb.Append(Replace(m.Groups[2].Value, row, values, html));
                 return sb.ToString();
             });
-            text = lineRegex.Replace(text, line =>
-            {
-                foreach (Match v in varRegex.Matches(line.Value))
-                    if (!values.ContainsKey(v.Groups[1].Value))
-                        return string.Empty;
-                return line.Value;
-            });
+            text = lineRegex.Replace(text, line => values.ContainsKey(line.Groups[1].Value) ? line.Value : string.Empty);
             return Replace(text, values, null, html);
         }
 
