@@ -166,8 +166,7 @@ namespace BramelinDrv
             {
                 ChduDriver drv = driver();
                 BramelinDrvKeyStore ks = GetKeyStore(settings.KeyStorePassword, false);
-                if (ks.ExpirationDate < DateTime.Now)
-                    throw new BramelinDrvException(BramelinDrvErrorCodes.AU_EXPIROVANE, "Platnosť autentifikačných údajov skončila " + ks.ExpirationDate.ToString("d") + ".");
+                checkNotExpired(ks);
                 IdentityData id = GetIdentityData(true);
                 if (ks.DIC != id.getDic() || ks.CashRegisterCode != id.getCashRegisterCode())
                     throw new BramelinDrvException(BramelinDrvErrorCodes.CHYBNE_IU, "Identifikačné údaje nezodpovedajú autentifikačným údajom.");
@@ -375,8 +374,7 @@ namespace BramelinDrv
             {
                 ChduDriver drv = driver();
                 BramelinDrvKeyStore ks = GetKeyStore(settings.KeyStorePassword, false);
-                if (ks.ExpirationDate < DateTime.Now)
-                    throw new BramelinDrvException(BramelinDrvErrorCodes.AU_EXPIROVANE, "Platnosť autentifikačných údajov skončila " + ks.ExpirationDate.ToString("d") + ".");
+                checkNotExpired(ks);
                 IdentityData id = GetIdentityData(true);
                 XmlElement root;
                 try

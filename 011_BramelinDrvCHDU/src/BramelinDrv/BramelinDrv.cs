@@ -397,6 +397,15 @@ namespace BramelinDrv
         }
 
         /// <summary>
+        /// AU, ktorych platnost skoncila, sa nezapisu ani nepouziju na podpis
+        /// </summary>
+        private static void checkNotExpired(BramelinDrvKeyStore ks)
+        {
+            if (ks.ExpirationDate < DateTime.Now)
+                throw new BramelinDrvException(BramelinDrvErrorCodes.AU_EXPIROVANE, "Platnosť autentifikačných údajov skončila " + ks.ExpirationDate.ToString("d") + ".");
+        }
+
+        /// <summary>
         /// Zapise autentifikacne udaje (AU) do CHDU po overeni hesla a zhody s nahratymi udajmi.
         /// </summary>
         public BramelinDrvInitResult SetAuthData(string xml, string password)
@@ -419,8 +428,7 @@ namespace BramelinDrv
             {
                 ChduDriver drv = driver();
                 BramelinDrvKeyStore ks = BramelinDrvKeyStore.LoadFromXml(xml, password);
-                if (ks.ExpirationDate < DateTime.Now)
-                    throw new BramelinDrvException(BramelinDrvErrorCodes.AU_EXPIROVANE, "Platnosť autentifikačných údajov skončila " + ks.ExpirationDate.ToString("d") + ".");
+                checkNotExpired(ks);
                 if (!settings.IsSetupMode && !string.IsNullOrEmpty(settings.DKP) && ks.CashRegisterCode != settings.DKP)
                     throw new BramelinDrvException(BramelinDrvErrorCodes.CHYBNE_AU, "Kód pokladnice v autentifikačných údajoch (" + ks.CashRegisterCode + ") nezodpovedá nastaveniu (" + settings.DKP + ").");
                 KeyStoreInfo old = readKeyStoreInfo();
