@@ -47,15 +47,19 @@ class RelayHandler(BaseHTTPRequestHandler):
         self.wfile.write(data)
 
     def forward(self, name, content, dkp):
-        """The register's REST action name with the body content (Basic DKP:<dkp>): (HTTP status, text)."""
+        """The register's REST action name with the body content (Basic DKP:<dkp>): its answer, or None once a
+        refusal (the register's HTTP status) or an unreachable register (502) has been answered."""
         request = urllib.request.Request(self.register.rstrip("/") + "/" + name, data=content, method="POST")
         request.add_header("Content-Type", "application/json; charset=utf-8")
         request.add_header("Authorization", "Basic " + base64.b64encode(("DKP:" + dkp).encode()).decode())
         try:
             with urllib.request.urlopen(request, timeout=60) as reply:
-                return reply.status, reply.read().decode("utf-8")
+                return reply.read().decode("utf-8")
         except urllib.error.HTTPError as err:
-            return err.code, err.read().decode("utf-8", "replace")
+            self.answer(err.code, {"Message": err.read().decode("utf-8", "replace")})
+        except (urllib.error.URLError, OSError) as err:
+            self.answer(502, {"Message": str(err)})
+        return None
 
     def do_POST(self):
         query = urllib.parse.parse_qs(urllib.parse.urlparse(self.path).query)
@@ -66,13 +70,7 @@ class RelayHandler(BaseHTTPRequestHandler):
         RelayHandler.counter += 1
         if action == "$is_alive":
             # a register that refuses the code is not one the relay commands: the refusal is passed on
-            try:
-                status, text = self.forward("bramelin_info", b"{}", dkp)
-            except (urllib.error.URLError, OSError) as err:
-                self.answer(502, {"Message": str(err)})
-                return
-            if status != 200:
-                self.answer(status, {"Message": text})
+            if self.forward("bramelin_info", b"{}", dkp) is None:
                 return
             self.answer(200, {"DKP": dkp, "IPAddress": urllib.parse.urlparse(self.register).hostname,
                               "IsAlive": datetime.datetime.now().strftime("%Y-%m-%dT%H:%M:%S"),
@@ -84,13 +82,8 @@ class RelayHandler(BaseHTTPRequestHandler):
                 self.answer(400, {"Message": "bad request"})
                 return
             name = values.get("ACTION") or ""
-            try:
-                status, text = self.forward(name, (values.get("CONTENT") or "{}").encode("utf-8"), dkp)
-            except (urllib.error.URLError, OSError) as err:
-                self.answer(502, {"Message": str(err)})
-                return
-            if status != 200:
-                self.answer(status, {"Message": text})
+            text = self.forward(name, (values.get("CONTENT") or "{}").encode("utf-8"), dkp)
+            if text is None:
                 return
             self.answer(200, {"Query": name, "Values": {"PK": values.get("PK") or "", "RESPONSE": text}, "NParams": ""})
         elif action == "$stop":
