@@ -204,7 +204,7 @@ public class EngineTests : IDisposable
     }
 
     [Fact]
-    public void ExpiredAuSignsNothingAndUnfinishedReceiptLocks()
+    public void ExpiredAuSignsNothingAndUnfinishedReceiptLocksUntilRepaired()
     {
         Drv.BramelinDrv drv = NewDriver();
         Assert.True(drv.SetAuthData(au, Password).OK);
@@ -213,8 +213,20 @@ public class EngineTests : IDisposable
         Assert.False(drv.GetStatus().IsLockedChdu);
         // a receipt message whose write stopped before its stamp block: the CHDU is locked until 012 repairs it
         ChduDriver chdu = Drv.BramelinDrv.ChduDriver;
-        chdu.WriteBytes(EMessageType.SPA_POKLADNICNY_DOKLAD, System.Text.Encoding.UTF8.GetBytes(Receipt("C-2", 1.00M)), null, false);
+        long damaged = chdu.WriteBytes(EMessageType.SPA_POKLADNICNY_DOKLAD, System.Text.Encoding.UTF8.GetBytes(drv.GetLastMessage(new[] { EMessageType.SPA_POKLADNICNY_DOKLAD }).Request), null, false).StartBlockID;
         Assert.True(drv.GetStatus().IsLockedChdu);
+        // 012 finds it as the damaged offline document and repairs it (clock not checked): the CHDU is no longer locked
+        BramelinDrvAPISettings s = new BramelinDrvAPISettings() { DKP = Dkp, DIC = Dic, Heslo = Password, PrintTemplatesPath = Path.Combine(dir, "sablony"), MaxTimeDifference = 0 };
+        s.ChduSettings.PortName = image;
+        BramelinDrvAPI.BramelinDrvAPI api = new BramelinDrvAPI.BramelinDrvAPI();
+        Assert.True(api.Init(s).OK);
+        PoskodenyOfflineDokladStatus found = api.GetPoskodenyOfflineDoklad();
+        Assert.True(found.OK, found.Message);
+        Assert.Equal(damaged, found.BlockId);
+        OpravaOfflineDokladuStatus repaired = api.OpravaOfflineDokladuDatum(new OpravaOfflineDokladuDatumPars() { DatumVytvorenia = DateTime.Now, BlockId = damaged });
+        Assert.True(repaired.OK, repaired.Message);
+        Assert.False(api.GetPoskodenyOfflineDoklad().OK);
+        chdu = Drv.BramelinDrv.ChduDriver;
 
         // an AU that ran out (SetAuthData refuses it, so it is written straight into the CHDU): nothing is signed or sent
         string old = Path.Combine(dir, "old");

@@ -564,6 +564,9 @@ namespace BramelinDrv
             ChduMessage msg = driver().ReadMessage(blockId);
             if (msg == null)
                 throw new BramelinDrvException(BramelinDrvErrorCodes.SPRAVA_NEEXISTUJE, "Správa v bloku " + blockId + " neexistuje.");
+            // sprava, ktorej zapis skoncil pred blokom priznaku (poskodeny doklad): novy priznak, ktory oprava 012 doplni a zapise
+            if (msg.Stamp == null)
+                msg.Stamp = driver().CreateMessageStamp();
             return msg;
         }
 
