@@ -444,6 +444,10 @@ namespace ObneDor.FiscalModul.TordelixBrameLin
                 return false;
             }
             var NeodoslaneDoklady = status.NeodoslaneDokaldy;
+            if (NeodoslaneDoklady is null)
+            {
+                return true;
+            }
             for (int i = 0; i < NeodoslaneDoklady.Length; i++)
             {
                 var pol = NeodoslaneDoklady[i];
