@@ -1215,8 +1215,7 @@ namespace ObneDor.FiscalModul.TordelixBrameLin
         /// <summary>
         /// Scans block ids inclusively from pBlokOd toward pBlokDo, in either direction, and
         /// returns the first non-zero document number it finds. When the two bounds are equal,
-        /// neither loop runs, so no query is made and 0 is returned even if that block holds a
-        /// document. Each step is one GetDokladInfo call, so a range of 10 blocks costs up to 10
+        /// that single block is queried. Each step is one GetDokladInfo call, so a range of 10 blocks costs up to 10
         /// calls.
         /// </summary>
         private int VratCisloDokladuChduBlok(long pBlokOd, long pBlokDo)
@@ -1224,7 +1223,7 @@ namespace ObneDor.FiscalModul.TordelixBrameLin
             int result;
             int tempCisloDokladu;
 
-            if (pBlokOd < pBlokDo)
+            if (pBlokOd <= pBlokDo)
             {
                 for (long i = pBlokOd; i <= pBlokDo; i++)
                 {
