@@ -40,12 +40,12 @@ internal static class ByteConverter {
 
     /// <summary>
     /// Little-endian: the first byte is least significant, e.g. {0x01, 0x02} gives 0x0201 = 513.
-    /// Goes through double, so only the low 8 bytes are meaningful.
+    /// Only the low 8 bytes are meaningful; any further bytes are ignored.
     /// </summary>
     public static long BytesToLong(byte[] data) {
         long temp = 0;
-        for (int i = 0; i < data.Length; i++)
-            temp += (long)(data[i] * Math.Pow(2, i * 8));
+        for (int i = 0; i < data.Length && i < 8; i++)
+            temp |= (long)data[i] << (i * 8);
         return temp;
     }
 
