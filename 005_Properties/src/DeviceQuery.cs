@@ -46,7 +46,7 @@ internal static class DeviceQuery {
         }
 
         foreach (ManagementBaseObject queryObj in results) {
-            devices.Add(new PortDescriptor((string)queryObj.GetPropertyValue("AttachedTO"), (string)queryObj.GetPropertyValue("DeviceID"), (string)queryObj.GetPropertyValue("ProviderName")));
+            devices.Add(new PortDescriptor(GetPropertyOrNull(queryObj, "AttachedTO"), GetPropertyOrNull(queryObj, "DeviceID"), GetPropertyOrNull(queryObj, "ProviderName")));
         }
 
         if (results != null) {
@@ -54,5 +54,13 @@ internal static class DeviceQuery {
         }
 
         return devices;
+    }
+
+    private static string GetPropertyOrNull(ManagementBaseObject obj, string name) {
+        try {
+            return (string)obj.GetPropertyValue(name);
+        } catch (ManagementException e) when (e.ErrorCode == ManagementStatus.NotFound) {
+            return null;
+        }
     }
 }
