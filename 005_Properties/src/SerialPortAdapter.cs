@@ -61,16 +61,16 @@ internal sealed class SerialPortAdapter : SerialPort, ISerialPort{
   }
 
   /// <summary>
-  /// The DTR accessors read and write RtsEnable, not DtrEnable.
+  /// The DTR accessors read and write DtrEnable.
   /// </summary>
   bool ISerialPort.GetDtrEnable()
   {
-    return this.RtsEnable;
+    return this.DtrEnable;
   }
 
   void ISerialPort.SetDtrEnable(bool value)
   {
-    this.RtsEnable = value;
+    this.DtrEnable = value;
   }
 
   int ISerialPort.GetReadTimeout()
