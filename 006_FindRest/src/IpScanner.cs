@@ -44,8 +44,7 @@ internal sealed partial class IpScanner
         System.Net.HttpWebRequest _Request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(string.Concat("https://", _IpAddr.ToString(), Constants._PortNumber));
 
         // do not raise a technical certificate exception for a untrusted certificate
-        if (ServicePointManager.ServerCertificateValidationCallback == null)
-            ServicePointManager.ServerCertificateValidationCallback += (sender, cert, chain, ssl) => true;
+        _Request.ServerCertificateValidationCallback = (sender, cert, chain, ssl) => true;
 
         _Request.Timeout = _HttpPort;
         _Request.ContentType = Constants._ContentType;
