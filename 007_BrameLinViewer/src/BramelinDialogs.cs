@@ -22,7 +22,16 @@ internal static class BramelinDialogs
     /// <returns></returns>
     public static bool ImportKeyStoreWithPrompt(IWin32Window owner, BramelinSession session, string iuPath, string iuPassword)
     {
-        var text = File.ReadAllText(iuPath);
+        string text;
+        try
+        {
+            text = File.ReadAllText(iuPath);
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(owner, TDTLocalizedStrings.UpdateDriveFileReadFailure + Environment.NewLine + ex.Message, TDTLocalizedStrings.BramelinDrvAppCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return false;
+        }
         var iu = session.LoadAuthorization(text, iuPassword, false);
 
         var success = false;
