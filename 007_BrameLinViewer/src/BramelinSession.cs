@@ -460,9 +460,8 @@ internal sealed class BramelinSession : System.ComponentModel.INotifyPropertyCha
 
     /// <summary>
     /// Walks back from blockID to the block holding a stamp message. BlockNumber is the step to the
-    /// message start, and 0 is treated as 1. After two jumps it falls back to a linear scan toward
-    /// block 1. The scan never reaches block 0. Returns null with stampChduID -1 when no stamp is
-    /// found.
+    /// message start, and 0 is treated as 1. After two jumps it falls back to a linear scan down to
+    /// block 0. Returns null with stampChduID -1 when no stamp is found.
     /// </summary>
     private BramelinDrv.CHDU.ChduBlockIndex GetStampChduBlock(BramelinDrv.CHDU.ChduDriver chdu, long blockID, out long stampChduID)
     {
@@ -494,7 +493,7 @@ internal sealed class BramelinSession : System.ComponentModel.INotifyPropertyCha
                         {
                             chduBlockIndex = null;
                             stampChduID = -1;
-                            for (long i = blockID - 1; i > 0; i--)
+                            for (long i = blockID - 1; i >= 0; i--)
                             {
                                 BramelinDrv.CHDU.ChduBlockIndex tmpChduBlockIndex = chdu.ReadBlockIndex(i);
                                 if (tmpChduBlockIndex.IsStampMessage)
@@ -541,7 +540,8 @@ internal sealed class BramelinSession : System.ComponentModel.INotifyPropertyCha
             // skipped.
             if (GetStampChduBlock(chdu, upperBound, out stampChduID) != null)
             {
-                if (GetStampMessage(chdu, stampChduID).Date <= dateTill)
+                stampMessage = GetStampMessage(chdu, stampChduID);
+                if (stampMessage != null && stampMessage.Date <= dateTill)
                 { //posledna zaznamenana doba vo vstupnom subore je mensia alebo rovna dobe, za ktoru hladame suborovy blok
                     i = stampChduID;
                     skipSearch = true;
@@ -582,15 +582,15 @@ internal sealed class BramelinSession : System.ComponentModel.INotifyPropertyCha
 
                 if (lowerBound > upperBound)
                 {
-                    // When the last probe is later than dateTill, the result steps back by that
-                    // probe's BlockNumber, which is assumed to land on an earlier stamp.
+                    // When the last probe is later than dateTill, the result is its stamp's block
+                    // moved back by that stamp's BlockNumber, the preceding message's stamp.
                     if (stampMessage.Date <= dateTill)
                     {
                         i = stampChduID;
                     }
                     else
                     {
-                        i -= chduBlockIndex.BlockNumber;
+                        i = stampChduID - chduBlockIndex.BlockNumber;
                     }
                     break;
                 }
