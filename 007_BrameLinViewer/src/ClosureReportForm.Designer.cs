@@ -77,10 +77,10 @@ public sealed partial class ClosureReportForm : Form
             case ReportOperation.Deposit:
 
                 this.ShowValues(operation,
-                    fiscal ? closure.PocetPrihlasene.PokladnicnyDoklad : closure.PocetNeprihlasene.PokladnicnyDoklad,
-                    fiscal ? closure.SumaPrihlasene.PokladnicnyDoklad : closure.SumaNeprihlasene.PokladnicnyDoklad,
-                    fiscal ? closure.PocetPrihlasene.PlatidlaPokladnicnyDoklad : closure.PocetNeprihlasene.PlatidlaVklad,
-                    fiscal ? closure.SumaPrihlasene.PlatidlaPokladnicnyDoklad : closure.SumaNeprihlasene.PlatidlaVklad);
+                    fiscal ? closure.PocetPrihlasene.Vklad : closure.PocetNeprihlasene.Vklad,
+                    fiscal ? closure.SumaPrihlasene.Vklad : closure.SumaNeprihlasene.Vklad,
+                    fiscal ? closure.PocetPrihlasene.PlatidlaVklad : closure.PocetNeprihlasene.PlatidlaVklad,
+                    fiscal ? closure.SumaPrihlasene.PlatidlaVklad : closure.SumaNeprihlasene.PlatidlaVklad);
                 return;
 
             case ReportOperation.Correction:
@@ -144,8 +144,8 @@ public sealed partial class ClosureReportForm : Form
                 this.ShowValues(operation,
                     fiscal ? closure.PocetPrihlasene.Vklad : closure.PocetNeprihlasene.Vklad,
                     fiscal ? closure.SumaPrihlasene.Vklad : closure.SumaNeprihlasene.Vklad,
-                    fiscal ? closure.PocetPrihlasene.PlatidlaPokladnicnyDoklad : closure.PocetNeprihlasene.PlatidlaVklad,
-                    fiscal ? closure.SumaPrihlasene.PlatidlaPokladnicnyDoklad : closure.SumaNeprihlasene.PlatidlaVklad);
+                    fiscal ? closure.PocetPrihlasene.PlatidlaVklad : closure.PocetNeprihlasene.PlatidlaVklad,
+                    fiscal ? closure.SumaPrihlasene.PlatidlaVklad : closure.SumaNeprihlasene.PlatidlaVklad);
                 return;
 
             case ReportOperation.Correction:
