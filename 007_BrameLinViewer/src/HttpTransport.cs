@@ -55,7 +55,7 @@ internal static class HttpTransport
             request.Method = "POST";
             request.Headers.Add("Authorization", "Basic");
             request.Headers.Add(StringResources.Lookup(1497171719), string.Format(StringResources.Lookup(1497171755), token));
-            request.Headers.Add("User-Agent", $"{GetUserAgent()}");
+            request.UserAgent = $"{GetUserAgent()}";
             request.Headers.Add("nonce", nonce);
             var body = payload;
 
@@ -113,7 +113,7 @@ internal static class HttpTransport
         request.Method = "POST";
         request.Headers.Add("Authorization", "Basic");
         request.Headers.Add(StringResources.Lookup(1497171719), string.Format(StringResources.Lookup(1497171755), token));
-        request.Headers.Add("User-Agent", $"{GetUserAgent()}");
+        request.UserAgent = $"{GetUserAgent()}";
         request.Headers.Add("nonce", nonce);
         var body = payload;
 
