@@ -77,8 +77,18 @@ public sealed class ImagePickerForm : Form
 				if ((!string.IsNullOrEmpty(dialog.FileName)) && (System.IO.File.Exists(dialog.FileName)))
 				{
 					// The Bitmap is built straight from the file, so a file that is not a readable
-					// image throws here rather than clearing the selection.
-					this.SetSelectedImage(new Bitmap(dialog.FileName));
+					// image clears the selection.
+					try
+					{
+						this.SetSelectedImage(new Bitmap(dialog.FileName));
+					}
+					catch (ArgumentException)
+					{
+						this.SetSelectedImage(null);
+						this.TxtSelectedImgPath.Text = string.Empty;
+						this.PictBoxLogo.Image = null;
+						return;
+					}
 
 					this.TxtSelectedImgPath.Text = dialog.FileName;
 					// The preview shows the same Bitmap instance that GetSelectedImage returns,
