@@ -151,7 +151,7 @@ public sealed class WizardHostForm : Form
     /// </summary>
     public void NavigateTo(WizardPage page, InitContext initContext)
     {
-        if (GetCurrentPage() != page)
+        if (page != null && GetCurrentPage() != page)
         {
             GetCurrentPage()?.OnPageLeaving(initContext);
             OnPageEntered(GetCurrentPage());
