@@ -126,7 +126,7 @@ internal static class BlockLocator
         ChduBlockIndex index, fallbackIndex;
         long lastStampBlock;
         // If the stamp nearest the end is not after `to`, no search is needed.
-        if (high >= 0L && FindPrecedingStamp(reader, high, out lastStampBlock) != null && ReadStampAt(reader, lastStampBlock).Date <= to)
+        if (high >= 0L && FindPrecedingStamp(reader, high, out lastStampBlock) != null && ReadStampAt(reader, lastStampBlock)?.Date <= to)
         {
             result = lastStampBlock;
             found = true;
@@ -166,7 +166,7 @@ internal static class BlockLocator
                         high = result - 1L;
                     }
                     // When the range closes, the result is the stamp found if it is not after
-                    // `to`. Otherwise it is the midpoint moved back by that index's BlockNumber.
+                    // `to`. Otherwise it is that stamp's block moved back by its BlockNumber.
                     if (low > high)
                     {
                         if (stamp.Date <= to)
@@ -175,7 +175,7 @@ internal static class BlockLocator
                         }
                         else
                         {
-                            result -= index.BlockNumber;
+                            result = stampBlock - index.BlockNumber;
                         }
                     }
                 }
@@ -224,7 +224,7 @@ internal static class BlockLocator
                         }
                         else
                         {
-                            result -= fallbackIndex.BlockNumber;
+                            result = fallbackStampBlock - fallbackIndex.BlockNumber;
                         }
                     }
                 }
@@ -316,8 +316,8 @@ internal static class BlockLocator
                         {
                             index = null;
                             stampBlock = -1L;
-                            // The scan runs from block - 1 down to block 1.
-                            for (long current = block - 1L; current > 0L; current--)
+                            // The scan runs from block - 1 down to block 0.
+                            for (long current = block - 1L; current >= 0L; current--)
                             {
                                 ChduBlockIndex currentIndex = reader.GetBlockIndex(current);
                                 if (currentIndex.IsStampMessage)
