@@ -329,12 +329,12 @@ public sealed class BlockViewer : BaseSettingsPanel
                         }
 
                     case RangePickerForm.AnchorEdge.date:
-                        // A selected index of zero or more always starts the forward search at
-                        // block 0, not at the selected index.
+                        // A selected index of zero or more starts the forward search at the
+                        // selected index.
                         if (imDialog.GetSelectedIndex() >= 0)
                         {
                             SetBusy(true);
-                            if (!FindForward(0))
+                            if (!FindForward(imDialog.GetSelectedIndex()))
                             {
                                 SetBusy(false);
 
@@ -978,7 +978,7 @@ public sealed class BlockViewer : BaseSettingsPanel
         nextButton.TabIndex = 0;
         nextButton.Text = "Ввод/Вывод";
         nextButton.UseVisualStyleBackColor = true;
-        nextButton.Click += new System.EventHandler(OnNextClick);
+        nextButton.Click += new System.EventHandler(OnSelectClick);
         // 
         // btnForward
         // 
@@ -989,7 +989,7 @@ public sealed class BlockViewer : BaseSettingsPanel
         previousButton.TabIndex = 1;
         previousButton.Text = "Следующий";
         previousButton.UseVisualStyleBackColor = true;
-        previousButton.Click += new System.EventHandler(OnPreviousClick);
+        previousButton.Click += new System.EventHandler(OnNextClick);
         // 
         // btnBack
         // 
@@ -1000,7 +1000,7 @@ public sealed class BlockViewer : BaseSettingsPanel
         selectButton.TabIndex = 2;
         selectButton.Text = "Предыдущий";
         selectButton.UseVisualStyleBackColor = true;
-        selectButton.Click += new System.EventHandler(OnSelectClick);
+        selectButton.Click += new System.EventHandler(OnPreviousClick);
         // 
         // tcTypesMessage
         // 
