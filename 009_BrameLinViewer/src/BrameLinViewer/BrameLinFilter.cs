@@ -1569,8 +1569,10 @@ namespace BrameLinViewer {
                 // Changing these boxes fires their CheckedChanged handlers, which update the
                 // Enabled state of the matching pickers, spin boxes and radios.
                 chkDateFrom.Checked=Convert.ToBoolean(settings.DateFromEnabled);
+                dtdDateFrom.Value=settings.DateFrom;
            
                 chkDateTo.Checked=Convert.ToBoolean(settings.DateToEnabled);
+                dtdDateTo.Value=settings.DateTo;
            
                 chkStartBlock.Checked=Convert.ToBoolean(settings.StartBlockEnabled);
                 // NumericUpDown throws ArgumentOutOfRangeException for a stored value outside
