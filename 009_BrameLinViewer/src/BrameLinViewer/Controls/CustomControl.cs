@@ -5,8 +5,8 @@ using System.ComponentModel;
 namespace BrameLinViewer.Controls
 {
     /// <summary>
-    /// Pairs a display name with an arbitrary value; either may be null, and ToString then shows
-    /// them empty.
+    /// Pairs a display name with an arbitrary value; either may be null. ToString shows the name,
+    /// empty when it is null.
     /// </summary>
     class SComboBoxItem
     {
@@ -32,9 +32,8 @@ namespace BrameLinViewer.Controls
 
         public override string ToString()
         {
-            // Formats name and value for debugging, so a combo box listing these items shows this
-            // text rather than the bare name.
-            return string.Format("name: '{0}', value: {1}", _name, _value);
+            // Returns the display name, so a combo box listing these items shows the bare name.
+            return _name ?? string.Empty;
         }
     }
     /// <summary>
