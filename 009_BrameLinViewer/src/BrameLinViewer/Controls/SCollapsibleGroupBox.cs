@@ -185,7 +185,8 @@ namespace BrameLinViewer.Controls
                 {
                     // With itemsIsVisible true, hidden children are recorded too, so they will be
                     // shown on the next expand.
-                    if (c.Visible || itemsIsVisible)
+                    // While this box is not shown, children report not visible, so all are recorded.
+                    if (c.Visible || itemsIsVisible || !this.Visible)
                     {
                         changeCollapsingVisible.Add(c);
                     }
