@@ -102,11 +102,11 @@ namespace BrameLinViewer.Controls.TabControls
                                 try
                                 {
                                     ChduMessage msg = BrameLinViewerApp.ChduDriver.ReadMessage(jumpDialog.Position);
-                                    // For these jump types currentMessageBlock is set to the
-                                    // requested position, not to msg.StartBlockID, so a position
-                                    // inside a message becomes the base for later Next and
+                                    // For these jump types currentMessageBlock is set to
+                                    // msg.StartBlockID, so a position inside a message is moved
+                                    // to the start of that message before later Next and
                                     // Previous steps.
-                                    this.currentMessageBlock = jumpDialog.Position;
+                                    this.currentMessageBlock = msg.StartBlockID;
                                     this.currentMessageBlockCount = msg.BlockCount;
                                     this.SetMessageInfo(msg);
                                 }
