@@ -168,7 +168,7 @@ namespace BrameLinViewer.Controls.TabControls
                         dateTo = new DateTime(dateTo.Year, dateTo.Month, dateTo.Day, 23, 59, 59);
 
                         //Nutne odstranenie pred naplnenim dattasource
-                                if (tblAnalysis.FilterApplyed && !tblAnalysis.FilterApplyedPermanet)
+                                if (!tblAnalysis.InvokeRequired && tblAnalysis.FilterApplyed && !tblAnalysis.FilterApplyedPermanet)
                                 {
                                     tblAnalysis.DropFilter();
                                 }
