@@ -103,7 +103,7 @@ namespace BrameLinViewer.Controls.TabControls
                     {
                         // The source is read before the grid is unbound, because the data table
                         // must be kept to load into; if the grid had no source, source stays null
-                        // and LoadData below throws, which the catch swallows.
+                        // and LoadData below throws, which the catch reports to the user.
                         var source = tblStamps.DataSource as DataTableMessageStamps;
                         if (source != null)
                         {
@@ -151,9 +151,23 @@ namespace BrameLinViewer.Controls.TabControls
                     }
                 }
             }
-            catch (Exception)
+            catch (BramelinDrv.CHDU.BramelinDrvCancelException)
             {
-                // try to proccess data, do nothing with exceptions ( ignore them )
+                // a load the user cancelled shows no error
+            }
+            catch (Exception ex)
+            {
+                // try to proccess data, show the error to the user if loading fails
+                var text = ex.Message;
+                if (tblStamps.InvokeRequired)
+                {
+                    tblStamps.Invoke(new MethodInvoker(() =>
+                        MessageBox.Show(this, text, "Vyhľadávanie stamp blokov", MessageBoxButtons.OK, MessageBoxIcon.Error)));
+                }
+                else
+                {
+                    MessageBox.Show(this, text, "Vyhľadávanie stamp blokov", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
             return null;
         }
