@@ -243,7 +243,7 @@ namespace BrameLinViewer.Controls.TabControls
                             
                         // A temporary filter is dropped before loading. A permanent one is kept
                         // and applied again through OnRefreshSourceData.
-                        if ( tblStatistics.FilterApplyed && !tblStatistics.FilterApplyedPermanet )
+                        if ( !tblStatistics.InvokeRequired && tblStatistics.FilterApplyed && !tblStatistics.FilterApplyedPermanet )
                         {
                             tblStatistics.DropFilter();    
                         }
