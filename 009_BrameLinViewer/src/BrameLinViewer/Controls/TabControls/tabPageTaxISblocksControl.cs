@@ -247,11 +247,11 @@ namespace BrameLinViewer.Controls.TabControls
                             break;
                         case FormBramelinBlockJump.EBlockJumpType.PositionByFilter:
                             // For a non-negative position, the search for a match starts forward
-                            // from block 0.
+                            // from that position.
                             if (f.Position >= 0) //chce od danej pozicie
                             {
                                 this.SetWaitCursor(true);
-                                if (!this.LoadNextBrameLinBlock(0))
+                                if (!this.LoadNextBrameLinBlock(f.Position))
                                 {
                                     this.SetWaitCursor(false);
                                     MessageBox.Show(this, "Na chdú nie je zapísaný BrameLin blok vyhovujúci filtrovacej podmienke", "BrameLin správa", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
