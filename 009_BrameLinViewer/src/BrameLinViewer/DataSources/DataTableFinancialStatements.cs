@@ -35,12 +35,15 @@ namespace BrameLinViewer.DataSources
             :base(AsyncTaskParams, CancelationToken)
         {
             // The message type is taken from the source instance, not from the messageType
-            // argument. If the source is a plain AsyncTaskParams, the field keeps the default enum
-            // value.
+            // argument. If the source is a plain AsyncTaskParams, the messageType argument is used.
             FinancialStatementsAsyncTaskParams prms = AsyncTaskParams as FinancialStatementsAsyncTaskParams;
             if (prms != null)
             {
                 this.messageType = prms.messageType;    
+            }
+            else
+            {
+                this.messageType = messageType;
             }
         }
         public EMessageType MessageType { get { return messageType; } }
@@ -354,17 +357,20 @@ namespace BrameLinViewer.DataSources
                     Callback(string.Format("Dátum zmenovej uzávierky: {0}. {1}Blok uzávierky: {2} {1}Počet uzávierok:{3}", nextMessage?.Stamp?.Date, Environment.NewLine, nextMessage?.StartBlockID, Rows.Count));
                 if (prms.CancelationToken != null)
                     prms.CancelationToken.ThrowIfCancelationRequested();
-                // Stops at the first missing or unstamped message, or the first one dated outside
-                // the range. Unlike the daily walk, a record newer than ToDate also ends the walk.
-                if (nextMessage == null || nextMessage.Stamp == null || !(nextMessage.Stamp.Date >= prms.FromDate) || !(nextMessage.Stamp.Date <= prms.ToDate))
+                // Stops at the first missing or unstamped message, or the first one dated before
+                // FromDate. Records newer than ToDate are skipped but still followed back.
+                if (nextMessage == null || nextMessage.Stamp == null || !(nextMessage.Stamp.Date >= prms.FromDate))
                     break;
 
                 // A shift closing is recorded, and then the scan continues from the nearest
                 // readable block below it.
                 if (nextMessage.StartBlockIndex.MessageType == EMessageType.IntervalovaUzavierka)
                 {
-                    IntervalovaUzavierka iu = BConvert.GetObject(nextMessage.RequestData, typeof(IntervalovaUzavierka)) as IntervalovaUzavierka;
-                    AddRow(nextMessage.StartBlockID, iu);
+                    if (nextMessage.Stamp.Date <= prms.ToDate)
+                    {
+                        IntervalovaUzavierka iu = BConvert.GetObject(nextMessage.RequestData, typeof(IntervalovaUzavierka)) as IntervalovaUzavierka;
+                        AddRow(nextMessage.StartBlockID, iu);
+                    }
                     nextMessage = FindCloset(driver, nextMessage.StartBlockID - 1);
 
                 }
