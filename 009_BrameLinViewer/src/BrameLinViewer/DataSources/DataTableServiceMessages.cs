@@ -111,10 +111,10 @@ namespace BrameLinViewer.DataSources
                                 if (callback != null)
                                     callback($"Dátum správy: {message.Stamp.Date}. {Environment.NewLine}Blok: {idxOne} {Environment.NewLine}");
                                 // Blocks are in time order, so an older message ends the walk;
-                                // RefreshSourceData is not raised on this early return.
+                                // RefreshSourceData is still raised once the walk ends.
                                 if (message.Stamp.Date < prms.FromDate)
                                 {
-                                    return;
+                                    break;
                                 }
 
                                 this.AddRow(message);
