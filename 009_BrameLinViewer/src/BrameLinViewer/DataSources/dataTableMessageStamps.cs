@@ -348,6 +348,7 @@ namespace BrameLinViewer.DataSources
                     if (idx.IsStampMessage)
                     {
                         stmp = new ChduBlockStamp(driver.ReadBlock(index));
+                        long stampIndex = index;
 
                         if (stmp.Stamp != null)
                         {
@@ -360,29 +361,30 @@ namespace BrameLinViewer.DataSources
                             if (prms.Filter == null || prms.Filter.IsEmpty() || prms.Filter.IsFilterSuccess(stmp))
                             {
                                 long error_block = -1;
-                                // Block count of the current stamp, compared with the counts of
-                                // the blocks below it.
+                                // Block number of the block above the one checked, starting with
+                                // the stamp's own.
                                 long last_id = idx.BlockNumber;
 
                                 if (prms.CheckMessageState)
                                 {
-                                    // Steps down block by block, marking an index whose count is
-                                    // not one less than last_id unless it is a start message. The
-                                    // loop leaves index already moved, so the outer loop continues
-                                    // without the normal skip.
-                                    while (index >= minBlockID)
+                                    // Steps down block by block to the preceding stamp, but not below
+                                    // minBlockID, marking an index whose count is not one less than
+                                    // the block above it unless it is a start message. The loop leaves
+                                    // index moved, so the outer loop continues without the normal skip.
+                                    while (index > minBlockID)
                                     {
                                         index--;
 
                                         ChduBlockIndex localIndex = driver.ReadBlockIndex(index);
 
+                                        if (localIndex.IsStampMessage)
+                                            break;
+
                                         if (!localIndex.IsStartMessage && last_id != localIndex.BlockNumber + 1)
                                         {
                                             error_block = index;
                                         }
-
-                                        if (idx.IsStampMessage)
-                                            break;
+                                        last_id = localIndex.BlockNumber;
                                     }
                                 }
 
@@ -394,9 +396,9 @@ namespace BrameLinViewer.DataSources
                             if (prms.Callback != null)
                                 prms.Callback(string.Format("Dátum správy: {0} {1}Blok správy: {2} {3}Počet blokov:{4}", stmp.Stamp.Date, Environment.NewLine, index, Environment.NewLine, Rows.Count));
 
-                            // The inner walk has already moved index, so the skip below must not
+                            // When the inner walk has already moved index, the skip below must not
                             // run again.
-                            if (prms.CheckMessageState)
+                            if (prms.CheckMessageState && index != stampIndex)
                                 continue;
                         }
 
