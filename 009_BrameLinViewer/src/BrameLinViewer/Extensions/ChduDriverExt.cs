@@ -106,11 +106,10 @@ namespace BrameLinViewer.Extensions
                                         {
                                             // The file name comes from the stamp date and receipt
                                             // number, for example "20240105031522_17.xml". The
-                                            // "hh" pattern is a 12-hour clock, so a morning and an
-                                            // afternoon time with the same receipt number give the
-                                            // same name, and FileMode.Create overwrites the
-                                            // earlier file.
-                                            using (var newFile = new global::System.IO.FileStream(dirPath + "/" + string.Format(message.Stamp.Date.ToString(@"yyyyMMddhhmmss_{0}"), message.Stamp.ReceiptNumber) + ".xml", FileMode.Create, FileAccess.Write))
+                                            // "HH" pattern is a 24-hour clock, so a morning and an
+                                            // afternoon time with the same receipt number give
+                                            // different names.
+                                            using (var newFile = new global::System.IO.FileStream(dirPath + "/" + string.Format(message.Stamp.Date.ToString(@"yyyyMMddHHmmss_{0}"), message.Stamp.ReceiptNumber) + ".xml", FileMode.Create, FileAccess.Write))
                                             {
                                                 using (var textFile = new StreamWriter(newFile))
                                                 {
@@ -145,7 +144,7 @@ namespace BrameLinViewer.Extensions
                                     case EMessageType.LoginLocationFail:
                                     case EMessageType.ReLoginLocationFail:
                                         {
-                                            using (var newFile = new global::System.IO.FileStream(notSendPath + "/" + string.Format(message.Stamp.Date.ToString(@"yyyyMMddhhmmss_{0}"), message.Stamp.ReceiptNumber) + ".xml", FileMode.Create, FileAccess.Write))
+                                            using (var newFile = new global::System.IO.FileStream(notSendPath + "/" + string.Format(message.Stamp.Date.ToString(@"yyyyMMddHHmmss_{0}"), message.Stamp.ReceiptNumber) + ".xml", FileMode.Create, FileAccess.Write))
                                             {
                                                 using (var textFile = new StreamWriter(newFile))
                                                 {
@@ -192,9 +191,9 @@ namespace BrameLinViewer.Extensions
                                 writer.Write(message.ServiceMessageData.ToArray(), 0, message.ServiceMessageData.Count);
                                 writer.Write(message.StampData.ToArray(), 0, message.StampData.Count);
 
-                                // BinaryWriter.Write(string) writes a length prefix before the
-                                // text, so this separator is not a bare newline in the file.
-                                writer.Write(Environment.NewLine);
+                                // Written as characters, so the separator is a bare newline
+                                // with no length prefix.
+                                writer.Write(Environment.NewLine.ToCharArray());
                             }
 
                             countMessages++;
@@ -220,8 +219,8 @@ namespace BrameLinViewer.Extensions
                     catch (BramelinDrvException)
                     {
                         ChduBlockData blockData = Driver.ReadBlock(Possition);
-                        writer.Write(BConvert.BytesToString(blockData.Data));
-                        writer.Write(Environment.NewLine);
+                        writer.Write(BConvert.BytesToString(blockData.Data).ToCharArray());
+                        writer.Write(Environment.NewLine.ToCharArray());
                         Possition++;
 
                         if (exporting != null && exporting.ChangeExportingState != null)
@@ -313,12 +312,15 @@ namespace BrameLinViewer.Extensions
 
                 while (searchIndex >= searchFromIndex)
                 {
-                    // changeExporting and filter are used here without a null check, so this path
-                    // needs both.
-                    changeExporting.Cancelation.ThrowIfCancelationRequested();
+                    // changeExporting and filter may be null on this path; a null filter accepts
+                    // every block.
+                    if (changeExporting != null && changeExporting.Cancelation != null)
+                    {
+                        changeExporting.Cancelation.ThrowIfCancelationRequested();
+                    }
                     var ChduBlock = Driver.ReadBlock(searchIndex);
 
-                    if (filter.IsFilterSuccess(ChduBlock))
+                    if (filter == null || filter.IsFilterSuccess(ChduBlock))
                     {
                         if (ChduBlock.BlockIndex.IsStampMessage)
                         {
@@ -378,8 +380,9 @@ namespace BrameLinViewer.Extensions
                     else
                     {
                         // When the filter rejects a block, the whole message is skipped:
-                        // BlockNumber + 1 here, plus the decrement at the end of the loop.
-                        searchIndex -= (ChduBlock.BlockIndex.BlockNumber + 1);
+                        // BlockNumber - 1 here, plus the decrement at the end of the loop, lands
+                        // on the preceding message's last block. A count of 0 moves one block.
+                        searchIndex -= Math.Max(ChduBlock.BlockIndex.BlockNumber - 1, 0);
                     }
 
                     var actualTime = searchedDate - lastSelectedDate;
