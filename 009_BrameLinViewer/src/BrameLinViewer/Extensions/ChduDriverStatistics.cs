@@ -110,7 +110,7 @@ namespace BrameLinViewer.Extensions
             {
                 BramelinDrv.CHDU.ChduBlockIndex block;
                 if (right >= 0 && (block = FindNearestStampBlock(Driver, right, out StampBlockIndex)) != null
-                && ReadMessageStamp(Driver, StampBlockIndex).Date <= To)
+                && ReadMessageStamp(Driver, StampBlockIndex)?.Date <= To)
                 {
                     middle = StampBlockIndex;
                     isIndexDate = true;
@@ -156,7 +156,7 @@ namespace BrameLinViewer.Extensions
                         if (message.Date <= To)
                             middle = StampChduIndex;
                         else
-                            middle = middle - block.BlockNumber;
+                            middle = StampChduIndex - block.BlockNumber;
                     }
                 }
             }
@@ -204,7 +204,7 @@ namespace BrameLinViewer.Extensions
                         if (message.Date <= To)
                             middle = StampChduIndex;
                         else
-                            middle = middle - block.BlockNumber;
+                            middle = StampChduIndex - block.BlockNumber;
                     }
                 }
             }
@@ -267,8 +267,7 @@ namespace BrameLinViewer.Extensions
         /// <summary>
         /// Returns the index entry of a stamp block at or just before ChduIndex, setting readIndex
         /// to its position, or null with readIndex set to -1. It tries up to two jumps back by
-        /// block number, then scans downward one block at a time. The scan stops above index 0, so
-        /// block 0 is never checked.
+        /// block number, then scans downward one block at a time, down to block 0.
         /// </summary>
         public static ChduBlockIndex FindNearestStampBlock(DriverProxy Driver, long ChduIndex, out long readIndex)
         {
@@ -303,7 +302,7 @@ namespace BrameLinViewer.Extensions
                             {
                                 block = null;
                                 readIndex = -1;
-                                for (long i = ChduIndex - 1; i > 0; i--)
+                                for (long i = ChduIndex - 1; i >= 0; i--)
                                 {
                                     BramelinDrv.CHDU.ChduBlockIndex blockNearest;
                                     blockNearest = Driver.ReadBlockIndex(i);
