@@ -56,14 +56,17 @@ namespace BrameLinViewer
 
             // Started in OnShown rather than the constructor so the window handle exists before
             // progress callbacks Invoke onto it. The continuation runs off the UI thread, hence
-            // the Invoke for Close.
-            task = new TaskFactory().StartNew(Export, new ExportParams(exportParams, tokenSource.Token)).ContinueWith((action) =>
+            // the Invoke for Close. The task is set before the continuation is attached, so a fast
+            // export cannot clear it first.
+            Task<ExportStateWraper> export = new TaskFactory().StartNew(Export, new ExportParams(exportParams, tokenSource.Token));
+            task = export;
+            export.ContinueWith((action) =>
             {
                 // Cleared before Close so that OnClosing skips the confirmation prompt.
                 task = null;
                 try
                 {
-                    // Result rethrows if Export faulted; the catch swallows it and finally still
+                    // Result rethrows if Export faulted; the catch reports it and finally still
                     // re-enables the caller and closes.
                     if (action.Result.Error == EChduAsyncStateError.Canceld)
                         cancled = true;
@@ -72,7 +75,8 @@ namespace BrameLinViewer
                 }
                 catch (Exception ex)
                 {
-
+                    if (action.IsFaulted)
+                        formMain.ShowExportMessage(new ExportStateWraper(null, EChduAsyncStateError.InternalError, 0, (ex.InnerException ?? ex).Message));
                 }
                 finally
                 {
@@ -92,13 +96,16 @@ namespace BrameLinViewer
         {
             base.OnClosing(e);
             // While the export runs, closing asks for confirmation; declining keeps the dialog
-            // open. Accepting signals cancellation without waiting for the export to end.
+            // open. Accepting signals cancellation and keeps the dialog open until the export
+            // ends; the continuation then closes it.
             if (CanCancleExport() == false)
             {
                 e.Cancel = true;
                 return;
             }
             tokenSource.Cancel();
+            if (task != null)
+                e.Cancel = true;
         }
 
         private bool CanCancleExport()
@@ -128,6 +135,8 @@ namespace BrameLinViewer
             // ConnectDriver reconnects with at the end.
             ConnectionParams param = formMain.ConnectionParams;
 
+            try
+            {
             //zozastavime zariadenie
             formMain.Driver.StopDevice();
             //odpojime exportovane zariadenie a pripojime ho len pre export
@@ -265,8 +274,12 @@ namespace BrameLinViewer
                     proxy.StopDevice();
                 }
             }
-            //pripojime exportovane zariadenie znova
-            formMain.ConnectDriver(param);
+            }
+            finally
+            {
+                //pripojime exportovane zariadenie znova
+                formMain.ConnectDriver(param);
+            }
             return exportWraper;
         }
 
