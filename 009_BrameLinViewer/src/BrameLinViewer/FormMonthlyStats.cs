@@ -274,7 +274,7 @@ namespace BrameLinViewer
 
                         if (data != null)
                         {
-                            DateTime statisticMonth = data.Rows[e.RowIndex].Field<DateTime>(ColumnMessageDateData);
+                            DateTime statisticMonth = ((DataRowView)tblStatistics.Rows[e.RowIndex].DataBoundItem).Row.Field<DateTime>(ColumnMessageDateData);
 
                             using (var frmMonthlySummary = new FormMonthlySummary(this.statistic, messgaType, receiptType, statisticMonth))
                             {
