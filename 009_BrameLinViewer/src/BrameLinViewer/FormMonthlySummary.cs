@@ -313,7 +313,7 @@ namespace BrameLinViewer
                         if (dt != null)
                         {
                             /* prečítajme dátum, akého sa to týka */
-                            DateTime date = dt.Rows[e.RowIndex].Field<DateTime>(ColumnMessageDateData);
+                            DateTime date = ((DataRowView)tblStatistics.Rows[e.RowIndex].DataBoundItem).Row.Field<DateTime>(ColumnMessageDateData);
                             // The daily window is modal and is disposed when it closes.
                             using (FormDailySummary frm1 = new FormDailySummary(statistic, this.messgaType, date))
                             {
