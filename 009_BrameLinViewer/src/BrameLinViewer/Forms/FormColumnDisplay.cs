@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using BrameLinViewer.Extensions;
 using static BrameLinViewer.Core.ResourcesHandler;
@@ -39,7 +40,7 @@ namespace BrameLinViewer.Forms
         }
 
         /// <summary>
-        /// Lists are filled in Columns collection order. The current DisplayIndex is kept only as
+        /// Lists are filled in grid display order. The current DisplayIndex is kept only as
         /// each item's Position. A null grid leaves both lists empty.
         /// </summary>
         protected override void OnShown(EventArgs e)
@@ -48,7 +49,7 @@ namespace BrameLinViewer.Forms
 
             if (dataGridView != null)
             {
-                foreach (DataGridViewColumn col in dataGridView.Columns)
+                foreach (DataGridViewColumn col in dataGridView.Columns.Cast<DataGridViewColumn>().OrderBy(column => column.DisplayIndex))
                 {
                     if (col.Index != -1)
                     {
@@ -71,7 +72,7 @@ namespace BrameLinViewer.Forms
 
             if (DialogResult == DialogResult.OK)
             {
-                int displayIndex = 1;
+                int displayIndex = 0;
 
                 foreach (object obj in lbVisibleColumns.Items)
                 {
