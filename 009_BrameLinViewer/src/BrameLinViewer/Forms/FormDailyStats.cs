@@ -278,7 +278,7 @@ namespace BrameLinViewer.Forms
 
                         if (table != null)
                         {
-                            var date = table.Rows[e.RowIndex].Field<System.DateTime>(ColumnMessageDateData);
+                            var date = ((DataRowView)this.tblStatistics.Rows[e.RowIndex].DataBoundItem).Row.Field<System.DateTime>(ColumnMessageDateData);
 
                             using (FormDailySummary frm = new FormDailySummary(statistic, messgaType, date))
                                 frm.ShowDialog(this);
