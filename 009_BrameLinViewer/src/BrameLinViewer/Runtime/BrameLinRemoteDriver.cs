@@ -199,12 +199,16 @@ namespace BrameLinViewer.Runtime
         }
 
         /// <summary>
-        /// Unlike the getters above, this does not guard a null info, so a failed status call
-        /// throws a NullReferenceException here.
+        /// Unlike the getters above, a failed status call throws here instead of returning an
+        /// empty value.
         /// </summary>
         public override BrameLinViewer.Core.DriverStoredInfo GetChduStoredInfo()
         {
             var bramelinInfo = GetBrameLinInfo(false);
+            if (bramelinInfo == null)
+            {
+                throw new Exception("Nepodarilo sa pripojiť na vzdialenú správu pokladnice " + this.DKP);
+            }
             // The last message is read once, with block -1, and then kept for the life of the
             // driver. Stamp fields stay at their first values even when newer messages arrive.
             if (_lastMessage == null)
