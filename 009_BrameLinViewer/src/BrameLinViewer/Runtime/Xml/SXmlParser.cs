@@ -82,8 +82,11 @@ namespace BrameLinViewer.Runtime.Xml
                         continue;
                     }
 
-                    if (indexOfWhiteSpaceSeparatorResult.TagText.EndsWith("/>"))
+                    if (indexOfWhiteSpaceSeparatorResult.TagText.EndsWith("/>") ||
+                        indexOfWhiteSpaceSeparatorResult.TagText.StartsWith("<!") ||
+                        indexOfWhiteSpaceSeparatorResult.TagText.StartsWith("<?"))
                     {
+                        InsertText(sb, GetTextContent(text, previousEndedTagIndex, indexOfWhiteSpaceSeparatorResult.StartingIndex), tagCount);
                         this.InserLine(sb, indexOfWhiteSpaceSeparatorResult.TagText, tagCount + 1);
 
                         previousEndedTagIndex = indexOfWhiteSpaceSeparatorResult.StartingIndex + indexOfWhiteSpaceSeparatorResult.Length;
