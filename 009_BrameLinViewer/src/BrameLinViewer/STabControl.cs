@@ -380,8 +380,7 @@ namespace BrameLinViewer
 
         /// <summary>
         /// Redraws every close cross through CreateGraphics, red under the cursor and black
-        /// otherwise. The result is overwritten by the next paint. The Graphics objects here and in
-        /// OnMouseLeave are never disposed.
+        /// otherwise. The result is overwritten by the next paint.
         /// </summary>
         protected override void OnMouseMove(MouseEventArgs e)
         {
@@ -389,8 +388,7 @@ namespace BrameLinViewer
 
             if (CloseTabPage)
             {
-                Graphics g = this.CreateGraphics();
-
+                using (Graphics g = this.CreateGraphics())
                 for (int i = 0; i < TabCount; i++)
                 {
                     Rectangle r = this.GetTabRect(i);
@@ -420,8 +418,7 @@ namespace BrameLinViewer
             base.OnMouseLeave(e);
             if (CloseTabPage)
             {
-                Graphics g = this.CreateGraphics();
-
+                using (Graphics g = this.CreateGraphics())
                 using (Pen forePen = new Pen(Color.Black))
                 {
                     for (int i = 0; i < TabCount; i++)
@@ -458,7 +455,7 @@ namespace BrameLinViewer
 
             // _lastSelectedIndex starts at 0 and only reaches -1 when SelectedIndex is -1. If
             // pages were removed, it may point past the end of TabPages.
-            if (lastindex != -1 && TabPages[lastindex].Controls.Count > 0)
+            if (lastindex != -1 && lastindex < TabPages.Count && TabPages[lastindex].Controls.Count > 0)
             {
                 foreach (var ctrl in TabPages[lastindex].Controls)
                 {
@@ -774,15 +771,15 @@ namespace BrameLinViewer
                         {
                             if (TabPages[TabPageIndex].Enabled)
                             {
-                                // Images are taken by page position, not by the page's ImageIndex
-                                // as used when sizing. A list with fewer images than pages throws
-                                // for the later pages.
-                                if (ImageList != null && ImageList.Images.Count > 0 && ImageList.Images[TabPageIndex] != null)
+                                // Images are taken by the page's ImageIndex, as used when sizing.
+                                // An index outside the list gives no image.
+                                int imageIndex = TabPages[TabPageIndex].ImageIndex;
+                                if (ImageList != null && imageIndex > -1 && imageIndex < ImageList.Images.Count && ImageList.Images[imageIndex] != null)
                                 {
-                                    g.DrawImage(ImageList.Images[TabPageIndex], TextLeft, TextTop);
+                                    g.DrawImage(ImageList.Images[imageIndex], TextLeft, TextTop);
                                     // Text moves right by the image width plus 5, matching the
                                     // extra width reserved when the size was measured.
-                                    TextLeft += ImageList.Images[TabPageIndex].Width + TextPageSpacing.Width / 2;
+                                    TextLeft += ImageList.Images[imageIndex].Width + TextPageSpacing.Width / 2;
                                 }
                                 if (this.SelectedIndex == TabPageIndex)
                                 {
