@@ -189,7 +189,7 @@ internal static partial class ChduExportExtensions
                             exportWriter.Write(message.PrintMessageData.ToArray(), 0, message.PrintMessageData.Count);
                             exportWriter.Write(message.ServiceMessageData.ToArray(), 0, message.ServiceMessageData.Count);
                             exportWriter.Write(message.StampData.ToArray(), 0, message.StampData.Count);
-                            exportWriter.Write(Environment.NewLine);
+                            exportWriter.Write(Environment.NewLine.ToCharArray());
                         }
 
                         exportedMessages++;
@@ -215,8 +215,8 @@ internal static partial class ChduExportExtensions
                 catch (BramelinDrvException)
                 {
                     ChduBlockData block = reader.getCHDUBlockData(position);
-                    exportWriter.Write(BConvert.BytesToString(block.Data));
-                    exportWriter.Write(Environment.NewLine);
+                    exportWriter.Write(BConvert.BytesToString(block.Data).ToCharArray());
+                    exportWriter.Write(Environment.NewLine.ToCharArray());
                     position++;
 
                     if (state != null && state.ChangeExportingState != null)
@@ -564,6 +564,9 @@ internal static partial class ChduExportExtensions
                                 {
                                     break;
                                 }
+
+                                block = null;
+                                continue;
                             }
                             else
                             {
@@ -958,10 +961,10 @@ internal static partial class ChduExportExtensions
                 }
                 else
                 {
-                    // A rejected block skips back over its whole message, with BlockNumber + 1
-                    // added to the loop's own decrement. This assumes the block reached is the
+                    // A rejected block skips back over its whole message: BlockNumber - 1 here
+                    // plus the loop's own decrement. This assumes the block reached is the
                     // message's last block.
-                    position -= block.BlockIndex.BlockNumber + 1;
+                    position -= Math.Max(block.BlockIndex.BlockNumber, 1) - 1;
                 }
 
                 // Progress is measured by stamp date moving from endDate back towards startDate,
