@@ -330,10 +330,10 @@ public sealed class ClosableTabControl : TabControl
     {
         base.OnMouseMove(e);
         // Draws straight onto the control outside a paint cycle, so every X is redrawn on each
-        // move: red under the cursor, black elsewhere. The Graphics object is never disposed.
+        // move: red under the cursor, black elsewhere. The Graphics object is disposed after drawing.
         if (this.showCloseButtons)
         {              
-            Graphics g = this.CreateGraphics();
+            using (Graphics g = this.CreateGraphics())
             for (int index = 0; index < this.TabCount; index++)
             {
                 Rectangle r = this.GetTabRect(index);
@@ -361,7 +361,7 @@ public sealed class ClosableTabControl : TabControl
         base.OnMouseLeave(e);
         if (this.showCloseButtons)
         {
-            Graphics g = this.CreateGraphics();
+            using (Graphics g = this.CreateGraphics())
             using (Pen border = new Pen(Brushes.Black))
             {
                 for (int index = 0; index < this.TabCount; index++)
@@ -391,7 +391,7 @@ public sealed class ClosableTabControl : TabControl
         base.OnSelectedIndexChanged(e);
         // Panels on the page being left are deactivated before panels on the new page are
         // activated.
-        if (last != -1 && this.TabPages[last].Controls.Count > 0)
+        if (last != -1 && last < this.TabCount && this.TabPages[last].Controls.Count > 0)
         {
             foreach (Control c in this.TabPages[last].Controls)
             {
@@ -680,12 +680,13 @@ public sealed class ClosableTabControl : TabControl
                     {
                         if (this.TabPages[index].Enabled)
                         {
-                            // Images are chosen by tab position, not by the page's ImageIndex. An
-                            // image list shorter than the tab count will throw here.
-                            if (this.ImageList != null && this.ImageList.Images.Count > 0 && this.ImageList.Images[index] != null)
+                            // Images are chosen by the page's ImageIndex when it is within the
+                            // image list.
+                            int imageIndex = this.TabPages[index].ImageIndex;
+                            if (this.ImageList != null && imageIndex > -1 && imageIndex < this.ImageList.Images.Count && this.ImageList.Images[imageIndex] != null)
                             {
-                                g.DrawImage(ImageList.Images[index], Xpos, Ypos);
-                                Xpos = Xpos + ImageList.Images[index].Width + (this.tabPadding.Width >> 1);
+                                g.DrawImage(ImageList.Images[imageIndex], Xpos, Ypos);
+                                Xpos = Xpos + ImageList.Images[imageIndex].Width + (this.tabPadding.Width >> 1);
                             }
 
                             if (this.SelectedIndex == index)
