@@ -19,11 +19,11 @@ public sealed partial class ColumnChooserForm : Form
     protected override void OnShown(EventArgs e)
     {
         base.OnShown(e);
-        // The lists are filled when the form is shown, not in the constructor, so they reflect the
-        // grid's state at that moment.
+        // The lists are filled in display order when the form is shown, not in the constructor, so
+        // they reflect the grid's state at that moment.
         if (_DGV != null)
         {
-            foreach (DataGridViewColumn dgc in _DGV.Columns)
+            for (DataGridViewColumn dgc = _DGV.Columns.GetFirstColumn(DataGridViewElementStates.None); dgc != null; dgc = _DGV.Columns.GetNextColumn(dgc, DataGridViewElementStates.None, DataGridViewElementStates.None))
             {
                 // A column that has not been added to a grid has index -1, so it is left out.
                 if (dgc.Index != -1)
@@ -44,8 +44,8 @@ public sealed partial class ColumnChooserForm : Form
         if (this.DialogResult == DialogResult.OK)
         {
             // The column order comes from each item's position in the visible list, not from its
-            // stored index. For example, the third item in the list gets DisplayIndex 3.
-            int idx = 1;
+            // stored index. For example, the third item in the list gets DisplayIndex 2.
+            int idx = 0;
             foreach (var item in lbVisibleColumns.Items)
             {
                 var colPair = item as ColumnItem;
@@ -143,8 +143,7 @@ public sealed partial class ColumnChooserForm : Form
         {
             ColumnItem colPair = lbVisibleColumns.SelectedItem as ColumnItem;
             lbVisibleColumns.Items.Remove(colPair);
-            // The first position is given index 1, matching the numbering that OnClosing starts
-            // from.
+            // The first position is given index 1. OnClosing does not use this stored index.
             lbVisibleColumns.Items.Insert(0, new ColumnItem(1, colPair.getColumn()));
             lbVisibleColumns.SelectedIndex = 0;
         }
