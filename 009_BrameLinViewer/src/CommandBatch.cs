@@ -89,7 +89,7 @@ public sealed class CommandBatch : Command
                 {
                     if ( refresher.Key != Keys.None && refresher.Key != Keys.Back )
                     {
-                        ExecuteOnRows( ref longestColumn, refresher.Key.ToString() );
+                        ExecuteOnRows( ref longestColumn, ( (char)refresher.Key ).ToString() );
                     }
                     else
                     {
@@ -116,7 +116,7 @@ public sealed class CommandBatch : Command
 
             // Restores the captured selection and then, if any row ran, moves anchor and caret to
             // the rightmost caret column reached.
-            EditorContext.Editor().SetSelection( selection );
+            EditorContext.Editor().SetSelection( CurrentSelectionRange );
 
             if ( longestColumn >= 0 )
             {
