@@ -151,11 +151,11 @@ internal sealed class BramelinRemoteClient : ChduMessageReader
         string readStream;
         StreamReader _in;
         RemoteResponse2 localResult;
-        string print = printOut ? "&print=1" : string.Empty;
-        request = (HttpWebRequest)WebRequest.Create(@"https://" + remoteAction + "/" + GetRemoteHost() + print);
+        string print = printOut ? "?print=1" : string.Empty;
+        request = (HttpWebRequest)WebRequest.Create(@"https://" + GetRemoteHost() + "/" + remoteAction + print);
         if (ServicePointManager.ServerCertificateValidationCallback == null)
         {
-            ServicePointManager.ServerCertificateValidationCallback += (srv, cert, chain, errors) => true;
+            ServicePointManager.ServerCertificateValidationCallback += (srv, cert, chain, errors) => errors == System.Net.Security.SslPolicyErrors.None;
         }
 
         request.ContentType = "application/jsonp";
