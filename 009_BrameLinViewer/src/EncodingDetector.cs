@@ -198,7 +198,7 @@ public static class EncodingDetector
 
         string asciiText = Encoding.ASCII.GetString(bytes);
         System.Text.RegularExpressions.Regex pattern =
-            new System.Text.RegularExpressions.Regex(@"^(\u0009|\u000A|\u0020-\uffff)*$");
+            new System.Text.RegularExpressions.Regex(@"^(\u0009|\u000A|\u000D|[\u0020-\uffff])*$");
         // Needs at least one recognised sequence per 500000 bytes. With samples of at most 65536
         // bytes, a single hit passes: 1*500000/65536 ≈ 7.6.
         if (pattern.IsMatch(asciiText) && ((likelyUtf8Count * 500000d / bytes.Length) >= 1d))
