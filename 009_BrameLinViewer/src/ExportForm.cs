@@ -55,8 +55,9 @@ internal sealed class ExportForm : Form
 
         // The export runs on a pool thread. It gets a copy of the request that carries the
         // cancellation token. The continuation closes the form whatever the outcome.
-        _task = new TaskFactory().StartNew<ExportItem>(_doExport, new FilterRequest(_request, _chduCts.Token))
-                                    .ContinueWith<ExportItem>(_doExportEnd);
+        Task<ExportItem> export = new TaskFactory().StartNew<ExportItem>(_doExport, new FilterRequest(_request, _chduCts.Token));
+        _task = export;
+        export.ContinueWith<ExportItem>(_doExportEnd);
     }
 
     protected override void OnClosing(CancelEventArgs e)
@@ -72,6 +73,10 @@ internal sealed class ExportForm : Form
         else
         {
             _chduCts.Cancel();
+            if (_task != null)
+            {
+                e.Cancel = true;
+            }
         }
     }
 
@@ -287,6 +292,10 @@ internal sealed class ExportForm : Form
                     }
 
                     fs.Write(blockBytes.ToArray(), 0, blockBytes.Count);
+                }
+                catch (IOException)
+                {
+                    throw;
                 }
                 catch (Exception)
                 {
