@@ -97,7 +97,15 @@ public sealed class ExportSettingsPanel : BaseSettingsPanel, ISettingsSerializab
             // matches if a file has that name.
             if (File.Exists(this.pathTextBox.Text))
             {
-                File.Delete(this.pathTextBox.Text);
+                try
+                {
+                    File.Delete(this.pathTextBox.Text);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, this.pathTextBox.Text + Environment.NewLine + ex.Message, StringTable.Get(-1236759040), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                    return;
+                }
             }
             // When the session supports direct export, Zip and Backup skip the dialog and export
             // synchronously. A Zip export gets no filter.
