@@ -109,7 +109,7 @@ public sealed class FileLineBuffer : DocumentContext, IDisposable {
       for ( int i = 0 ; i < Count ; ++i ) {
          // Selected lines stay because saving writes their in-memory text. With the top at line
          // 5000, lines below 3000 and above 7000 are released.
-         if ( items[i] != null && items[i].IsSelected() == false && Math.Abs( i - TopItemLine ) > 2000 ) {
+         if ( items[i] != null && items[i].IsSelected() == false && itemFilePositions[i] >= 0 && Math.Abs( i - TopItemLine ) > 2000 ) {
             items[i] = null;
          }
       }
@@ -391,6 +391,7 @@ public sealed class FileLineBuffer : DocumentContext, IDisposable {
 
    public override void Clear() {
       base.Clear();
+      itemFilePositions.Clear();
    }
 
    public override int GetLineLength( int LineNum ) {
