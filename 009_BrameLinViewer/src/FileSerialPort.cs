@@ -527,7 +527,7 @@ public sealed class FileSerialPort : IBrameLinPort, IDisposable
             vMessageStream.AddRange(System.Text.Encoding.ASCII.GetBytes("\x1e\x37"));
         } else
         {
-            vMessageStream.AddRange(System.Text.Encoding.ASCII.GetBytes("\x1e3"));
+            vMessageStream.AddRange(System.Text.Encoding.ASCII.GetBytes("\x1e\x33"));
         }
         // Layout after the two-byte command: a 2-byte length of bSMS, a 4-byte step value, then
         // the bSMS bytes. For 10 bytes of bSMS the message is 2 + 2 + 4 + 10 = 18 bytes.
@@ -541,7 +541,7 @@ public sealed class FileSerialPort : IBrameLinPort, IDisposable
     public void WriteLongCommand(long SP)
     {
         List<byte> vMessageStream = new List<byte>();
-        vMessageStream.AddRange(System.Text.Encoding.ASCII.GetBytes("\x1e2"));
+        vMessageStream.AddRange(System.Text.Encoding.ASCII.GetBytes("\x1e\x32"));
         // BitConverter writes all 8 bytes of the long in machine byte order, making the message 10
         // bytes long.
         vMessageStream.AddRange(System.BitConverter.GetBytes(SP));
