@@ -166,12 +166,13 @@ public sealed class GridRefresher : Command
         if (context.Count == 0)
         {
             context.InsertLine(0, context.CreateLine());
+            document.GetCaret().SetPosition(new GridPosition(0, 0));
         }
         else
         {
             SplitLineAt(document.GetCaret().GetPosition().Row, document.GetCaret().GetPosition().Column, context);
+            document.GetCaret().SetPosition(new GridPosition(0, document.GetCaret().GetPosition().Row + 1));
         }
-        document.GetCaret().SetPosition(new GridPosition(0, document.GetCaret().GetPosition().Row + 1));
         context.Invalidate(new DocumentContext.LineRange(0, 1));
     }
 
