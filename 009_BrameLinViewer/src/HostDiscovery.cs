@@ -113,13 +113,11 @@ internal sealed class HostDiscovery
             try
             {
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://" + ipaddress.ToString() + "/vl/BrameLinIsAlive");
-                if (ServicePointManager.ServerCertificateValidationCallback == null)
+                // Registers answer with self-signed certificates, so this request alone accepts any.
+                httpWebRequest.ServerCertificateValidationCallback = delegate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors)
                 {
-                    ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Combine(ServicePointManager.ServerCertificateValidationCallback, new RemoteCertificateValidationCallback(delegate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors)
-                    {
-                        return true;
-                    }));
-                }
+                    return true;
+                };
 
                 httpWebRequest.Timeout = 1000;
                 httpWebRequest.ContentType = "application/json";
@@ -169,51 +167,54 @@ internal sealed class HostDiscovery
             (byte)(addressBytes[2] & maskBytes[2]),
             (byte)(addressBytes[3] & maskBytes[3])
         };
-        UdpClient udpClient = new UdpClient();
-        udpClient.EnableBroadcast = true;
-        udpClient.ExclusiveAddressUse = false;
-        udpClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-        udpClient.Client.Blocking = false;
-        byte[] array = Encoding.Unicode.GetBytes("Are You Alive?");
-        foreach (IPAddress ipaddress in this.EnumerateAddresses())
+        using (UdpClient udpClient = new UdpClient())
         {
-            byte[] localBytes = ipaddress.GetAddressBytes();
-            if (ipaddress.AddressFamily == AddressFamily.InterNetwork && (localBytes[0] & maskBytes[0]) == networkBytes[0] && (localBytes[1] & maskBytes[1]) == networkBytes[1] && (localBytes[2] & maskBytes[2]) == networkBytes[2] && (localBytes[3] & maskBytes[3]) == networkBytes[3])
+            udpClient.EnableBroadcast = true;
+            udpClient.ExclusiveAddressUse = false;
+            udpClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            udpClient.Client.Blocking = false;
+            byte[] array = Encoding.Unicode.GetBytes("Are You Alive?");
+            foreach (IPAddress ipaddress in this.EnumerateAddresses())
             {
-                udpClient.Client.Bind(new IPEndPoint(ipaddress, 50258));
-                break;
-            }
-        }
-
-        udpClient.Send(array, array.Length, new IPEndPoint(IPAddress.Broadcast, 50258));
-        Stopwatch stopwatch = Stopwatch.StartNew();
-        IPEndPoint ipep = null;
-        do
-        {
-            stopwatch.Restart();
-            while (udpClient.Available <= 0)
-            {
-                Thread.Sleep(25);
-                if (stopwatch.Elapsed.TotalMilliseconds >= (double)timeout)
+                byte[] localBytes = ipaddress.GetAddressBytes();
+                if (ipaddress.AddressFamily == AddressFamily.InterNetwork && (localBytes[0] & maskBytes[0]) == networkBytes[0] && (localBytes[1] & maskBytes[1]) == networkBytes[1] && (localBytes[2] & maskBytes[2]) == networkBytes[2] && (localBytes[3] & maskBytes[3]) == networkBytes[3])
                 {
-                    yield break;
+                    udpClient.Client.Bind(new IPEndPoint(ipaddress, 50258));
+                    break;
                 }
             }
 
+            udpClient.Send(array, array.Length, new IPEndPoint(IPAddress.Broadcast, 50258));
+            Stopwatch stopwatch = Stopwatch.StartNew();
+            IPEndPoint ipep = null;
             do
             {
-                array = udpClient.Receive(ref ipep);
-                string text = Encoding.Unicode.GetString(array, 0, array.Length);
-                RecordInfo record = DeserializeJson<RecordInfo>(text);
-                if (record != null)
+                stopwatch.Restart();
+                while (udpClient.Available <= 0)
                 {
-                    yield return record;
+                    Thread.Sleep(25);
+                    if (stopwatch.Elapsed.TotalMilliseconds >= (double)timeout)
+                    {
+                        yield break;
+                    }
                 }
+
+                do
+                {
+                    array = udpClient.Receive(ref ipep);
+                    string text = Encoding.Unicode.GetString(array, 0, array.Length);
+                    RecordInfo record = DeserializeJson<RecordInfo>(text);
+                    if (record != null)
+                    {
+                        yield return record;
+                    }
+                }
+                while (udpClient.Available > 0);
             }
-            while (udpClient.Available > 0);
+            while (stopwatch.Elapsed.TotalSeconds <= 10.0);
+            udpClient.Close();
         }
-        while (stopwatch.Elapsed.TotalSeconds <= 10.0);
-        udpClient.Close();
+
         yield break;
     }
 
@@ -254,13 +255,11 @@ internal sealed class HostDiscovery
     private BramelinIsAliveResponse QueryAliveStatus(IPAddress address, int timeout)
     {
         HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://" + address.ToString() + "/vl/BrameLinIsAlive");
-        if (ServicePointManager.ServerCertificateValidationCallback == null)
+        // Registers answer with self-signed certificates, so this request alone accepts any.
+        httpWebRequest.ServerCertificateValidationCallback = delegate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors)
         {
-            ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Combine(ServicePointManager.ServerCertificateValidationCallback, new RemoteCertificateValidationCallback(delegate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors)
-            {
-                return true;
-            }));
-        }
+            return true;
+        };
 
         httpWebRequest.Timeout = timeout;
         httpWebRequest.ContentType = "application/json";
