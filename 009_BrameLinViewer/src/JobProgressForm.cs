@@ -62,7 +62,9 @@ public sealed class JobProgressForm : Form
         // The job starts in OnShown, not the constructor, so the form's handle already exists when
         // status updates marshal onto it. The binding is copied with the runner's token so that
         // cancelling the runner reaches the job.
-        this.task = new TaskFactory().StartNew<object>(new Func<object, object>(this.RunJob), new JobRequest(new ColumnBinding(this.binding, this.runner.GetToken()), new Action<object>(this.UpdateStatus))).ContinueWith<object>(new Func<Task<object>, object>(this.OnJobCompleted));
+        Task<object> job = new TaskFactory().StartNew<object>(new Func<object, object>(this.RunJob), new JobRequest(new ColumnBinding(this.binding, this.runner.GetToken()), new Action<object>(this.UpdateStatus)));
+        this.task = job;
+        job.ContinueWith<object>(new Func<Task<object>, object>(this.OnJobCompleted));
     }
 
     /// <summary>
@@ -243,18 +245,24 @@ public sealed class JobProgressForm : Form
         // The task is cleared before closing so that ConfirmClose lets this close through without
         // a prompt.
         this.task = null;
-        if (this.InvokeRequired)
+        try
         {
-            this.Invoke(new MethodInvoker(this.CloseForm));
+            // The result is stored before Close, so a caller reading GetResult right after
+            // ShowDialog returns sees it.
+            this.result = completedTask.Result;
         }
-        else
+        finally
         {
-            this.Close();
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(this.CloseForm));
+            }
+            else
+            {
+                this.Close();
+            }
         }
-        // The result is stored after Close. Invoke blocks until Close has run on the UI thread, so
-        // a caller reading GetResult right after ShowDialog returns can see null.
-        this.result = completedTask.Result;
-        return completedTask.Result;
+        return this.result;
     }
 
     private void CloseForm()
