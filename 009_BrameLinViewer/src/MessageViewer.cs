@@ -664,13 +664,18 @@ public sealed class MessageViewer : BaseSettingsPanel
         AppState.Lock();
 
         // Only navigation actions with values 1 to 10 are forwarded. The lock is held around the
-        // forward and is released on every path that does not throw.
-        if ((int)action >= 1 && (int)action <= 10)
+        // forward and is released on every path, including when the forward throws.
+        try
         {
-            AppState.ForwardToAxr(block_id);
+            if ((int)action >= 1 && (int)action <= 10)
+            {
+                AppState.ForwardToAxr(block_id);
+            }
         }
-
-        AppState.Unlock();
+        finally
+        {
+            AppState.Unlock();
+        }
     }
 
     private void Show_Block_(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
