@@ -189,6 +189,9 @@ internal partial class TextRenderControl : UserControl
     /// </summary>
     private void BuildUI(string name)
     {
+        if (name == null)
+            return;
+
         int offset = name.IndexOf(StringTable.eba(-1236786437));
 
         if (offset == -1)
