@@ -174,8 +174,8 @@ public sealed partial class PageSelectDialog : System.Windows.Forms.Form
 	/// <returns>(DateSpec)Wert.</returns>
 	public DateSpec GetDateSpec()
 	{
-		// Throws if the count field is empty, non-numeric or outside int range; OK only checks it
-		// parses as long, so a value above int range still passes and fails here.
+		// Throws if the count field is empty, non-numeric or outside int range; OK checks it
+		// parses as int before the dialog closes.
 		return new DateSpec(int.Parse(TextBoxMIN.Text), TextBoxJLS.Text);
 	}
 
@@ -378,14 +378,21 @@ public sealed partial class PageSelectDialog : System.Windows.Forms.Form
 		}
 		else if (RadioButtonJLS.Checked)
 		{
-			long num2;
-            // Checks only that the count parses as long; the period text is checked when the field
-            // is left.
-            if (!long.TryParse(TextBoxMIN.Text, out num2))
+			int num2;
+            // Checks that the count parses as int and that a period was entered; the period text
+            // itself is checked when the field is left.
+            if (!int.TryParse(TextBoxMIN.Text, out num2))
 			{
 				DialogResult = DialogResult.None;
                 TextBoxMIN.Focus();
                 System.Windows.Forms.MessageBox.Show(this, StringTable.eba(-1236764505), StringTable.eba(-1236759040), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+				return;
+			}
+			if (TextBoxJLS.Text == StringTable.eba(-1236739776) || String.IsNullOrWhiteSpace(TextBoxJLS.Text))
+			{
+				DialogResult = DialogResult.None;
+                TextBoxJLS.Focus();
+                System.Windows.Forms.MessageBox.Show(this, StringTable.eba(-1236739734), StringTable.eba(-1236759040), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 				return;
 			}
 		}
