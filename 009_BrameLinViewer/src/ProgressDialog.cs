@@ -304,27 +304,31 @@ public sealed class FormGenerateAsync : Form
 
 	private object Complete(System.Threading.Tasks.Task<object> t)
 	{
+		if (t.Status == TaskStatus.RanToCompletion)
+		{
+			_result = t.Result;
+		}
+
 		// _task is cleared before Close so OnClosing treats the work as finished and shows no
 		// prompt.
-		_task = null;
 		if (InvokeRequired)
 		{
-			// Invoke runs Close synchronously on the UI thread, so the form can be closed before
-			// _result is assigned.
+			// Invoke runs Close synchronously on the UI thread, after _result is assigned.
 			Invoke(
 				new MethodInvoker(
 					() =>
 					{
+						_task = null;
 						Close();
 					}));
 		}
 		else
 		{
+			_task = null;
 			Close();
 		}
 
 		// t.Result throws the task's AggregateException if the operation faulted.
-		_result = t.Result;
 		return t.Result;
 	}
 }
