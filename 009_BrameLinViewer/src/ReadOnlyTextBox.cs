@@ -30,7 +30,7 @@ public sealed class LabeledTextBox : TextBox
     /// </summary>
     protected override void OnReadOnlyChanged(EventArgs e)
     {
-        if (!m_protected)
+        if (m_protected && !ReadOnly)
             ReadOnly = true;
     }
 }
