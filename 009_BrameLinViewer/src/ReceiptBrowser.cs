@@ -239,7 +239,7 @@ public sealed class ReceiptBrowser : BaseSettingsPanel, HandlerState
                     // example, 5 March becomes 5 March 23:59:59.
                     to = new DateTime(to.Year, to.Month, to.Day, 23, 59, 59);
 
-                    if (PKdgvRacuni.HasFilter() && !PKdgvRacuni.IsFiltered())
+                    if (!PKdgvRacuni.InvokeRequired && PKdgvRacuni.HasFilter() && !PKdgvRacuni.IsFiltered())
                     {
                         PKdgvRacuni.CloseFilter();
                     }
