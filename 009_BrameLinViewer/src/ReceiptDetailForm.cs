@@ -165,7 +165,7 @@ public sealed class ReceiptDetailForm : Form, ParentForm
                     else
                     {
                         DayEntry hh;
-                        if ( viewerDataTable.GetEntries().TryGetValue( currentDate, out hh ) )
+                        if ( viewerDataTable.GetEntries().TryGetValue( currentDate, out hh ) && null != hh )
                         {
                             newRow[FirstNumberColumnName] = hh.GetNumber();
                         }
@@ -182,7 +182,7 @@ public sealed class ReceiptDetailForm : Form, ParentForm
                     else
                     {
                         DayEntry hh;
-                        if ( viewerDataTable.GetEntries().TryGetValue( currentDate, out hh ) )
+                        if ( viewerDataTable.GetEntries().TryGetValue( currentDate, out hh ) && null != hh )
                         {
                             newRow[LastNumberColumnName] = hh.GetNumber();
                         }
@@ -199,6 +199,7 @@ public sealed class ReceiptDetailForm : Form, ParentForm
                     // The count restarts at 1 because the key that opened the new day is counted
                     // even when its entry is null.
                     entriesCount = 1;
+                    totalEntriesCount = 0;
                     if ( null != entry )
                     {
                         totalEntriesCount = entry.GetTotal();
@@ -295,14 +296,13 @@ public sealed class ReceiptDetailForm : Form, ParentForm
             if ( null != cell )
             {
                 // Count cells open the record list for that row's day, read from the hidden time
-                // column. The row index is used directly on the source table, so this assumes the
-                // grid is not re-sorted.
+                // column of the data row bound to the clicked grid row.
                 if ( dgvData.Columns[cell.ColumnIndex].Name == CountColumnName )
                 {
                     var rowData = dgvData.DataSource as DataTable;
                     if ( null != rowData )
                     {
-                        var date = rowData.Rows[e.RowIndex].Field<DateTime>( DateColumnName );
+                        var date = ( (DataRowView)dgvData.Rows[e.RowIndex].DataBoundItem ).Row.Field<DateTime>( DateColumnName );
 
                         using ( RecordListForm recordList = new RecordListForm( statistics, messageType, date ) )
                         {
