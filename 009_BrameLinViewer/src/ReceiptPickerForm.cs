@@ -180,9 +180,9 @@ public sealed class FormFindRest : Form
             dialogResult = taxesSearcher.ShowDialog(owner);
             if (dialogResult == DialogResult.OK && taxesSearcher.receiptsGrid.CurrentRow != null)
             {
-                // Uses the grid row index as the table row index. This holds only while the grid
-                // shows the table rows in their own order.
-                DataRow currentRow = (taxesSearcher.receiptsGrid.DataSource as DataTable)?.Rows[taxesSearcher.receiptsGrid.CurrentRow.Index];
+                // Takes the table row bound to the current grid row, so the grid's sort order
+                // does not matter.
+                DataRow currentRow = (taxesSearcher.receiptsGrid.CurrentRow.DataBoundItem as DataRowView)?.Row;
                 if (currentRow != null)
                 {
                     tax = new BramelinRestItem();
