@@ -170,6 +170,9 @@ internal sealed class RemoteChduProvider : ChduMessageReader
         }
         catch (WebException ex)
         {
+            if (ex.Response != null)
+                ex.Response.Close();
+
             //socket bol pouzity poslednu minutu, tak skusim aspon raz zaslat poziadavu na server (nova vymena prav)
             if ((ex.Status == WebExceptionStatus.KeepAliveFailure) && (attemptCount < 2))
                 return this.requestSynch(request, attemptCount + 1);
@@ -179,6 +182,11 @@ internal sealed class RemoteChduProvider : ChduMessageReader
         catch (Exception e)
         {
             return new RemoteResponse2() { Response = null, Exception = e };
+        }
+        finally
+        {
+            if (response != null)
+                response.Close();
         }
     }
 
@@ -282,14 +290,15 @@ internal sealed class RemoteChduProvider : ChduMessageReader
     public override BlockCursor getStampBlockData()
     {
         RemoteBramelinInfo info = this.processBramelinInfo(true);
+        if (info == null)
+            throw new BramelinDrvException(4018, "Poziadavka na informacie o zariadeni zlyhala.");
 
         // Block -1 is passed as-is to the message request; every stamp field read from it falls
         // back to -1 when the message or its stamp is missing.
         ChduMessage stampMess = this.getChduMessage(-1);
         BlockCursor stampBlockData = new BlockCursor();
         stampBlockData.casStavChkLastBlock = stampMess?.Stamp?.LastFailBlock ?? -1;
-        // info is not null-checked, so a failed info request ends in a NullReferenceException
-        // here.
+        // A failed info request has already thrown above, so info is set here.
         stampBlockData.pocetNeprihlasenychOdberatelov = info.PocetNeprihlasenych;
         stampBlockData.datumNajstarsejNeprihlSpravyDtiz = info.DatumNajstarsejSpravyDT;
         stampBlockData.datumNajstarsejNeprihlSpravyEet = DateTime.MinValue;
@@ -564,8 +573,8 @@ internal sealed class RemoteChduProvider : ChduMessageReader
 
     /// <summary>
     /// A ".dat" extension, in any letter case, exports the raw file; every other extension requests
-    /// gzip. The response body is written straight to the given path and any failure is not
-    /// reported.
+    /// gzip. The response body is written straight to the given path and a failure throws a
+    /// BramelinDrvException.
     /// </summary>
     public override void exportFiltredChdu(string file, ChduFilterMessages filter)
     {
@@ -574,7 +583,9 @@ internal sealed class RemoteChduProvider : ChduMessageReader
             pars.ExportMode = EExportMode.FILE;
         else
             pars.ExportMode = EExportMode.GZIP;
-        this.requestProcessData(new RemoteRequest("exportchdu", pars, typeof(void), file));
+        RemoteResponse2 res = this.requestSynch(new RemoteRequest("exportchdu", pars, typeof(void), file), 0);
+        if ((res == null) || (res.Exception != null))
+            throw new BramelinDrvException(4018, string.Format("Export do suboru '{0}' zlyhal: {1}", file, res?.Exception?.Message));
 
 
     }
