@@ -524,8 +524,8 @@ public sealed class ReportSearchForm : BaseSettingsPanel
     }
     /// <summary>
     /// Runs behind the progress dialog, off the UI thread. That is why every grid and combo access
-    /// below checks InvokeRequired. Any exception other than cancellation is swallowed and yields a
-    /// null result.
+    /// below checks InvokeRequired. Any exception other than cancellation yields a result with no
+    /// records, code -1 and the exception message.
     /// </summary>
     private object ExecuteSearch(object state)
     {
@@ -718,9 +718,9 @@ public sealed class ReportSearchForm : BaseSettingsPanel
                 }
             }
         }
-        catch (Exception)
+        catch (Exception exception)
         {
-
+            result = new ReportResult(null, ExportOutcome.eot, -1, exception.Message);
         }
         return result;
     }
