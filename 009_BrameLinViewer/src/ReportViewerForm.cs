@@ -187,7 +187,7 @@ public sealed class ReportViewerForm : BaseSettingsPanel
                     DateTime df = range_rc.GetEndDate();
                     df = new DateTime(df.Year, df.Month, df.Day, 23, 59, 59);
 
-                    if (view_dg.HasFilter() && !view_dg.IsFiltered())
+                    if (!view_dg.InvokeRequired && view_dg.HasFilter() && !view_dg.IsFiltered())
                     {
                         view_dg.CloseFilter();
                     }
