@@ -331,7 +331,7 @@ internal sealed class ResultDataSource
                 // Progress text is the stamp date, start block id and current row count, separated
                 // by newlines.
                 progress(string.Format(@"{0}{1}{2}{3}{4}",
-                    message?.Stamp.Date, System.Environment.NewLine,
+                    message?.Stamp?.Date, System.Environment.NewLine,
                     message.StartBlockID, System.Environment.NewLine,
                     this.Rows.Count));
             }
@@ -417,7 +417,7 @@ internal sealed class ResultDataSource
             if (progress != null)
             {
                 progress(string.Format(@"{0}{1}{2}{3}{4}",
-                    message?.Stamp.Date, System.Environment.NewLine,
+                    message?.Stamp?.Date, System.Environment.NewLine,
                     message?.StartBlockID, System.Environment.NewLine,
                     this.Rows.Count));
             }
@@ -428,20 +428,22 @@ internal sealed class ResultDataSource
                     .ThrowIfCancelationRequested();
             }
 
-            // Unlike the daily walk, any message without a stamp, or with a date outside the range
-            // in either direction, ends the walk.
+            // Any message without a stamp, or dated before the range, ends the walk. A record
+            // newer than the range is skipped and the walk continues further back.
             if ((message != null) && (message.Stamp != null))
             {
-                if ((message.Stamp.Date >= request.GetFromDate()) &&
-                    (message.Stamp.Date <= request.GetToDate()))
+                if (message.Stamp.Date >= request.GetFromDate())
                 {
                     if (message.StartBlockIndex.MessageType ==
                         EMessageType.IntervalovaUzavierka)
                     {
-                        this.AddRow(message.StartBlockID,
-                            BConvert.GetObject(message.RequestData,
-                                typeof(IntervalovaUzavierka)) as
-                                IntervalovaUzavierka);
+                        if (message.Stamp.Date <= request.GetToDate())
+                        {
+                            this.AddRow(message.StartBlockID,
+                                BConvert.GetObject(message.RequestData,
+                                    typeof(IntervalovaUzavierka)) as
+                                    IntervalovaUzavierka);
+                        }
 
                         // Continues from the first readable message before this closing's start
                         // block.
