@@ -160,11 +160,12 @@ public sealed partial class ResultsTab : BaseSettingsPanel
 			    }
 		    }
 	    }
-	    catch (Exception)
+	    catch (Exception ex)
 	    {
+		    MessageBox.Show(ex.Message, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
 	    }
 
-	    // The result is always null; errors during loading are caught here and not passed on.
+	    // The result is always null; errors during loading are caught and shown here, not passed on.
 	    return null;
     }
 
