@@ -240,8 +240,12 @@ public sealed class ResultsTab2 : BaseSettingsPanel
 			}
 		 }
 		}
-		catch (Exception)
+		catch (Exception ex)
 		{
+			if (grid.InvokeRequired)
+				grid.BeginInvoke(new MethodInvoker(delegate { MessageBox.Show(this, ex.Message, String.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error); }));
+			else
+				MessageBox.Show(this, ex.Message, String.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 		return null;
 	}
