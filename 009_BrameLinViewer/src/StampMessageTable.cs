@@ -252,6 +252,7 @@ internal sealed class StampMessageTable : DataTable
 				if (sm.IsStampMessage)
 				{
 					m = new BlockRecord(usb.ReadPackage(EndBlockNoIdentifyBlock));
+					long stampBlockId = EndBlockNoIdentifyBlock;
 					if (m.GetMessageStamp() != null)
 					{
 						// Blocks are visited newest first, so the first stamp older than StartDate
@@ -268,26 +269,27 @@ internal sealed class StampMessageTable : DataTable
 							long stampBlockNumber = sm.BlockNumber;
 							if (ps.lastFails())
 							{
-								// Moves the cursor back block by block. LastFailBlock keeps the
-								// latest visited block that is neither a start message nor the one
-								// directly before the stamp's block number.
-								while (EndBlockNoIdentifyBlock >= BeginId)
+								// Moves the cursor back block by block to the preceding stamp, but
+								// not below BeginId. LastFailBlock keeps the latest visited block that
+								// is neither a start message nor one less than the block above it.
+								while (EndBlockNoIdentifyBlock > BeginId)
 								{
 									EndBlockNoIdentifyBlock--;
 									var idx = usb.GetChduIndex(EndBlockNoIdentifyBlock);
+									if (idx.IsStampMessage)
+										break;
 									if (!idx.IsStartMessage && stampBlockNumber != idx.BlockNumber + 1)
 										LastFailBlock = EndBlockNoIdentifyBlock;
-									if (sm.IsStampMessage)
-										break;
+									stampBlockNumber = idx.BlockNumber;
 								}
 							}
 							AddRows(m, ps.bIsNull(), LastFailBlock);
 						}
 						if (null != ps.OnFill)
 							ps.OnFill(string.Format("{0}{1}{2}{3}{4}", m.GetMessageStamp().Date, Environment.NewLine, EndBlockNoIdentifyBlock, Environment.NewLine, this.Rows.Count));
-						// In this mode the inner loop has already moved the cursor, so the stride
-						// step below is skipped.
-						if (ps.lastFails())
+						// When the inner loop has already moved the cursor, the stride step below
+						// is skipped.
+						if (ps.lastFails() && EndBlockNoIdentifyBlock != stampBlockId)
 							continue;
 					}
 				}
