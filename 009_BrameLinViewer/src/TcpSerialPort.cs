@@ -232,6 +232,7 @@ public sealed class TcpSerialPort : BramelinDrv.CHDU.IBrameLinPort, IDisposable
     public int Read(byte[] buffer, int offset, int count)
     {
         // Throws NullReferenceException when no connection is open.
+        this._Port.Client.ReceiveTimeout = this._ReadTimeout;
         return this.GetStream2().Read(buffer, offset, count);
     }
 
@@ -259,22 +260,21 @@ public sealed class TcpSerialPort : BramelinDrv.CHDU.IBrameLinPort, IDisposable
         checkConnection();
 
         //mit Länge beginnen:
-        int len = buffer.Length;
+        int len = count;
         // Messages starting with RD are always framed with 508, whatever their real length.
-        if (buffer != null && buffer.Length >= 2 && buffer[0] == 'R' && buffer[1] == 'D')
+        if (buffer != null && count >= 2 && buffer[offset] == 'R' && buffer[offset + 1] == 'D')
             len = 508;
 
         // Length as three digits, e.g. 42 becomes "042"; values above 999 give more digits.
         string str = len.ToString().PadLeft(3, '0');
         List<byte> datas = Encoding.ASCII.GetBytes(str).ToList();
-        datas.AddRange(buffer);
+        datas.AddRange(buffer.Skip(offset).Take(count));
 
-        // offset indexes the prefixed array, so a nonzero offset skips prefix bytes; count plus
-        // prefix length, e.g. 10 + 3 = 13 bytes.
+        // Prefix followed by count payload bytes from offset, e.g. 10 + 3 = 13 bytes.
         this.GetStream2().Write(
             datas.ToArray(), 
-            offset, 
-            count + str.Length);
+            0, 
+            datas.Count);
     }
 
     /// <summary>
