@@ -806,6 +806,16 @@ internal sealed class MessageViewPanel : OptionPanel {
         // this message supports.
         layout = this.SortLayout(layout, hasXmlPage, hasVisualPage, hasPrintPage);
 
+        // The text view is always refreshed; the other views are loaded on demand when they are
+        // selected, through the loaded flags.
+        this.textbox.Text = simkorr;
+
+        this.visualLoaded = false;
+
+        this.xmlLoaded = false;
+
+        this.printLoaded = false;
+
         if (this.IsExpanded()) {
             switch (layout) {
                 case RenderingType.Xml:
@@ -837,14 +847,6 @@ internal sealed class MessageViewPanel : OptionPanel {
             }
         }
 
-        // The text view is always refreshed; the other views are loaded on demand when they are
-        // selected, through the loaded flags.
-        this.textbox.Text = simkorr;
-
-        this.visualLoaded = false;
-
-        this.xmlLoaded = false;
-
         // Only a visual view that is already active is loaded straight away; others wait for
         // OnSelectionChanged.
         if (this.IsVisualEnabled()) {
@@ -859,8 +861,8 @@ internal sealed class MessageViewPanel : OptionPanel {
     }
 
     /// <summary>
-    /// First drops a layout the message does not support back to Text, then lets the most recent
-    /// supported entry in the list override it; Text is always supported.
+    /// First drops a layout the message does not support back to Text, then, only if it was
+    /// dropped, takes the most recent supported entry in the list instead; Text is always supported.
     /// </summary>
     private RenderingType SortLayout(RenderingType layout, bool hasXmlPage, bool hasVisualPage, bool hasPrintPage) {
         RenderingType format = layout;
@@ -895,6 +897,10 @@ internal sealed class MessageViewPanel : OptionPanel {
         // The list holds the views most recent first, so the first supported entry ends the
         // search.
         foreach (RenderingType current in this.sortedDetailsTabPages) {
+            if (format == layout) {
+                break;
+            }
+
             bool flag = false;
 
             switch (current) {
