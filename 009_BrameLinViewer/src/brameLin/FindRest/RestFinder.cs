@@ -71,6 +71,12 @@ namespace brameLin.FindRest
                     throw new Exception("Nesprávne zadaná podsieť.");
             }
 
+            if (sub.Length == 4)
+            {
+                yield return new IPAddress(networkAddress);
+                yield break;
+            }
+
             // The loop stops when the address reaches the end bound.
             while (networkAddress[0] != networkMask[0] || networkAddress[1] != networkMask[1] || networkAddress[2] != networkMask[2] || networkAddress[3] != networkMask[3])
             {
