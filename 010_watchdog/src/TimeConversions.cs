@@ -79,6 +79,8 @@ internal static class TimeConversions
 			return TimeConversions.MinutesToMilliseconds(period);
 		case ETimeUnit.Hour:
 			return TimeConversions.HoursToMilliseconds(period);
+		case ETimeUnit.Day:
+			return TimeConversions.HoursToMilliseconds(period * 24);
 		default:
 			// An unknown unit returns the value unchanged, so it is treated as milliseconds.
 			return period;
