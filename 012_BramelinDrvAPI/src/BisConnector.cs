@@ -95,15 +95,18 @@ namespace BramelinDrvAPI
         public BisSetDataResponse SetData(string aurl)
         {
             BisSetDataResponse lresp = null;
-            string lsiteurl = mBosConnector.Url;
-            try
+            lock (mBosConnector)
             {
-                mBosConnector.Url = aurl;
-                lresp = new BisSetDataResponse(mBosConnector.SetData(mSetDataRequest));
-            }
-            finally
-            {
-                mBosConnector.Url = lsiteurl;
+                string lsiteurl = mBosConnector.Url;
+                try
+                {
+                    mBosConnector.Url = aurl;
+                    lresp = new BisSetDataResponse(mBosConnector.SetData(mSetDataRequest));
+                }
+                finally
+                {
+                    mBosConnector.Url = lsiteurl;
+                }
             }
             return lresp;
         }
@@ -118,7 +121,10 @@ namespace BramelinDrvAPI
         }
         public BisModuleResponse ModuleSetData(string apk, object mixaValue)
         {
-            return ModuleSetData(apk, mixaValue, mBosConnector.Url);
+            lock (mBosConnector)
+            {
+                return ModuleSetData(apk, mixaValue, mBosConnector.Url);
+            }
         }
         /// <summary>
         /// Отправьте запрос на модуль
