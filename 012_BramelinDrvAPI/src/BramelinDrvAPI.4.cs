@@ -91,7 +91,7 @@ namespace BramelinDrvAPI
             while (blockId > startBlockId)
             {
                 blockIndex = GetChduDriver().ReadBlockIndex(blockId);
-                if (blockIndex.IsStampMessage && ((blockIndex.MessageType == EMessageType.Sale) || (blockIndex.MessageType == EMessageType.Payment) || (blockIndex.MessageType == EMessageType.OpenPosition) || (blockIndex.MessageType == EMessageType.ClosePosition) || (blockIndex.MessageType == EMessageType.Correction) || (blockIndex.MessageType == EMessageType.Exchange)))
+                if (blockIndex != null && blockIndex.IsStampMessage && ((blockIndex.MessageType == EMessageType.Sale) || (blockIndex.MessageType == EMessageType.Payment) || (blockIndex.MessageType == EMessageType.OpenPosition) || (blockIndex.MessageType == EMessageType.ClosePosition) || (blockIndex.MessageType == EMessageType.Correction) || (blockIndex.MessageType == EMessageType.Exchange)))
                 {
                     stampBlock = GetChduDriver().ReadStampBlock(blockId);
                     if (stampBlock != null)
@@ -109,7 +109,7 @@ namespace BramelinDrvAPI
                             // balances already come from that closing. While DatumUzavierky is
                             // still MinValue the comparison is false, so no cut can happen before
                             // the day is fixed.
-                            if ((startType != EMessageType.DailyFinancialStatement) && statement.DatumUzavierky.Date > stampBlock.Stamp.Date.Date)
+                            if ((startType != EMessageType.DailyFinancialStatement) && (stampBlock.Stamp != null) && statement.DatumUzavierky.Date > stampBlock.Stamp.Date.Date)
                             {
                                 statement.PrvyBlok = blockId + 1;
                                 statement.PociatocnyZostatok = stampBlock.Stamp.Total_P1;
@@ -124,7 +124,7 @@ namespace BramelinDrvAPI
                         {
                             // Off is handled like LastDay here, so the scan always cuts at the
                             // previous day.
-                            if (statement.DatumUzavierky.Date > stampBlock.Stamp.Date.Date)
+                            if ((stampBlock.Stamp != null) && statement.DatumUzavierky.Date > stampBlock.Stamp.Date.Date)
                             {
                                 statement.PrvyBlok = blockId + 1;
                                 statement.PociatocnyZostatok = stampBlock.Stamp.Total_P1;
@@ -438,7 +438,7 @@ namespace BramelinDrvAPI
                             while (blockId > startBlockId)
                             {
                                 blockIndex = GetChduDriver().ReadBlockIndex(blockId);
-                                if (blockIndex.IsStampMessage && ((blockIndex.MessageType == EMessageType.Sale) || (blockIndex.MessageType == EMessageType.Payment) || (blockIndex.MessageType == EMessageType.OpenPosition) || (blockIndex.MessageType == EMessageType.ClosePosition) || (blockIndex.MessageType == EMessageType.Correction) || (blockIndex.MessageType == EMessageType.Exchange)))
+                                if (blockIndex != null && blockIndex.IsStampMessage && ((blockIndex.MessageType == EMessageType.Sale) || (blockIndex.MessageType == EMessageType.Payment) || (blockIndex.MessageType == EMessageType.OpenPosition) || (blockIndex.MessageType == EMessageType.ClosePosition) || (blockIndex.MessageType == EMessageType.Correction) || (blockIndex.MessageType == EMessageType.Exchange)))
                                 {
                                     stampBlock = GetChduDriver().ReadStampBlock(blockId);
                                     if (stampBlock != null)
