@@ -210,10 +210,9 @@ namespace BramelinDrvAPI
                                 else if (msb.Stamp.Date > parms.DatumDo)
                                 {
                                     // A stamp newer than DatumDo is skipped by stepping back the
-                                    // length of its message. If MessageBlockNumber were 0 this
-                                    // would not move and the loop would repeat on the same block,
-                                    // unlike the guarded step below.
-                                    PosledBlok -= msb.MessageBlockNumber;
+                                    // length of its message, with at least one block, like the
+                                    // guarded step below.
+                                    PosledBlok -= msb.MessageBlockNumber == 0 ? 1 : msb.MessageBlockNumber;
                                     continue;
                                 }
 
