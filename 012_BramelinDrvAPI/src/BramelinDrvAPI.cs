@@ -240,7 +240,7 @@ namespace BramelinDrvAPI
         if (!string.IsNullOrEmpty(i.TraceFile))
         {
           var logDir = Path.GetDirectoryName(i.TraceFile);
-          if (!Directory.Exists(logDir))
+          if (!string.IsNullOrEmpty(logDir) && !Directory.Exists(logDir))
           {
             Directory.CreateDirectory(logDir);
           }
