@@ -67,6 +67,7 @@ namespace BramelinDrvAPI {
         return rval;
       }
       lock(_bramelinDrvAPI) {
+        rval = _inicializacia;
         // Rechecked under the lock so concurrent first calls initialize only once.
         if ( !_bramelinDrvAPI.Ready || reinit) {
 
