@@ -22,9 +22,13 @@ namespace BramelinDrvAPI
         private void Context_BeginRequest(object sender, EventArgs e)
         {
             HttpContext context = HttpContext.Current;
-            // The URL is lowered before matching, so the API version and action reach the service
-            // in lower case.
-            string path = context.Request.RawUrl.ToLower();
+            // The URL path is lowered before matching, so the API version and action reach the
+            // service in lower case; the query string is kept as sent.
+            string rawUrl = context.Request.RawUrl;
+            int queryPos = rawUrl.IndexOf('?');
+            string path = queryPos > -1
+                ? rawUrl.Substring(0, queryPos).ToLower() + rawUrl.Substring(queryPos)
+                : rawUrl.ToLower();
 
             string marker = path.IndexOf(mAttr) > -1 ? mAttr : mAttrApi;
             int pos = path.IndexOf(marker);
