@@ -27,6 +27,7 @@ namespace BramelinDrvAPI
     {
         private BramelinDrvAPI api;
         private BramelinDevices devices;
+        private bool apiError = false;
         private static BramelinDrvAPIAuthorizationToken AuthToken = null;
         private static bool initDone = false;
         private static string _ver = null;
@@ -546,6 +547,7 @@ namespace BramelinDrvAPI
             }
             catch (Exception ex)
             {
+                this.apiError = true;
                 if (ex is BramelinDrvAPIException)
                 {
                     BramelinDrvAPIException apiEx = (BramelinDrvAPIException)ex;
@@ -669,6 +671,8 @@ namespace BramelinDrvAPI
             }
             
             GetApi(action, userName, password, context, contentType);
+            if (this.apiError)
+                return;
 
             if (api != null)
             {
@@ -890,6 +894,8 @@ namespace BramelinDrvAPI
                         }
 
                         GetApi(action, userName, password, context, contentType);
+                        if (this.apiError)
+                            return;
 
                         switch (action)
                         {
@@ -1034,6 +1040,7 @@ namespace BramelinDrvAPI
                                 catch (Exception ex)
                                 {
                                     this.WriteError(context, action, ex.Message, contentType);
+                                    return;
                                 }
                                 if (this.api != null)
                                 {
