@@ -241,11 +241,18 @@ namespace Talterix
                     {
                         HttpWebResponse exResponse = wex.Response as HttpWebResponse;
                         if (exResponse != null)
+                        {
                             binr.StateCode = -(int)exResponse.StatusCode;
+                            exResponse.Close();
+                        }
                     }
                 }
                 else
                     binr.StateCode = 1; // internal error
+            }
+            finally
+            {
+                if (httpResp != null) httpResp.Close();
             }
 
             return binr;
@@ -393,6 +400,10 @@ namespace Talterix
                 }
                 else
                     dataResponse.StateCode = 1; // internal error
+            }
+            finally
+            {
+                if (exResponse != null) exResponse.Close();
             }
 
             return dataResponse;
