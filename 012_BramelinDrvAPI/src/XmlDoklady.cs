@@ -650,8 +650,12 @@ namespace BramelinDrvAPI
                     }
                     catch (Exception moveException)
                     {
-                        // status can be null here when the file had no document and no command.
-                        // Assigning to it then throws from within finally.
+                        // status can be null here when the file had no document, or held a
+                        // command; a new status is created then.
+                        if (status == null)
+                        {
+                            status = new BramelinDrvAPISendStatus();
+                        }
                         status.OK = false;
                         status.ErrorCode = 8013;
                         if (presun)
