@@ -782,7 +782,7 @@ internal static class DeviceLookup
 		string text = GetPattern();
 		foreach (PortDescriptor item in DeviceQuery.QueryDriverDevices())
 		{
-			if (MatchesPattern(item.GetMatchKey(), text, StringComparison.CurrentCultureIgnoreCase))
+			if (item.GetMatchKey() != null && MatchesPattern(item.GetMatchKey(), text, StringComparison.CurrentCultureIgnoreCase))
 			{
 				return item.GetDeviceName();
 			}
