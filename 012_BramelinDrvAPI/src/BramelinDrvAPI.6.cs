@@ -73,7 +73,7 @@ namespace BramelinDrvAPI
                                         // A message can span several blocks. Stepping back by its
                                         // block count lands on the previous message rather than
                                         // inside this one.
-                                        blockId -= stampBlock.MessageBlockNumber;
+                                        blockId -= stampBlock.MessageBlockNumber == 0 ? 1 : stampBlock.MessageBlockNumber;
                                         continue;
                                     }
                                     #endregion
@@ -125,7 +125,7 @@ namespace BramelinDrvAPI
                                         prihlasenia.Add(doklad.ajj(), doklad);
                                     }
                                 }
-                                blockId -= stampBlock.MessageBlockNumber;
+                                blockId -= stampBlock.MessageBlockNumber == 0 ? 1 : stampBlock.MessageBlockNumber;
                                 continue;
                             }
                             else
