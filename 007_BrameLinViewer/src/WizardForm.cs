@@ -201,8 +201,8 @@ public sealed class WizardForm : Form
 	public void Navigate(WizardPage newView, InitContext operationType)
 	{
 		// A null newView, which GetView<T> returns when the page already exists or is not used,
-		// throws at the Dock assignment below.
-		if ((this.GetView() != newView))
+		// leaves the current page shown.
+		if (newView != null && (this.GetView() != newView))
 		{
 
 			// 現在のビューの非活性、活性化前イベントを発火
