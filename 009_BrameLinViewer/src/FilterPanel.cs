@@ -896,7 +896,9 @@ public sealed class FilterPanel : UserControl, ConfigurableBase
         {
             // Any non-zero stored integer turns a box on, not only 1.
             this.dateFromCheckbox.Checked = Convert.ToBoolean(filterSettingsSer.DateFromEnabled);
+            this.dateFrom.Value = filterSettingsSer.DateFrom;
             this.dateToCheckbox.Checked = Convert.ToBoolean(filterSettingsSer.DateToEnabled);
+            this.dateTo.Value = filterSettingsSer.DateTo;
             this.cbStartBlock.Checked = Convert.ToBoolean(filterSettingsSer.StartBlockEnabled);
             // The NumericUpDown throws ArgumentOutOfRangeException when a stored block lies
             // outside 0..999999999, leaving the rest of the settings unapplied.
