@@ -190,7 +190,8 @@ internal sealed class CollapsibleGroupBox : TitledGroupBox {
             collapsing = false;
             hiddenControls.Clear();
             foreach (System.Windows.Forms.Control control4 in this.Controls) {
-                if (control4.Visible || includeHidden) {
+                // While this box is not shown, children report not visible, so all are recorded.
+                if (control4.Visible || includeHidden || !this.Visible) {
                     hiddenControls.Add(control4);
                 }
                 // Every child is hidden, but only those recorded above come back on expand.
