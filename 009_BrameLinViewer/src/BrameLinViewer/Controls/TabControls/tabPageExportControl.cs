@@ -93,7 +93,15 @@ namespace BrameLinViewer.Controls.TabControls
                 // appended to an old file. A folder path fails File.Exists and is left alone.
                 if (File.Exists(this.txtExportLocation.Text))
                 {
-                    File.Delete(this.txtExportLocation.Text);
+                    try
+                    {
+                        File.Delete(this.txtExportLocation.Text);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(this, this.txtExportLocation.Text + Environment.NewLine + ex.Message, "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                 }
                 // The driver path covers only Chdu and ChduPeriod, and only when
                 // ExistsDriverExport is true. Without it, these modes also go through FormExport.
