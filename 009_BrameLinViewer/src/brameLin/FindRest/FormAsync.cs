@@ -53,21 +53,25 @@ namespace brameLin.FindRest
             this.task = new TaskFactory().StartNew(Run, new AsyncTaskParam(new AsyncTaskParams(asyncParams, tokenSource.Token), SetProgressInfo))
                                         .ContinueWith((action) =>
                                         {
+                                            if (action.Status == TaskStatus.RanToCompletion)
+                                                this.retVal = action.Result;
+
                                             // Clearing the task before closing makes CanCancle
                                             // skip the confirmation prompt, so closing after the
                                             // work finishes is never blocked.
-                                            this.task = null;
-
                                             // close form after completing the operation
                                             if (this.InvokeRequired)
                                             {
                                                 // The continuation runs off the UI thread, so Close
-                                                // is marshalled through Invoke.
-                                                this.Invoke(new MethodInvoker(() => Close()));
+                                                // is marshalled through Invoke, after OnShown has
+                                                // set the task.
+                                                this.Invoke(new MethodInvoker(() => { this.task = null; Close(); }));
                                             }
                                             else
+                                            {
+                                                this.task = null;
                                                 Close();
-                                            this.retVal = action.Result;
+                                            }
 
                                             return action.Result;
 
