@@ -27,7 +27,13 @@ internal sealed partial class HostDiscovery
             current[i] = (byte)value;
             last[i] = (byte)value;
         }
-        // The upper bound itself is never yielded, so a full four-part prefix yields nothing.
+        // A full four-part prefix names a single address, which is yielded alone.
+        if (parts.Length == 4)
+        {
+            yield return new IPAddress(current);
+            yield break;
+        }
+        // The upper bound itself is never yielded.
         while (current[0] != last[0] || current[1] != last[1] || current[2] != last[2] || current[3] != last[3])
         {
             yield return new IPAddress(current);
