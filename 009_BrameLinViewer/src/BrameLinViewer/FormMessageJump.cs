@@ -219,8 +219,8 @@ namespace BrameLinViewer
         /// </summary>
         public CisloDokladu CisloDokl
         {
-            // int.Parse throws on text that is not a number. A period box never filled still holds
-            // the placeholder "MM/yyyy", for which Year and Month both return 0.
+            // int.Parse throws on text that is not a number; OK has checked that the number fits
+            // an int and that a period replaced the placeholder "MM/yyyy".
             get { return new CisloDokladu(int.Parse(txtDocumentId.Text), txtPeriod.Text); }
         }
 
@@ -396,12 +396,19 @@ namespace BrameLinViewer
             }
             else if (rbReceiptID.Checked)
             {
-                long result = 0;
-                if (!Int64.TryParse(txtDocumentId.Text, out result))
+                int result = 0;
+                if (!Int32.TryParse(txtDocumentId.Text, out result))
                 {
                     this.DialogResult = DialogResult.None;
                     this.txtDocumentId.Focus();
                     MessageBox.Show(this, "Nesprávny formát čísla dokladu!", "Chyba", MessageBoxButtons.OK,
+                                    MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                }
+                else if (this.txtPeriod.Text == "MM/yyyy" || String.IsNullOrWhiteSpace(this.txtPeriod.Text))
+                {
+                    this.DialogResult = DialogResult.None;
+                    this.txtPeriod.Focus();
+                    MessageBox.Show(this, "Nesprávny formát obdobia!", "Chyba", MessageBoxButtons.OK,
                                     MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
             }
