@@ -520,8 +520,8 @@ namespace BrameLinViewer.Controls.TabControls
 
         /// <summary>
         /// Body of the background task started by LoadDocuments. It returns an AnalysisStateWraper,
-        /// or null when Params or its invoker is not of the expected type, or when an exception
-        /// other than cancellation is thrown.
+        /// or null when Params or its invoker is not of the expected type. An exception other than
+        /// cancellation gives a result with no analysis, code -1 and the exception message.
         /// </summary>
         object GenerateMessageStamps(object Params)
         {
@@ -748,6 +748,7 @@ namespace BrameLinViewer.Controls.TabControls
             }
             catch (Exception ex)
             {
+                result = new AnalysisStateWraper(null, EChduAsyncStateError.InternalError, -1, ex.Message);
             }
             
             return result;
