@@ -191,8 +191,8 @@ namespace BrameLinViewer.Controls.TabControls
         private object GenerateFinanciatStatement(object Params)
         {
             // This runs on the worker of FormGenerateAsync, so every change to the table goes
-            // through Invoke when it is required. Any exception is swallowed and null is returned,
-            // so a failed load leaves the table without a data source.
+            // through Invoke when it is required. An exception other than cancellation is shown to
+            // the user; null is returned either way.
             try
             {
                 AsyncTaskParam genParams = Params as AsyncTaskParam;
@@ -207,7 +207,7 @@ namespace BrameLinViewer.Controls.TabControls
                             // The data source is read before it is set to null below. finData is
                             // later used for the load and is null only if the table had no
                             // DataTableFinancialStatements, in which case LoadData throws and the
-                            // catch swallows it.
+                            // catch reports it.
                             DataTableFinancialStatements finData = this.tblUzavierky.DataSource as DataTableFinancialStatements;
 
                             // odstran zdrojove data z tabulky
@@ -285,8 +285,15 @@ namespace BrameLinViewer.Controls.TabControls
                     }
                 }
             }
-            catch (Exception)
+            catch (BramelinDrvCancelException)
             {
+            }
+            catch (Exception ex)
+            {
+                if (this.tblUzavierky.InvokeRequired)
+                    this.tblUzavierky.BeginInvoke(new MethodInvoker(() => MessageBox.Show(this, ex.Message, "Vyhľadávanie denných uzávierok", MessageBoxButtons.OK, MessageBoxIcon.Error)));
+                else
+                    MessageBox.Show(this, ex.Message, "Vyhľadávanie denných uzávierok", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             return null;
