@@ -186,6 +186,7 @@ namespace BrameLinViewer.Runtime
 
         public int Read(byte[] buffer, int offset, int count)
         {
+            TcpClient.ReceiveTimeout = ReadTimeout;
             return Stream.Read(buffer, offset, count);
         }
 
@@ -209,12 +210,12 @@ namespace BrameLinViewer.Runtime
         {
             TryOpen();
 
-            var length = buffer.Length;
+            var length = count;
 
             // Any buffer starting with "RD" announces length 508, whatever its real length.
-            if (buffer != null && buffer.Length >= 2)
+            if (buffer != null && count >= 2)
             {
-                if (buffer[0] == 'R' && buffer[1] == 'D')
+                if (buffer[offset] == 'R' && buffer[offset + 1] == 'D')
                 {
                     length = 508;
                 }
@@ -225,11 +226,10 @@ namespace BrameLinViewer.Runtime
             var laz = length.ToString().PadLeft(3, '0');
 
             List<byte> finalBuffer = Encoding.ASCII.GetBytes(laz).ToList();
-            finalBuffer.AddRange(buffer);
+            finalBuffer.AddRange(buffer.Skip(offset).Take(count));
             
-            // Offset applies to the prefixed array, and count is widened by the prefix length so
-            // the prefix is included.
-            Stream.Write(finalBuffer.ToArray(), offset, count + laz.Length);
+            // The prefix is followed by the count bytes taken from offset.
+            Stream.Write(finalBuffer.ToArray(), 0, finalBuffer.Count);
         }
 
         public void Write(string text)
