@@ -124,4 +124,11 @@ public class WatchdogTests : IDisposable
             Assert.False(File.Exists(SetupFilePath()));
         }
     }
+
+    [Fact]
+    public void DayUnitIsConvertedToMilliseconds()
+    {
+        var setup = new ApplicationSetup { FirstTimeout = 2, FirstTimeoutUnit = Watchdog::brameLin.watchdog.Core.ETimeUnit.Day };
+        Assert.Equal(2 * 24 * 3600 * 1000, setup.GetTimeoutInterval());
+    }
 }
