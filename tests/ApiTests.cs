@@ -391,4 +391,27 @@ public class ApiTests : IClassFixture<ApiFixture>
         Assert.True(s.OK, s.ErrorCode + " " + s.Message);
         Assert.Contains("Chlieb", s.HTML);
     }
+
+    [Fact]
+    public void InitWithTraceFileNamedWithoutFolder()
+    {
+        // a trace file given by its name alone is written in the working folder
+        string name = "h3trace-" + Guid.NewGuid().ToString("N") + ".log";
+        BramelinDrvAPISettings s = f.Settings(ApiFixture.Dkp);
+        s.TraceFile = name;
+        f.Api.Close();
+        try
+        {
+            f.Api = new BramelinDrvAPI.BramelinDrvAPI();
+            BramelinDrvAPIInitResult r = f.Api.Init(s);
+            Assert.True(r.OK, r.ErrorCode + " " + r.Message);
+        }
+        finally
+        {
+            f.Api.Close();
+            File.Delete(name);
+            f.Api = new BramelinDrvAPI.BramelinDrvAPI();
+            f.Api.Init(f.Settings(ApiFixture.Dkp));
+        }
+    }
 }
