@@ -119,6 +119,22 @@ public class ManagerTests : IDisposable
     }
 
     [Fact]
+    public void DepositReportShowsTheDeposits()
+    {
+        // the daily closure's deposit report counts the deposits, not the cash receipts
+        BramelinDrvAPI.DennaUzavierka closure = new BramelinDrvAPI.DennaUzavierka();
+        closure.PocetPrihlasene.PokladnicnyDoklad = 9;
+        closure.PocetPrihlasene.PlatidlaPokladnicnyDoklad.Pocet_P1 = 9;
+        closure.PocetPrihlasene.Vklad = 2;
+        closure.PocetPrihlasene.PlatidlaVklad.Pocet_P1 = 2;
+        using (Form form = new Manager::ClosureReportForm(Manager::ClosureReportForm.ReportOperation.Deposit, closure, true, null))
+        {
+            Assert.Equal("2", Field<Label>(form, "totalCountLabel").Text);
+            Assert.Equal("2", Field<Label>(form, "countLabel1").Text);
+        }
+    }
+
+    [Fact]
     public void OnlyTheServicePairSkipsTheRegistrationCheck()
     {
         Session session = Session.GetInstance();
