@@ -257,6 +257,42 @@ public class ViewerTests : IClassFixture<ViewerImageFixture>
     }
 
     [Fact]
+    public void PeriodExportKeepsWholeMessagesOfTheChosenType()
+    {
+        string image = Path.Combine(f.Dir, "period.chdu");
+        ChduFilterMessages filter = new ChduFilterMessages() { MessageTypes = new[] { EMessageType.LoginDocumentFail } };
+        DriverProxy driver = f.Connect();
+        try
+        {
+            Assert.True(driver.ExportCHDUPeriod(new ChduExportSettings() { FileName = image, Filter = filter, ExportMode = EFilterMode.FilterChdu }).OK);
+        }
+        finally
+        {
+            driver.StopDevice();
+        }
+        // the unsent receipts come back whole, with the same first block and block count
+        Assert.NotEmpty(ListMessages(f.Image, filter));
+        Assert.Equal(ListMessages(f.Image, filter), ListMessages(image, filter));
+    }
+
+    private static string[] ListMessages(string image, IChduFilter filter)
+    {
+        ChduDriver reader = new ChduDriver(new BrameLinFilePort() { PortName = image }, null);
+        reader.ResetDevice();
+        var list = new System.Collections.Generic.List<string>();
+        for (long block = 0; block < reader.GetUsedBlockCount(); block++)
+        {
+            ChduMessage message;
+            try { message = reader.ReadMessage(block); } catch (Exception) { continue; }
+            if (filter.IsFilterSuccess(message))
+                list.Add(message.StartBlockID + " " + message.BlockCount);
+            block = message.StartBlockID + message.BlockCount - 1;
+        }
+        reader.StopDevice();
+        return list.ToArray();
+    }
+
+    [Fact]
     public void BlockUsageHasARowForEachUsedBlock()
     {
         DriverProxy driver = f.Connect();
