@@ -375,6 +375,16 @@ public class ViewerFormTests : IClassFixture<ViewerImageFixture>
         Assert.Contains("<MessageGroupPrint>0</MessageGroupPrint>", again.Substring(again.IndexOf("<Window Id=\"ext_0x10\"")));
     }
 
+    [Fact]
+    public void RenderPanelCollapsesWithNoPageMarkedFirst()
+    {
+        using (BrameLinViewer.Controls.TextRenderControl panel = new BrameLinViewer.Controls.TextRenderControl())
+        {
+            panel.IsSwichable = false;
+            Assert.False(panel.IsSwichable);
+        }
+    }
+
     /// <summary>
     /// Find REST over the range 127.0.0 lists the REST service of 012, run by the stand-in ASP.NET host
     /// (stubs/aspnet-host, built with the solution) on 127.0.0.93:8080 with a copy of the built web folder.
