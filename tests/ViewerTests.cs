@@ -386,6 +386,18 @@ public class ViewerFormTests : IClassFixture<ViewerImageFixture>
     }
 
     /// <summary>
+    /// Find REST with a full address as its range probes that one address.
+    /// </summary>
+    [Fact]
+    public void FindRestFullAddressIsItsOwnRange()
+    {
+        Type finder = typeof(FormFindRest).Assembly.GetType("brameLin.FindRest.BramelinRestFinder");
+        object scanner = Activator.CreateInstance(finder, true);
+        var range = (System.Collections.Generic.IEnumerable<IPAddress>)finder.GetMethod("GetSubnetIPAddress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scanner, new object[] { "127.0.0.93" });
+        Assert.Equal(new[] { IPAddress.Parse("127.0.0.93") }, range.ToArray());
+    }
+
+    /// <summary>
     /// Find REST over the range 127.0.0 lists the REST service of 012, run by the stand-in ASP.NET host
     /// (stubs/aspnet-host, built with the solution) on 127.0.0.93:8080 with a copy of the built web folder.
     /// </summary>
