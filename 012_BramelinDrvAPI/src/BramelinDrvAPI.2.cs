@@ -475,7 +475,7 @@ namespace BramelinDrvAPI
             ChduBlockIndex blockIndex = driver.ReadBlockIndex(startBlockPos);
 
             // When the start block is not a stamp, step back by its BlockNumber (or 1 if zero) at
-            // most twice, then fall back to a linear scan toward block 1.
+            // most twice, then fall back to a linear scan down to block 0.
             if(blockIndex.IsStampMessage == false)
             {
                 // A BlockNumber of 0 is treated as a step of 1 so the position always moves back;
@@ -511,9 +511,9 @@ namespace BramelinDrvAPI
                                 blockIndex = null;
                                 pos = -1;
 
-                                // The linear fallback stops above 0 and never reads block 0; if no
-                                // stamp is found the result stays null with pos -1.
-                                for (long i = startBlockPos - 1; i > 0; i--)
+                                // The linear fallback runs down to block 0; if no stamp is found the
+                                // result stays null with pos -1.
+                                for (long i = startBlockPos - 1; i >= 0; i--)
                                 {
                                     ChduBlockIndex blockIndexItem = driver.ReadBlockIndex(i);
 
@@ -578,7 +578,7 @@ namespace BramelinDrvAPI
 
                     // Only the end bound is tested here; start is checked later by the caller
                     // while it scans backward.
-                    if (result.Date <= end)
+                    if (result != null && result.Date <= end)
                     {
                         return_value = outPos;
 
@@ -633,7 +633,7 @@ namespace BramelinDrvAPI
                     }
 
                     // When the bounds cross, the last probe decides the result: its stamp position
-                    // if it was in range, else the probe moved back by its BlockNumber.
+                    // if it was in range, else that stamp's position moved back by its BlockNumber.
                     if (start_do_time > end_do_time)
                     {
                         //if and only if element was found 
@@ -643,7 +643,7 @@ namespace BramelinDrvAPI
                         }
                         else
                         {
-                            return_value -= blockIndex.BlockNumber;
+                            return_value = outPos - blockIndex.BlockNumber;
                         }
                     }
                 }
