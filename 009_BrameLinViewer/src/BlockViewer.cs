@@ -104,6 +104,11 @@ public sealed class BlockViewer : BaseSettingsPanel
     private FlowLayoutPanel buttonsPanel;
 
     /// <summary>
+    /// Кнопка выбора блока
+    /// </summary>
+    private Button selectButton;
+
+    /// <summary>
     /// Кнопка следующее
     /// </summary>
     private Button nextButton;
@@ -112,11 +117,6 @@ public sealed class BlockViewer : BaseSettingsPanel
     /// Кнопка предыдущее
     /// </summary>
     private Button previousButton;
-
-    /// <summary>
-    /// Кнопка выбора блока
-    /// </summary>
-    private Button selectButton;
 
     /// <summary>
     /// Фильтр
@@ -775,9 +775,9 @@ public sealed class BlockViewer : BaseSettingsPanel
         documentNumberBox = new ReadOnlyTextBox();
         documentNumberLabel = new System.Windows.Forms.Label();
         buttonsPanel = new System.Windows.Forms.FlowLayoutPanel();
+        selectButton = new System.Windows.Forms.Button();
         nextButton = new System.Windows.Forms.Button();
         previousButton = new System.Windows.Forms.Button();
-        selectButton = new System.Windows.Forms.Button();
         tabControl = new System.Windows.Forms.TabControl();
         uploadPage = new System.Windows.Forms.TabPage();
         uploadTextBox = new System.Windows.Forms.TextBox();
@@ -959,9 +959,9 @@ public sealed class BlockViewer : BaseSettingsPanel
         // 
         // flowLayoutPanel1
         // 
+        buttonsPanel.Controls.Add(selectButton);
         buttonsPanel.Controls.Add(nextButton);
         buttonsPanel.Controls.Add(previousButton);
-        buttonsPanel.Controls.Add(selectButton);
         buttonsPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
         buttonsPanel.FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft;
         buttonsPanel.Location = new System.Drawing.Point(0, 73);
@@ -971,36 +971,36 @@ public sealed class BlockViewer : BaseSettingsPanel
         // 
         // btnChange
         // 
-        nextButton.Location = new System.Drawing.Point(955, 0);
-        nextButton.Margin = new System.Windows.Forms.Padding(3, 0, 3, 0);
-        nextButton.Name = "btnChange";
-        nextButton.Size = new System.Drawing.Size(98, 23);
-        nextButton.TabIndex = 0;
-        nextButton.Text = "Ввод/Вывод";
-        nextButton.UseVisualStyleBackColor = true;
-        nextButton.Click += new System.EventHandler(OnSelectClick);
+        selectButton.Location = new System.Drawing.Point(955, 0);
+        selectButton.Margin = new System.Windows.Forms.Padding(3, 0, 3, 0);
+        selectButton.Name = "btnChange";
+        selectButton.Size = new System.Drawing.Size(98, 23);
+        selectButton.TabIndex = 0;
+        selectButton.Text = "Ввод/Вывод";
+        selectButton.UseVisualStyleBackColor = true;
+        selectButton.Click += new System.EventHandler(OnSelectClick);
         // 
         // btnForward
         // 
-        previousButton.Location = new System.Drawing.Point(851, 0);
-        previousButton.Margin = new System.Windows.Forms.Padding(3, 0, 3, 0);
-        previousButton.Name = "btnForward";
-        previousButton.Size = new System.Drawing.Size(98, 23);
-        previousButton.TabIndex = 1;
-        previousButton.Text = "Следующий";
-        previousButton.UseVisualStyleBackColor = true;
-        previousButton.Click += new System.EventHandler(OnNextClick);
+        nextButton.Location = new System.Drawing.Point(851, 0);
+        nextButton.Margin = new System.Windows.Forms.Padding(3, 0, 3, 0);
+        nextButton.Name = "btnForward";
+        nextButton.Size = new System.Drawing.Size(98, 23);
+        nextButton.TabIndex = 1;
+        nextButton.Text = "Следующий";
+        nextButton.UseVisualStyleBackColor = true;
+        nextButton.Click += new System.EventHandler(OnNextClick);
         // 
         // btnBack
         // 
-        selectButton.Location = new System.Drawing.Point(770, 0);
-        selectButton.Margin = new System.Windows.Forms.Padding(3, 0, 3, 0);
-        selectButton.Name = "btnBack";
-        selectButton.Size = new System.Drawing.Size(75, 23);
-        selectButton.TabIndex = 2;
-        selectButton.Text = "Предыдущий";
-        selectButton.UseVisualStyleBackColor = true;
-        selectButton.Click += new System.EventHandler(OnPreviousClick);
+        previousButton.Location = new System.Drawing.Point(770, 0);
+        previousButton.Margin = new System.Windows.Forms.Padding(3, 0, 3, 0);
+        previousButton.Name = "btnBack";
+        previousButton.Size = new System.Drawing.Size(75, 23);
+        previousButton.TabIndex = 2;
+        previousButton.Text = "Предыдущий";
+        previousButton.UseVisualStyleBackColor = true;
+        previousButton.Click += new System.EventHandler(OnPreviousClick);
         // 
         // tcTypesMessage
         // 
