@@ -13,6 +13,24 @@ using BramelinDrvAPI;
 internal static class BramelinDialogs
 {
     /// <summary>
+    /// Nacita subor s IU; ak sa neda precitat, zobrazi chybu a vrati false
+    /// </summary>
+    private static bool ReadKeyStoreFile(IWin32Window owner, string iuPath, out string text)
+    {
+        try
+        {
+            text = File.ReadAllText(iuPath);
+            return true;
+        }
+        catch (Exception ex)
+        {
+            text = null;
+            MessageBox.Show(owner, TDTLocalizedStrings.UpdateDriveFileReadFailure + Environment.NewLine + ex.Message, TDTLocalizedStrings.BramelinDrvAppCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return false;
+        }
+    }
+
+    /// <summary>
     /// Zobrazi dialog ak nahravanie aktualneho IU zlyha a kontroluje aj ci nahravany IU je rovnaky ako je v drv
     /// </summary>
     /// <param name="owner"></param>
@@ -23,15 +41,8 @@ internal static class BramelinDialogs
     public static bool ImportKeyStoreWithPrompt(IWin32Window owner, BramelinSession session, string iuPath, string iuPassword)
     {
         string text;
-        try
-        {
-            text = File.ReadAllText(iuPath);
-        }
-        catch (Exception ex)
-        {
-            MessageBox.Show(owner, TDTLocalizedStrings.UpdateDriveFileReadFailure + Environment.NewLine + ex.Message, TDTLocalizedStrings.BramelinDrvAppCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        if (!ReadKeyStoreFile(owner, iuPath, out text))
             return false;
-        }
         var iu = session.LoadAuthorization(text, iuPassword, false);
 
         var success = false;
@@ -165,15 +176,10 @@ internal static class BramelinDialogs
     {
 
         var success = false;
-        string text = string.Empty;
-        try
-        {
-            text = File.ReadAllText(iuPath);
-        }
-        catch (Exception ex)
+        string text;
+        if (!ReadKeyStoreFile(owner, iuPath, out text))
         {
             iu = null;
-            MessageBox.Show(owner, TDTLocalizedStrings.UpdateDriveFileReadFailure + Environment.NewLine + ex.Message, TDTLocalizedStrings.BramelinDrvAppCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return false;
         }
         try

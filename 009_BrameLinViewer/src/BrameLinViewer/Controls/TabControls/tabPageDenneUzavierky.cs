@@ -290,10 +290,11 @@ namespace BrameLinViewer.Controls.TabControls
             }
             catch (Exception ex)
             {
+                MethodInvoker showError = () => MessageBox.Show(this, ex.Message, "Vyhľadávanie denných uzávierok", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 if (this.tblUzavierky.InvokeRequired)
-                    this.tblUzavierky.BeginInvoke(new MethodInvoker(() => MessageBox.Show(this, ex.Message, "Vyhľadávanie denných uzávierok", MessageBoxButtons.OK, MessageBoxIcon.Error)));
+                    this.tblUzavierky.BeginInvoke(showError);
                 else
-                    MessageBox.Show(this, ex.Message, "Vyhľadávanie denných uzávierok", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    showError();
             }
 
             return null;

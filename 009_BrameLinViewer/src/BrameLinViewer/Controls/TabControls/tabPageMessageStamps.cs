@@ -158,16 +158,11 @@ namespace BrameLinViewer.Controls.TabControls
             catch (Exception ex)
             {
                 // try to proccess data, show the error to the user if loading fails
-                var text = ex.Message;
+                MethodInvoker showError = () => MessageBox.Show(this, ex.Message, "Vyhľadávanie stamp blokov", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 if (tblStamps.InvokeRequired)
-                {
-                    tblStamps.Invoke(new MethodInvoker(() =>
-                        MessageBox.Show(this, text, "Vyhľadávanie stamp blokov", MessageBoxButtons.OK, MessageBoxIcon.Error)));
-                }
+                    tblStamps.Invoke(showError);
                 else
-                {
-                    MessageBox.Show(this, text, "Vyhľadávanie stamp blokov", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
+                    showError();
             }
             return null;
         }
