@@ -247,6 +247,17 @@ public class ApiTests : IClassFixture<ApiFixture>
     }
 
     [Fact]
+    public void IssueDateOfTheDocumentXmlIsAWholeTimestamp()
+    {
+        PokladnicnyDokladParams pd = ApiFixture.Receipt(1.00);
+        pd.Datum = new DateTime(2020, 1, 2, 3, 4, 5, 678);
+        string xml = (string)typeof(PokladnicnyDokladParams).GetMethod("toXmlString", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(pd, null);
+        string issueDate = System.Xml.Linq.XElement.Parse(xml).Attribute("IssueDate").Value;
+        Assert.StartsWith("2020-01-02T03:04:05.678", issueDate);
+        Assert.Equal(pd.Datum, System.Xml.XmlConvert.ToDateTimeOffset(issueDate).DateTime);
+    }
+
+    [Fact]
     public void ReceiptWithUnroundedAmountIsRefused()
     {
         Assert.Throws<BramelinDrvAPIException>(() => ApiFixture.Receipt(1.234));

@@ -322,10 +322,10 @@ namespace BramelinDrvAPI
         private string formatDate(DateTime date)
         {
             // The formatted text runs through milliseconds, followed by a space and the time-zone
-            // offset. Only the first 22 characters are kept and a colon is appended, so the zone
-            // offset does not reach the output.
+            // offset. The space is left out, so the output is a timestamp with its offset, for
+            // example 2020-01-02T03:04:05.678+01:00.
             string fDate = date.ToString("yyyy-MM-ddTHH:mm:ss.fff zzz");
-            fDate = fDate.Substring(0, 22) + ":";
+            fDate = fDate.Substring(0, 23) + fDate.Substring(24);
 
             return fDate;
         }

@@ -196,7 +196,7 @@ namespace BramelinDrv
                 dm.amount = MessageUtils.FormatAmount(amount);
                 dm.createDate = MessageUtils.getDatetimeAsNormalizedString(now);
                 string issueDate = attr(pd, "IssueDate");
-                // 012 pise IssueDate s milisekundami ("2026-12-14T00:05:08.16:"): do eKasa ide v tvare createDate
+                // 012 pise IssueDate s milisekundami a posunom ("2026-12-14T00:05:08.167+01:00"): do eKasa ide v tvare createDate
                 dm.issueDate = string.IsNullOrEmpty(issueDate) ? dm.createDate : MessageUtils.getDatetimeAsNormalizedString(MessageUtils.getDatetimeFromNormalizedString(issueDate.Substring(0, Math.Min(issueDate.Length, 19))));
                 dm.paragonNumber = attr(pd, "Paragon_Number");
                 dm.paragon = string.IsNullOrEmpty(dm.paragonNumber) ? "false" : "true";
