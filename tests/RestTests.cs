@@ -5,7 +5,7 @@ using Xunit;
 
 /// <summary>
 /// The REST service of 012 (web.config, module, handler) in the stand-in ASP.NET host on 127.0.0.1, on a copy of
-/// the built web folder: answers that come before the API is opened.
+/// the built web folder: answers that come before the API is opened, and on a prepared register the version of a request.
 /// </summary>
 public class RestTests
 {
@@ -48,11 +48,58 @@ public class RestTests
         }
     }
 
-    private static string Answer(string url, string body)
+    [Fact]
+    public void RequestWithoutVersionIsNotServedUnderThePreviousRequestsVersion()
+    {
+        string outDir = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+        string host = Path.Combine(outDir, "AspNetHost", "aspnet-host.exe"), web = Path.Combine(outDir, "BramelinDrvAPI", "web");
+        string root = Path.Combine(Path.GetTempPath(), "h3rest-" + Guid.NewGuid().ToString("N"));
+        foreach (string file in Directory.GetFiles(web, "*", SearchOption.AllDirectories))
+        {
+            string copy = root + file.Substring(web.Length);
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(file, copy, true);
+        }
+        File.WriteAllText(Path.Combine(root, "web.config"), File.ReadAllText(Path.Combine(web, "web.config")).Replace(web, root));
+        // the register of web.config, prepared as the README does it
+        string script = Path.Combine(Path.GetDirectoryName(outDir), "012_BramelinDrvAPI", "web", "pripravit-pokladnicu.sh");
+        using (System.Diagnostics.Process prepare = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sh", "\"" + script + "\" \"" + root + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+        {
+            Assert.Contains("IU: True", prepare.StandardOutput.ReadToEnd());
+            prepare.WaitForExit();
+        }
+        System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        System.Diagnostics.Process service = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
+            "\"" + host + "\" --port " + port + " --address 127.0.0.1 --root \"" + root + "\" --nonstop") { UseShellExecute = false, RedirectStandardOutput = true });
+        try
+        {
+            while (!service.StandardOutput.ReadLine().StartsWith("Listening on port"))
+            {
+            }
+            string b = "http://127.0.0.1:" + port + "/taxisdrv.svc";
+            string auth = "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("DKP:88812345678900001"));
+            // version 2 answers a deposit with its HTML; the handler's own address, which names no version, with JSON
+            Assert.StartsWith("200 <", Answer(b + "/2/vklad", "{\"Suma\":3,\"TlacVystup\":\"HTML\"}", auth));
+            Assert.StartsWith("200 {", Answer(b + "?action=vklad", "{\"Suma\":4,\"TlacVystup\":\"HTML\"}", auth));
+        }
+        finally
+        {
+            service.Kill();
+            service.WaitForExit();
+            Directory.Delete(root, true);
+        }
+    }
+
+    private static string Answer(string url, string body, string authorization = null)
     {
         HttpWebRequest r = (HttpWebRequest)WebRequest.Create(url);
         r.Method = body == null ? "GET" : "POST";
         r.ContentType = "application/json";
+        if (authorization != null)
+            r.Headers.Add("Authorization", authorization);
         if (body != null)
             using (StreamWriter w = new StreamWriter(r.GetRequestStream()))
                 w.Write(body);

@@ -43,8 +43,8 @@ namespace BramelinDrvAPI
                 // root.
                 if (paths.Length == 2)
                 {
-                    // The version is written to a static field, so it is shared by all requests
-                    // rather than kept per request.
+                    // The version is kept in the request's own items, so each request is served
+                    // under the version of its own URL.
                     BramelinDrvAPISvc.ApiVer = paths[0];
                     string action = paths[1];
                     string newPath = String.Empty;

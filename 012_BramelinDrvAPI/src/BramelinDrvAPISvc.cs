@@ -30,8 +30,8 @@ namespace BramelinDrvAPI
         private bool apiError = false;
         private static BramelinDrvAPIAuthorizationToken AuthToken = null;
         private static bool initDone = false;
-        private static string _ver = null;
-        public static string ApiVer { get => _ver; set => _ver = value; }
+        private const string _ver = "BramelinDrvAPISvc.ApiVer";
+        public static string ApiVer { get => HttpContext.Current?.Items[_ver] as string; set => HttpContext.Current.Items[_ver] = value; }
         public BramelinDrvAPISvc()
         {
         }
