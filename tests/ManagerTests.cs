@@ -135,6 +135,17 @@ public class ManagerTests : IDisposable
     }
 
     [Fact]
+    public void DailyClosureOverviewShowsTheClosureDate()
+    {
+        // the closure date is filled in as the other values are (their format is a hidden string)
+        var closure = new BramelinDrvAPI.DennaUzavierka() { DatumUzavierky = DateTime.Today };
+        using (Form form = new Manager::ClosureOverviewForm(closure, null))
+        {
+            Assert.Equal(Field<Label>(form, "createdValueLabel").Text, Field<Label>(form, "closureDateValueLabel").Text);
+        }
+    }
+
+    [Fact]
     public void OnlyTheServicePairSkipsTheRegistrationCheck()
     {
         Session session = Session.GetInstance();

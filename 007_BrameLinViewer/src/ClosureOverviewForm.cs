@@ -282,6 +282,7 @@ public sealed partial class ClosureOverviewForm : Form
 		this.dateToCaptionLabel.Text = string.Empty;
 		this.dateToValueLabel.Text = string.Empty;
 		this.closureDateCaptionLabel.Text = StringResources.Lookup2(1497188560);
+		this.closureDateValueLabel.Text = string.Format(StringResources.Lookup2(1497174344), closure.DatumUzavierky);
 		this.createdValueLabel.Text = string.Format(StringResources.Lookup2(1497174344), closure.DatumVytvorenia);
 		this.firstBlockValueLabel.Text = string.Format(StringResources.Lookup2(1497174344), closure.PrvyBlok);
 		this.lastBlockValueLabel.Text = string.Format(StringResources.Lookup2(1497174344), closure.PoslednyBlok);
