@@ -798,7 +798,7 @@ internal sealed class MainForm : Form
               Version version1 = Assembly.GetEntryAssembly().GetName().Version;
               if (result < new Version(1, 0, 6, 0) && version1 >= new Version(1, 0, 6, 0))
               {
-                if (MessageBox.Show(this, string.Format("V CHDU je priznamka {0} a otvara sa\r\nnasa novou verziou {1}\r\nSkuste otvorit zbernu powershell a poslat asn z cache na chdu potom sa spravy dostanu do TIS a da sa priznamka otvorit", result), "Informacia", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+                if (MessageBox.Show(this, string.Format("V CHDU je priznamka {0} a otvara sa\r\nnasa novou verziou {1}\r\nSkuste otvorit zbernu powershell a poslat asn z cache na chdu potom sa spravy dostanu do TIS a da sa priznamka otvorit", result, version1), "Informacia", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                   this.session.Reset();
               }
               else if (result > version1 && MessageBox.Show(this, string.Format("Otvarate priznamku {0}\r\na CHDU je starsia verzia {1}", version1, result), "Informacia", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
