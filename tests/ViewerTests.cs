@@ -386,6 +386,32 @@ public class ViewerFormTests : IClassFixture<ViewerImageFixture>
     }
 
     /// <summary>
+    /// A message whose view is XML, shown after one that has only text, shows its own XML.
+    /// </summary>
+    [Fact]
+    public void XmlViewShowsTheNewMessageAfterATextOnlyMessage()
+    {
+        using (BrameLinViewer.Controls.StartChduControl view = new BrameLinViewer.Controls.StartChduControl())
+        {
+            view.SetText(EMessageType.LoginDocumentSuccess, EMessagePart.Request, "<a>1</a>");
+            Descendants(view).OfType<System.Windows.Forms.RadioButton>().Single(r => r.Text == "XML").Checked = true;
+            view.SetText(EMessageType.ServiceMessage, EMessagePart.Request, "Servisny zasah");
+            view.SetText(EMessageType.LoginDocumentSuccess, EMessagePart.Request, "<b>2</b>");
+            Assert.Contains("<b>", Descendants(view).OfType<BrameLinViewer.Controls.XmlControl>().Single().Text);
+        }
+    }
+
+    private static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control parent)
+    {
+        foreach (System.Windows.Forms.Control child in parent.Controls)
+        {
+            yield return child;
+            foreach (System.Windows.Forms.Control inner in Descendants(child))
+                yield return inner;
+        }
+    }
+
+    /// <summary>
     /// Find REST with a full address as its range probes that one address.
     /// </summary>
     [Fact]

@@ -376,9 +376,9 @@ namespace BrameLinViewer.Controls
             // OnStateChanged.
             isXmlInicialized = false;
 
-            // The visual form is refilled with NewText here. Checking a radio button above can run
-            // OnStateChanged while tb still holds the previous message, and that lazy fill would
-            // use the old text.
+            // The active visual form or XML view is refilled with NewText here. Checking a radio
+            // button above can run OnStateChanged while tb still holds the previous message, and
+            // that lazy fill would use the old text.
             if (IsVisualActive)
             {
                 sCH.SetText(MessageType, NewText);
@@ -386,7 +386,7 @@ namespace BrameLinViewer.Controls
             }
             else
             {
-                if (isXmlInicialized)
+                if (IsXmlActive)
                 {
                     xC.Text = NewText;
                     isXmlInicialized = true; 
