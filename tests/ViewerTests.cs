@@ -412,6 +412,21 @@ public class ViewerFormTests : IClassFixture<ViewerImageFixture>
     }
 
     /// <summary>
+    /// A group box with its border off still shows its title.
+    /// </summary>
+    [Fact]
+    public void GroupBoxWithoutBorderKeepsItsTitle()
+    {
+        using (BrameLinViewer.Controls.SGroupBoxBase box = new BrameLinViewer.Controls.SGroupBoxBase() { Text = "Filter", ShowBorder = false, Size = new System.Drawing.Size(120, 40) })
+        using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(120, 40))
+        {
+            box.DrawToBitmap(image, new System.Drawing.Rectangle(0, 0, 120, 40));
+            int background = System.Drawing.SystemColors.Control.ToArgb();
+            Assert.Contains(Enumerable.Range(0, 120 * 40), i => image.GetPixel(i % 120, i / 120).ToArgb() != background);
+        }
+    }
+
+    /// <summary>
     /// Find REST with a full address as its range probes that one address.
     /// </summary>
     [Fact]

@@ -11,8 +11,8 @@ internal class TitledGroupBox : GroupBox {
     #region Private Members
 
     /// <summary>
-    /// The border is shown by default; when hidden, OnPaint clears the whole control instead of
-    /// drawing.
+    /// The border is shown by default; when hidden, OnPaint clears the whole control and draws only
+    /// the title.
     /// </summary>
     private Boolean      showBorder = true;
     private Color        borderColor;
@@ -105,9 +105,10 @@ internal class TitledGroupBox : GroupBox {
         base.OnPaint(e);
 
         if (!showBorder) {
-            // Clearing with the system control color also erases child painting done by the base,
-            // leaving a blank box.
+            // Clearing with the system control color erases the base painting, border and title
+            // alike, so the title is drawn again at its place.
             e.Graphics.Clear(SystemColors.Control);
+            TextRenderer.DrawText(e.Graphics, Text, Font, new Point(7, 0), ForeColor);
             return;
         }
 

@@ -76,10 +76,12 @@ namespace BrameLinViewer.Controls
             base.OnPaint(e);
 
             // With the border off, the whole client area is cleared to the system control colour,
-            // which also wipes what base.OnPaint drew, caption included.
+            // which also wipes what base.OnPaint drew, caption included, so the caption is drawn
+            // again at its place.
             if (!_showBorder)
             {
                 e.Graphics.Clear(SystemColors.Control);
+                TextRenderer.DrawText(e.Graphics, Text, Font, new Point(7, 0), ForeColor);
                 return;
             }
 
