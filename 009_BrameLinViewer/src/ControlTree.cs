@@ -190,7 +190,15 @@ internal sealed class BramelinRemoteClient : ChduMessageReader
         }
         catch (Exception ex)
         {
+            // The error's response holds its pooled connection until it is closed.
+            (ex as WebException)?.Response?.Close();
             localResult = new RemoteResponse2() { Responsestring = null, Responseexception = ex };
+        }
+        finally
+        {
+            // A failed read of the body leaves the response open.
+            if (response != null)
+                response.Close();
         }
 
         return localResult;

@@ -63,15 +63,20 @@ namespace BrameLinViewer.Dradeno
                 {
                     result = sr.ReadToEnd();
                 }
-                // response is not closed when reading fails, because the catch block does not
-                // close it.
                 response.Close();
 
                 return new RalnerelResponseData { Response = result, Exception = null };
             }
             catch(Exception ex)
             {
+                // The error's response holds its pooled connection until it is closed.
+                (ex as WebException)?.Response?.Close();
                 return new RalnerelResponseData { Response = null, Exception = ex };
+            }
+            finally
+            {
+                // A failed read of the body leaves the response open.
+                response?.Close();
             }
         }
     }

@@ -101,7 +101,14 @@ namespace BrameLinViewer.Runtime
             }
             catch (Exception exe)
             {
+                // The error's response holds its pooled connection until it is closed.
+                (exe as WebException)?.Response?.Close();
                 return new Dradeno.RalnerelResponseData { Exception = exe };
+            }
+            finally
+            {
+                // A failed read of the body leaves the response open.
+                httpResponse?.Close();
             }
         }
 

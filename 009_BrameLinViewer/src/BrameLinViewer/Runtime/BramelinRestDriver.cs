@@ -147,6 +147,9 @@ namespace BrameLinViewer.Runtime
             }
             catch (WebException ex)
             {
+                // The error's response holds its pooled connection until it is closed.
+                ex.Response?.Close();
+
                 // Keep-alive failures are retried while count is 0 or 1, giving at most three
                 // attempts in all. Other errors are returned, not thrown.
                 if (ex.Status == WebExceptionStatus.KeepAliveFailure && count < 2)
@@ -161,6 +164,11 @@ namespace BrameLinViewer.Runtime
             catch (Exception ex)
             {
                 return new RalnerelResponseData() { Response = null, Exception = ex };
+            }
+            finally
+            {
+                // A failed read of the body or of the output file leaves the response open.
+                httpResponse?.Close();
             }
         }
 
