@@ -217,6 +217,29 @@ public class ViewerTests : IClassFixture<ViewerImageFixture>
         }
     }
 
+    /// <summary>
+    /// The document search by item type: the image's receipts hold only items of type K, so the search for type O
+    /// finds none of them and the search for type K finds each.
+    /// </summary>
+    [Fact]
+    public void DocumentSearchByItemTypeFindsOnlyThatType()
+    {
+        DriverProxy driver = f.Connect();
+        try
+        {
+            Func<GenerateFindDocumentsParams.PokladnicnyDokladTypPolozky, int> found = type => new DataTableFindDocuments().LoadData(driver,
+                new GenerateFindDocumentsParams(0, DateTime.MinValue, DateTime.MaxValue, GenerateFindDocumentsParams.EReceiptType.PokladnicnyDoklad, null,
+                    GenerateFindDocumentsParams.DocumentId.Empty, null, null, null, null, null, type, null,
+                    new BrameLinViewer.AsyncTaskParams(new BrameLinViewer.AsyncTaskParams(o => null), new CancelationTokenSourceChdu().Token)), null).Count();
+            Assert.Equal(8, found(GenerateFindDocumentsParams.PokladnicnyDokladTypPolozky.K));
+            Assert.Equal(0, found(GenerateFindDocumentsParams.PokladnicnyDokladTypPolozky.O));
+        }
+        finally
+        {
+            driver.StopDevice();
+        }
+    }
+
     [Fact]
     public void StatisticsCountTheMessagesOfEachType()
     {

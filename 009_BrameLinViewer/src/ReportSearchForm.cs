@@ -192,23 +192,23 @@ public sealed class ReportSearchForm : BaseSettingsPanel
         }
         if (checkCategory4.Checked)
         {
-            categories = categories | (ReceiptRecord.ReceiptCategory) 4;
+            categories = categories | (ReceiptRecord.ReceiptCategory) 8;
         }
         if (checkCategory3.Checked)
         {
-            categories = categories | (ReceiptRecord.ReceiptCategory) 3;
+            categories = categories | (ReceiptRecord.ReceiptCategory) 4;
         }
         if (checkCategory5.Checked)
         {
-            categories = categories | (ReceiptRecord.ReceiptCategory) 5;
+            categories = categories | (ReceiptRecord.ReceiptCategory) 16;
         }
         if (checkCategory6.Checked)
         {
-            categories = categories | (ReceiptRecord.ReceiptCategory) 6;
+            categories = categories | (ReceiptRecord.ReceiptCategory) 32;
         }
         if (checkCategory7.Checked)
         {
-            categories = categories | (ReceiptRecord.ReceiptCategory) 7;
+            categories = categories | (ReceiptRecord.ReceiptCategory) 64;
         }
         return categories;
     }

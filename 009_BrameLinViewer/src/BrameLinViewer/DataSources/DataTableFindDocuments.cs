@@ -418,11 +418,9 @@ namespace BrameLinViewer.DataSources
                                                 foreach (var ri in dataMessage.items)
                                                 {
                                                     var tmpType = GenerateFindDocumentsParams.GetItemType(ri.itemType);
-                                                    // The item type matches when all of its bits are in
-                                                    // the selected flags. Since the values are not
-                                                    // single bits, O (3) also matches a selection of
-                                                    // K|VO, and type None (0) matches any non-empty
-                                                    // selection.
+                                                    // The item type matches when its bit is in the
+                                                    // selected flags; type None (0) matches any
+                                                    // non-empty selection.
                                                     if ((tmpType & prms.PokladnicnyDokladType) == tmpType)
                                                     {
                                                         add = true;

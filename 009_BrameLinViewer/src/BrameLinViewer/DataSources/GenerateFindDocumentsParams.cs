@@ -256,8 +256,8 @@ namespace BrameLinViewer.DataSources
             Vsetky = 9,
         }
         /// <summary>
-        /// Marked as flags, but the values are 0 to 7 instead of powers of two, so some values
-        /// equal a combination of others, e.g. O = K | VO.
+        /// Flags: each item type has its own bit, so a selection of several types is their
+        /// combination.
         /// </summary>
         [System.Flags]
         public enum PokladnicnyDokladTypPolozky : int
@@ -265,11 +265,11 @@ namespace BrameLinViewer.DataSources
             None = 0,
             K = 1,
             VO = 2,
-            O = 3,
-            V = 4,
-            Z = 5,
-            OZ = 6,
-            VP = 7,
+            O = 4,
+            V = 8,
+            Z = 16,
+            OZ = 32,
+            VP = 64,
         }
     }
 }
