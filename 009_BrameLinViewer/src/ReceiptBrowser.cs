@@ -144,7 +144,7 @@ public sealed class ReceiptBrowser : BaseSettingsPanel, HandlerState
     /// <summary>
     /// Reloads the grid through a modal progress dialog. The table is created and hooked up again
     /// if the grid lost its binding, and statistics are shown only when the dialog returned a
-    /// ReceiptContext.
+    /// ReceiptContext; a failed load shows its error.
     /// </summary>
     private void LoadReceipts()
     {
@@ -166,6 +166,11 @@ public sealed class ReceiptBrowser : BaseSettingsPanel, HandlerState
             if (context != null)
             {
                 statistics = context.GetOwner();
+                // A failed load is reported to the user; a cancel is not.
+                if (context.GetSource() == ExportOutcome.Failed)
+                {
+                    AppState.GetSettingsController().ShowError(context);
+                }
             }
         }
 

@@ -142,7 +142,7 @@ namespace BrameLinViewer.Controls.TabControls
         /// Builds the statistics in a modal progress dialog that runs GenerateStatistics. The data
         /// source is rebound after the dialog closes because GenerateStatistics detaches it from
         /// the grid while loading. A missing data source is recreated and hooked to
-        /// OnRefreshSourceData first.
+        /// OnRefreshSourceData first. A failed run shows its error.
         /// </summary>
         void LoadStatistics()
         {
@@ -164,6 +164,11 @@ namespace BrameLinViewer.Controls.TabControls
                 if ( retVal != null )
                 {
                     statistic = retVal.Statistics;
+                    // A failed run is reported to the user; a cancel is not.
+                    if ( retVal.Error == EChduAsyncStateError.InternalError )
+                    {
+                        MessageBox.Show( this, retVal.ErrorMessage, "Generovanie štatistík", MessageBoxButtons.OK, MessageBoxIcon.Error );
+                    }
                 }    
             }
             // This rebinding happens even when the dialog returned no result, for example after a
