@@ -450,6 +450,40 @@ public class ViewerFormTests : IClassFixture<ViewerImageFixture>
     }
 
     /// <summary>
+    /// The grid filter with "Kis-nagyobb" (case) checked keeps the case: with "Tartalmazza" it shows the rows that
+    /// hold the value, without it the rows equal to the value.
+    /// </summary>
+    [Fact]
+    public void GridFilterWithCaseCheckedKeepsTheCase()
+    {
+        DataTable table = new DataTable();
+        table.Columns.Add("Id");
+        foreach (string id in new[] { "AB-101", "ab-101", "AB-102" })
+            table.Rows.Add(id);
+        using (System.Windows.Forms.Form host = new System.Windows.Forms.Form())
+        {
+            BrameLinViewer.Controls.BrameLinTable grid = new BrameLinViewer.Controls.BrameLinTable() { AllowUserToAddRows = false };
+            host.Controls.Add(grid);
+            grid.DataSource = table;
+            BrameLinViewer.Controls.GridFilterForm filter = new BrameLinViewer.Controls.GridFilterForm(grid);
+            Func<string, object> field = name => typeof(BrameLinViewer.Controls.GridFilterForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(filter);
+            typeof(BrameLinViewer.Controls.GridFilterForm).GetMethod("FillColumns", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(filter, null);
+            Func<string[]> shown = () => grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Where(r => r.Visible).Select(r => (string)r.Cells[0].Value).ToArray();
+            ((System.Windows.Forms.CheckBox)field("cbCaseSensitive")).Checked = true;
+
+            ((System.Windows.Forms.CheckBox)field("cbSubString")).Checked = true;
+            ((System.Windows.Forms.TextBox)field("txtFilterValue")).Text = "AB-10";
+            filter.ApplyFilter(true);
+            Assert.Equal(new[] { "AB-101", "AB-102" }, shown());
+
+            ((System.Windows.Forms.CheckBox)field("cbSubString")).Checked = false;
+            ((System.Windows.Forms.TextBox)field("txtFilterValue")).Text = "AB-101";
+            filter.ApplyFilter(true);
+            Assert.Equal(new[] { "AB-101" }, shown());
+        }
+    }
+
+    /// <summary>
     /// Find REST with a full address as its range probes that one address.
     /// </summary>
     [Fact]

@@ -264,26 +264,28 @@ public sealed class GridFilterForm : Form
                         string str = cell.FormattedValue as string;
                         if (str != null)
                         {
-                            // Checked "Tartalmazza" with case sensitivity needs a full
-                            // invariant-culture match; unchecked it does a current-culture
-                            // substring search.
+                            // Checked "Tartalmazza" does a current-culture substring search,
+                            // keeping the case only when "Kis-nagyobb" is checked. Unchecked, a
+                            // checked "Kis-nagyobb" needs a full invariant-culture match with the
+                            // same case; with neither checked it does a substring search in any
+                            // case.
                             if (this.cbSubString.Checked)
                             {
                                 if (this.cbCaseSensitive.Checked)
                                 {
-                                    if (str.Equals(this.txtFilterValue.Text, StringComparison.InvariantCulture))
+                                    if (CultureInfo.CurrentCulture.CompareInfo.IndexOf(str, this.txtFilterValue.Text, CompareOptions.None) >= 0)
                                     {
                                         visible = true;
                                     }
                                 }
-                                else if (CultureInfo.CurrentCulture.CompareInfo.IndexOf(str, this.txtFilterValue.Text, CompareOptions.None) >= 0)
+                                else if (CultureInfo.CurrentCulture.CompareInfo.IndexOf(str, this.txtFilterValue.Text, CompareOptions.IgnoreCase) >= 0)
                                 {
                                     visible = true;
                                 }
                             }
                             else if (this.cbCaseSensitive.Checked)
                             {
-                                if (str.Equals(this.txtFilterValue.Text, StringComparison.InvariantCultureIgnoreCase))
+                                if (str.Equals(this.txtFilterValue.Text, StringComparison.InvariantCulture))
                                 {
                                     visible = true;
                                 }
