@@ -595,10 +595,11 @@ namespace BrameLinViewer.Controls.TabControls
                         if (this.chkDocumentId.Checked)
                         {
                             DateTime val;
-                            // The period is parsed exactly as MM/yyyy with the sk-SK culture. The
+                            // The period is parsed exactly as MM/yyyy with the invariant culture,
+                            // whose date separator is the slash the validation asks for. The
                             // day is then forced to 1, so the id is keyed to the first day of the
                             // month.
-                            if (DateTime.TryParseExact(this.txtDocumentId_month.Text, "MM/yyyy", new System.Globalization.CultureInfo("sk-SK"), System.Globalization.DateTimeStyles.None, out val))
+                            if (DateTime.TryParseExact(this.txtDocumentId_month.Text, "MM/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out val))
                             {
                                 docId = new GenerateFindDocumentsParams.DocumentId(this.txtDocumentId.Text, new DateTime(val.Year, val.Month, 1));
                             }
