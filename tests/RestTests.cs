@@ -12,44 +12,33 @@ public class RestTests
     [Fact]
     public void ServiceAnswersRootAndMissingCredentialsWithItsOwnJson()
     {
-        string outDir = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-        string host = Path.Combine(outDir, "AspNetHost", "aspnet-host.exe"), web = Path.Combine(outDir, "BramelinDrvAPI", "web");
-        string root = Path.Combine(Path.GetTempPath(), "h3rest-" + Guid.NewGuid().ToString("N"));
-        foreach (string file in Directory.GetFiles(web, "*", SearchOption.AllDirectories))
+        Serve(false, b =>
         {
-            string copy = root + file.Substring(web.Length);
-            Directory.CreateDirectory(Path.GetDirectoryName(copy));
-            File.Copy(file, copy, true);
-        }
-        File.WriteAllText(Path.Combine(root, "web.config"), File.ReadAllText(Path.Combine(web, "web.config")).Replace(web, root));
-        System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        int port = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
-        System.Diagnostics.Process service = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
-            "\"" + host + "\" --port " + port + " --address 127.0.0.1 --root \"" + root + "\" --nonstop") { UseShellExecute = false, RedirectStandardOutput = true });
-        try
-        {
-            while (!service.StandardOutput.ReadLine().StartsWith("Listening on port"))
-            {
-            }
-            string b = "http://127.0.0.1:" + port;
             // the service root (and "kasa", which the module maps to it) is the handler's own "unknown request"
             foreach (string path in new[] { "/taxisdrv.svc/", "/taxisapi/v1/kasa" })
                 Assert.StartsWith("501 {\"ErrorCode\":8005,", Answer(b + path, null));
             // no credentials: 401 with the JSON error alone
             Assert.Equal("401 {\"ErrorCode\":8001,\"Message\":\"Unauthorized\"}", Answer(b + "/taxisdrv.svc/v1/chdu_info", "{}"));
-        }
-        finally
-        {
-            service.Kill();
-            service.WaitForExit();
-            Directory.Delete(root, true);
-        }
+        });
     }
 
     [Fact]
     public void RequestWithoutVersionIsNotServedUnderThePreviousRequestsVersion()
+    {
+        Serve(true, b =>
+        {
+            string auth = "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("DKP:88812345678900001"));
+            // version 2 answers a deposit with its HTML; the handler's own address, which names no version, with JSON
+            Assert.StartsWith("200 <", Answer(b + "/taxisdrv.svc/2/vklad", "{\"Suma\":3,\"TlacVystup\":\"HTML\"}", auth));
+            Assert.StartsWith("200 {", Answer(b + "/taxisdrv.svc?action=vklad", "{\"Suma\":4,\"TlacVystup\":\"HTML\"}", auth));
+        });
+    }
+
+    /// <summary>
+    /// Runs the service on a copy of the built web folder (its register prepared as the README does it, when asked)
+    /// and hands its base address to the requests.
+    /// </summary>
+    private static void Serve(bool prepared, Action<string> requests)
     {
         string outDir = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
         string host = Path.Combine(outDir, "AspNetHost", "aspnet-host.exe"), web = Path.Combine(outDir, "BramelinDrvAPI", "web");
@@ -61,12 +50,14 @@ public class RestTests
             File.Copy(file, copy, true);
         }
         File.WriteAllText(Path.Combine(root, "web.config"), File.ReadAllText(Path.Combine(web, "web.config")).Replace(web, root));
-        // the register of web.config, prepared as the README does it
-        string script = Path.Combine(Path.GetDirectoryName(outDir), "012_BramelinDrvAPI", "web", "pripravit-pokladnicu.sh");
-        using (System.Diagnostics.Process prepare = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sh", "\"" + script + "\" \"" + root + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+        if (prepared)
         {
-            Assert.Contains("IU: True", prepare.StandardOutput.ReadToEnd());
-            prepare.WaitForExit();
+            string script = Path.Combine(Path.GetDirectoryName(outDir), "012_BramelinDrvAPI", "web", "pripravit-pokladnicu.sh");
+            using (System.Diagnostics.Process prepare = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sh", "\"" + script + "\" \"" + root + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                Assert.Contains("IU: True", prepare.StandardOutput.ReadToEnd());
+                prepare.WaitForExit();
+            }
         }
         System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
         free.Start();
@@ -79,11 +70,7 @@ public class RestTests
             while (!service.StandardOutput.ReadLine().StartsWith("Listening on port"))
             {
             }
-            string b = "http://127.0.0.1:" + port + "/taxisdrv.svc";
-            string auth = "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("DKP:88812345678900001"));
-            // version 2 answers a deposit with its HTML; the handler's own address, which names no version, with JSON
-            Assert.StartsWith("200 <", Answer(b + "/2/vklad", "{\"Suma\":3,\"TlacVystup\":\"HTML\"}", auth));
-            Assert.StartsWith("200 {", Answer(b + "?action=vklad", "{\"Suma\":4,\"TlacVystup\":\"HTML\"}", auth));
+            requests("http://127.0.0.1:" + port);
         }
         finally
         {
