@@ -383,6 +383,20 @@ public class ApiTests : IClassFixture<ApiFixture>
     }
 
     [Fact]
+    public void ForwardMessageQueryWithTypeFilterReturnsTheMatchingMessage()
+    {
+        Assert.True(f.Api.PokladnicnyDoklad(ApiFixture.Receipt(2.10)).OK);
+        BramelinSpravaChduStatus receipt = f.Api.DajSpravuChdu(new BramelinSpravaChduParams() { CisloBloku = -1 });
+        Assert.True(receipt.OK, receipt.ErrorCode + " " + receipt.Message);
+        ServisnyZapisStatus sz = f.Api.ServisnyZapis(new ServisnyZapisPars() { Sprava = "Vymena tlaciarne", Kod = 3 });
+        BramelinFilterSpravy filter = new BramelinFilterSpravy() { TypySprav = new[] { TypSpravy.ServisneSpravy } };
+        BramelinSpravaChduStatus m = f.Api.DajSpravuChdu(new BramelinSpravaChduParams() { CisloBloku = receipt.ZaciatokSpravy, CisloSpravy = 1, Filter = filter });
+        Assert.True(m.OK, m.ErrorCode + " " + m.Message);
+        Assert.Equal(TypSpravy.ServisneSpravy, m.TypSpravy);
+        Assert.Equal(sz.BlockId, m.ZaciatokSpravy);
+    }
+
+    [Fact]
     public void CopyOfShiftClosureByDateAfterReceipt()
     {
         BramelinZmenovaUzavierkaStatus z = f.Api.ZmenovaUzavierka(new BramelinZmenovaUzavierkaParams { TlacVystup = TlacVystup.Nie });

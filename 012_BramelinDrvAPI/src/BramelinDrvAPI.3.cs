@@ -517,10 +517,10 @@ namespace BramelinDrvAPI {
 									throw new Exception(t.db(-527492008));
 								}
 								chduBlockIndex = this.ajl().ReadBlockIndex(num2);
-								// On the last requested step the loop stops on the block just read
-								// and does not advance past it, so ReadMessage below gets that
-								// block. Earlier steps move one block past each match.
-								if (j == Math.Abs(pars.CisloSpravy) - 1L) {
+								// On the last requested step the loop stops on the matching stamp
+								// block just read and does not advance past it, so ReadMessage below
+								// gets its message. Earlier steps move one block past each match.
+								if (j == Math.Abs(pars.CisloSpravy) - 1L && chduBlockIndex.IsStampMessage && tu(chduBlockIndex.MessageType, pars.Filter)) {
 									break;
 								}
 								num2 += 1L;
