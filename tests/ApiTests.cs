@@ -397,6 +397,18 @@ public class ApiTests : IClassFixture<ApiFixture>
     }
 
     [Fact]
+    public void BackwardMessageQueryWithTypeFilterReturnsTheMatchingMessage()
+    {
+        ServisnyZapisStatus sz = f.Api.ServisnyZapis(new ServisnyZapisPars() { Sprava = "Vymena tlaciarne", Kod = 3 });
+        Assert.True(f.Api.PokladnicnyDoklad(ApiFixture.Receipt(2.20)).OK);
+        BramelinFilterSpravy filter = new BramelinFilterSpravy() { TypySprav = new[] { TypSpravy.ServisneSpravy } };
+        BramelinSpravaChduStatus m = f.Api.DajSpravuChdu(new BramelinSpravaChduParams() { CisloBloku = -1, CisloSpravy = 1, Filter = filter });
+        Assert.True(m.OK, m.ErrorCode + " " + m.Message);
+        Assert.Equal(TypSpravy.ServisneSpravy, m.TypSpravy);
+        Assert.Equal(sz.BlockId, m.ZaciatokSpravy);
+    }
+
+    [Fact]
     public void CopyOfShiftClosureByDateAfterReceipt()
     {
         BramelinZmenovaUzavierkaStatus z = f.Api.ZmenovaUzavierka(new BramelinZmenovaUzavierkaParams { TlacVystup = TlacVystup.Nie });

@@ -502,12 +502,18 @@ namespace BramelinDrvAPI {
 								}
 								messageStampBlock = this.ajl().ReadStampBlock(num2);
 								if (messageStampBlock != null) {
-									// Jumps to the first block of the message that owns this
+									// Jumps to the block before the message that owns this
 									// stamp. For example, stamp block 120 with MessageBlockNumber
-									// 3 gives 117. The loop then reads from there and steps back
-									// further only if the filter rejects the type.
+									// 3 (blocks 118 to 120) gives 117. The loop then reads from
+									// there and steps back further only if the filter rejects the
+									// type; the next step starts there too.
 									num2 = messageStampBlock.BlockId - messageStampBlock.MessageBlockNumber;
 								}
+							}
+							// The last step ends on the first block of the matched message, so
+							// ReadMessage below gets that message and not the one before it.
+							if (j == Math.Abs(pars.CisloSpravy) - 1L) {
+								num2 = messageStampBlock.StartBlockId;
 							}
 						}
 						else {
