@@ -126,6 +126,30 @@ public class WatchdogTests : IDisposable
     }
 
     [Fact]
+    public void CancelClosesAndLeavesTheCallersSetupUntouched()
+    {
+        var setup = new ApplicationSetup { ServerPath = "//127.0.0.1/povodna" };
+        foreach (string firstTimeout in new[] { "7", string.Empty })
+        {
+            using (Form form = NewForm(setup))
+            {
+                form.Show();
+                Fill(form, firstTimeout);
+                // A message box would keep the dialog open; close it so the case ends.
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")?.Close();
+                timer.Start();
+                form.GetType().GetMethod("BtnCancel_Click", Any).Invoke(form, new object[] { null, EventArgs.Empty });
+                timer.Dispose();
+
+                Assert.False(form.Visible);
+                Assert.Equal("//127.0.0.1/povodna", setup.ServerPath);
+            }
+        }
+        Assert.False(File.Exists(SetupFilePath()));
+    }
+
+    [Fact]
     public void DayUnitIsConvertedToMilliseconds()
     {
         var setup = new ApplicationSetup { FirstTimeout = 2, FirstTimeoutUnit = Watchdog::brameLin.watchdog.Core.ETimeUnit.Day };

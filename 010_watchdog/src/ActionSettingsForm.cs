@@ -217,16 +217,11 @@ internal sealed class ActionSettingsForm : Form
 	}
 
 	/// <summary>
-	/// This button also validates and copies the fields into the setup object before closing, but
-	/// it does not write the setup file.
+	/// Closes without checking the fields; the setup object and the setup file stay as they were.
 	/// </summary>
 	private void BtnCancel_Click(object sender, EventArgs e)
 	{
-		if (this.IsValidSaveSetup())
-		{
-			this.SaveSetup(this.setup);
-			base.Close();
-		}
+		base.Close();
 	}
 
 	private void BtnOK_Click(object sender, EventArgs e)
