@@ -51,8 +51,16 @@ public sealed class JobProgressForm : Form
         this.closeConfirmed = value;
     }
 
+    /// <summary>
+    /// A job that failed with anything but a JobException rethrows its failure here, as
+    /// Task.Result does.
+    /// </summary>
     public object GetResult()
     {
+        if (this.error != null)
+        {
+            throw this.error;
+        }
         return this.result;
     }
 
@@ -142,8 +150,8 @@ public sealed class JobProgressForm : Form
         }
         catch (JobException)
         {
-            // A JobException is turned into a null result. Other exceptions fault the task and
-            // surface when OnJobCompleted reads Result.
+            // A JobException is turned into a null result. Other exceptions fault the task;
+            // OnJobCompleted keeps the failure and GetResult rethrows it.
             result = null;
         }
         return result;
@@ -247,9 +255,13 @@ public sealed class JobProgressForm : Form
         this.task = null;
         try
         {
-            // The result is stored before Close, so a caller reading GetResult right after
-            // ShowDialog returns sees it.
+            // The result, or the job's failure, is stored before Close, so a caller reading
+            // GetResult right after ShowDialog returns sees it.
             this.result = completedTask.Result;
+        }
+        catch (AggregateException ex)
+        {
+            this.error = ex;
         }
         finally
         {
@@ -277,6 +289,8 @@ public sealed class JobProgressForm : Form
     private bool closeConfirmed;
 
     private object result;
+
+    private AggregateException error;
 
     private JobRunner runner;
 
