@@ -488,6 +488,9 @@ public sealed class FileSerialPort : IBrameLinPort, IDisposable
             }
             catch (Exception)
             {
+                // A failing handler reaches the caller of Write, as in the short-request branch
+                // below, instead of leaving an empty reply for ReadByte.
+                throw;
             }
         }
         else
