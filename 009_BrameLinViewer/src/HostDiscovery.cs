@@ -52,11 +52,13 @@ internal sealed class HostDiscovery
 
     private IEnumerable<IPAddress> EnumerateLocalAddresses()
     {
-        IPEndPoint iPEndPoint = new IPEndPoint(0L, 0);
-        using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Unspecified))
+        // An empty host list is looked up in this machine's own IPv4 addresses.
+        foreach (IPAddress address in this.EnumerateAddresses())
         {
-            socket.Connect(iPEndPoint);
-            yield return (socket.LocalEndPoint as IPEndPoint).Address;
+            if (address.AddressFamily == AddressFamily.InterNetwork)
+            {
+                yield return address;
+            }
         }
 
         yield break;
