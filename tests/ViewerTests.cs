@@ -484,6 +484,31 @@ public class ViewerFormTests : IClassFixture<ViewerImageFixture>
     }
 
     /// <summary>
+    /// The grid filter with neither "Tartalmazza" nor "Kis-nagyobb" checked shows the rows equal to the value in any
+    /// case, not the rows that only hold it.
+    /// </summary>
+    [Fact]
+    public void GridFilterWithNoBoxCheckedMatchesTheWholeValueInAnyCase()
+    {
+        DataTable table = new DataTable();
+        table.Columns.Add("Id");
+        foreach (string id in new[] { "AB-101", "ab-101", "AB-1011" })
+            table.Rows.Add(id);
+        using (System.Windows.Forms.Form host = new System.Windows.Forms.Form())
+        {
+            BrameLinViewer.Controls.BrameLinTable grid = new BrameLinViewer.Controls.BrameLinTable() { AllowUserToAddRows = false };
+            host.Controls.Add(grid);
+            grid.DataSource = table;
+            BrameLinViewer.Controls.GridFilterForm filter = new BrameLinViewer.Controls.GridFilterForm(grid);
+            Func<string, object> field = name => typeof(BrameLinViewer.Controls.GridFilterForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(filter);
+            typeof(BrameLinViewer.Controls.GridFilterForm).GetMethod("FillColumns", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(filter, null);
+            ((System.Windows.Forms.TextBox)field("txtFilterValue")).Text = "Ab-101";
+            filter.ApplyFilter(true);
+            Assert.Equal(new[] { "AB-101", "ab-101" }, grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Where(r => r.Visible).Select(r => (string)r.Cells[0].Value).ToArray());
+        }
+    }
+
+    /// <summary>
     /// Find REST with a full address as its range probes that one address.
     /// </summary>
     [Fact]

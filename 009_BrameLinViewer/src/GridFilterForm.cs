@@ -267,7 +267,7 @@ public sealed class GridFilterForm : Form
                             // Checked "Tartalmazza" does a current-culture substring search,
                             // keeping the case only when "Kis-nagyobb" is checked. Unchecked, a
                             // checked "Kis-nagyobb" needs a full invariant-culture match with the
-                            // same case; with neither checked it does a substring search in any
+                            // same case; with neither checked the full value is matched in any
                             // case.
                             if (this.cbSubString.Checked)
                             {
@@ -290,7 +290,7 @@ public sealed class GridFilterForm : Form
                                     visible = true;
                                 }
                             }
-                            else if (CultureInfo.CurrentCulture.CompareInfo.IndexOf(str, this.txtFilterValue.Text, CompareOptions.IgnoreCase) >= 0)
+                            else if (str.Equals(this.txtFilterValue.Text, StringComparison.InvariantCultureIgnoreCase))
                             {
                                 visible = true;
                             }
