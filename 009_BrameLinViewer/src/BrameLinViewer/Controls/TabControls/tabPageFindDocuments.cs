@@ -460,7 +460,8 @@ namespace BrameLinViewer.Controls.TabControls
 
         /// <summary>
         /// The data table is created once and reused across searches. Because of that, the
-        /// RefreshSourceData handler is attached only once and never stacks up.
+        /// RefreshSourceData handler is attached only once and never stacks up. A failed search
+        /// shows its error.
         /// </summary>
         private void LoadDocuments()
         {
@@ -486,6 +487,11 @@ namespace BrameLinViewer.Controls.TabControls
                 if (state != null)
                 {
                     analysis = state.Analysis;
+                    // A failed search is reported to the user; a cancel is not.
+                    if (state.Error == EChduAsyncStateError.InternalError)
+                    {
+                        MessageBox.Show(this, state.ErrorMessage, "Vyhľadávanie servisných správ", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
 
@@ -497,7 +503,7 @@ namespace BrameLinViewer.Controls.TabControls
             this.tblFindDocuments.Sort(this.tblFindDocuments.Columns[DataTableAnalysis.ColumnDocumentSuccessful], System.ComponentModel.ListSortDirection.Ascending);
             this.tblFindDocuments.Focus();
             // The analysis is bound even when it is left over from an earlier run, because
-            // this.analysis is only overwritten on success.
+            // this.analysis is overwritten only when the task returned a result.
             if (analysis != null)
             {
                 this.DisplayAnalysis(analysis);
