@@ -320,20 +320,20 @@ namespace BrameLinViewer.Runtime
         }
 
         /// <summary>
-        /// The types argument is ignored. The filter is sent with no message types, and block -1
-        /// asks for the newest message. The result is not cached.
+        /// The filter is sent with the message types (none = any type), and block -1 with one
+        /// message asks for the newest message of those types. The result is not cached.
         /// </summary>
         public override ChduMessage ReadLastMessage(EMessageType[] types)
         {
             RemoteBramelinFilterSpravy Filter = new RemoteBramelinFilterSpravy();
             
-            ETypSpravy[] typySpravy = null;
+            ETypSpravy[] typySpravy = types;
             Filter.TypySprav = typySpravy;
 
             RemoteBramelinSpravaChduParams Params = new RemoteBramelinSpravaChduParams
             {
                 CisloBloku = -1,
-                CisloSpravy = 0,
+                CisloSpravy = 1,
                 Filter = Filter
             };
             RemoteAction action = new RemoteAction("daj_spravu_chdu", Params, string.Empty);

@@ -354,16 +354,17 @@ namespace BrameLinViewer.Runtime
         }
 
         /// <summary>
-        /// Types are ignored. Block -1 is requested with no filter, and the result is not cached.
+        /// Block -1 with one message is requested with the types as the filter (none = any type),
+        /// so the newest message of those types comes back. The result is not cached.
         /// </summary>
         public override ChduMessage ReadLastMessage(global::BramelinDrv.CHDU.EMessageType[] types)
         {
-            RemoteBramelinFilterSpravy filter = null;
+            RemoteBramelinFilterSpravy filter = new RemoteBramelinFilterSpravy() { TypySprav = types };
 
             var data = this.ExecuteCommand(new RestAction("daj_spravu_chdu", new RemoteBramelinSpravaChduParams()
             {
                 CisloBloku = -1,
-                CisloSpravy = 0,
+                CisloSpravy = 1,
                 Filter = filter
             }, typeof(RemoteBramelinSpravaChduStatus)));
 
