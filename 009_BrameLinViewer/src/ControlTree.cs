@@ -370,10 +370,10 @@ internal sealed class BramelinRemoteClient : ChduMessageReader
         RemoteBramelinSpravaChduParams cPar = new RemoteBramelinSpravaChduParams()
         {
             CisloBloku = -1,
-            CisloSpravy = 0
+            CisloSpravy = 1
         };
         MessageFilter filter = new MessageFilter();
-        filter.SetMessageTypes((ETypSpravy[])null);
+        filter.SetMessageTypes(acceptedMessageTypes);
         cPar.Filter = filter;
         RemoteResponse message = ExecuteAction(new RemoteAction(strRequestAction, cPar, string.Empty), true);
         if (message != null)
