@@ -373,16 +373,16 @@ internal sealed class RemoteChduProvider : ChduMessageReader
     }
 
     /// <summary>
-    /// The type argument is ignored: the filter types are set to null and block -1 is requested,
-    /// and the result is not cached.
+    /// The types go in the filter and one message from block -1 is requested, so the newest
+    /// message of those types comes back; the result is not cached.
     /// </summary>
     public override ChduMessage getChduMessage(EMessageType[] messTypes)
     {
         string action = "chdumessage"; //vsetky spravy
         BrameLinViewer.RemoteHandlers.RemoteBramelinSpravaChduParams pars =
-            new BrameLinViewer.RemoteHandlers.RemoteBramelinSpravaChduParams() { CisloBloku = -1, CisloSpravy = 0 };
+            new BrameLinViewer.RemoteHandlers.RemoteBramelinSpravaChduParams() { CisloBloku = -1, CisloSpravy = 1 };
         MessageFilter filter = new MessageFilter();
-        filter.SetTypes(null);
+        filter.SetTypes(messTypes);
         pars.Filter = filter;
 
         NamedObjectRef letterCompressResult =
