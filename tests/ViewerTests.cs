@@ -451,14 +451,15 @@ public class ViewerFormTests : IClassFixture<ViewerImageFixture>
 
     /// <summary>
     /// The grid filter with "Kis-nagyobb" (case) checked keeps the case: with "Tartalmazza" it shows the rows that
-    /// hold the value, without it the rows equal to the value.
+    /// hold the value, without it the rows equal to the value. With neither box checked it shows the rows equal to the
+    /// value in any case, not the rows that only hold it.
     /// </summary>
     [Fact]
-    public void GridFilterWithCaseCheckedKeepsTheCase()
+    public void GridFilterWithCaseCheckedKeepsTheCaseAndWithNoBoxMatchesTheWholeValue()
     {
         DataTable table = new DataTable();
         table.Columns.Add("Id");
-        foreach (string id in new[] { "AB-101", "ab-101", "AB-102" })
+        foreach (string id in new[] { "AB-101", "ab-101", "AB-102", "AB-1011" })
             table.Rows.Add(id);
         using (System.Windows.Forms.Form host = new System.Windows.Forms.Form())
         {
@@ -474,37 +475,17 @@ public class ViewerFormTests : IClassFixture<ViewerImageFixture>
             ((System.Windows.Forms.CheckBox)field("cbSubString")).Checked = true;
             ((System.Windows.Forms.TextBox)field("txtFilterValue")).Text = "AB-10";
             filter.ApplyFilter(true);
-            Assert.Equal(new[] { "AB-101", "AB-102" }, shown());
+            Assert.Equal(new[] { "AB-101", "AB-102", "AB-1011" }, shown());
 
             ((System.Windows.Forms.CheckBox)field("cbSubString")).Checked = false;
             ((System.Windows.Forms.TextBox)field("txtFilterValue")).Text = "AB-101";
             filter.ApplyFilter(true);
             Assert.Equal(new[] { "AB-101" }, shown());
-        }
-    }
 
-    /// <summary>
-    /// The grid filter with neither "Tartalmazza" nor "Kis-nagyobb" checked shows the rows equal to the value in any
-    /// case, not the rows that only hold it.
-    /// </summary>
-    [Fact]
-    public void GridFilterWithNoBoxCheckedMatchesTheWholeValueInAnyCase()
-    {
-        DataTable table = new DataTable();
-        table.Columns.Add("Id");
-        foreach (string id in new[] { "AB-101", "ab-101", "AB-1011" })
-            table.Rows.Add(id);
-        using (System.Windows.Forms.Form host = new System.Windows.Forms.Form())
-        {
-            BrameLinViewer.Controls.BrameLinTable grid = new BrameLinViewer.Controls.BrameLinTable() { AllowUserToAddRows = false };
-            host.Controls.Add(grid);
-            grid.DataSource = table;
-            BrameLinViewer.Controls.GridFilterForm filter = new BrameLinViewer.Controls.GridFilterForm(grid);
-            Func<string, object> field = name => typeof(BrameLinViewer.Controls.GridFilterForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(filter);
-            typeof(BrameLinViewer.Controls.GridFilterForm).GetMethod("FillColumns", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(filter, null);
+            ((System.Windows.Forms.CheckBox)field("cbCaseSensitive")).Checked = false;
             ((System.Windows.Forms.TextBox)field("txtFilterValue")).Text = "Ab-101";
             filter.ApplyFilter(true);
-            Assert.Equal(new[] { "AB-101", "ab-101" }, grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Where(r => r.Visible).Select(r => (string)r.Cells[0].Value).ToArray());
+            Assert.Equal(new[] { "AB-101", "ab-101" }, shown());
         }
     }
 
