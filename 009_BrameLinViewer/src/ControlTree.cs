@@ -185,7 +185,6 @@ internal sealed class BramelinRemoteClient : ChduMessageReader
                 readStream = _in.ReadToEnd();
             }
 
-            response.Close();
             localResult = new RemoteResponse2() { Responsestring = readStream, Responseexception = null };
         }
         catch (Exception ex)
@@ -196,7 +195,7 @@ internal sealed class BramelinRemoteClient : ChduMessageReader
         }
         finally
         {
-            // A failed read of the body leaves the response open.
+            // The response is closed on every path, a failed read of the body included.
             if (response != null)
                 response.Close();
         }

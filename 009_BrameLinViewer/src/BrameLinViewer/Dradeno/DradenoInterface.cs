@@ -63,7 +63,6 @@ namespace BrameLinViewer.Dradeno
                 {
                     result = sr.ReadToEnd();
                 }
-                response.Close();
 
                 return new RalnerelResponseData { Response = result, Exception = null };
             }
@@ -75,7 +74,7 @@ namespace BrameLinViewer.Dradeno
             }
             finally
             {
-                // A failed read of the body leaves the response open.
+                // The response is closed on every path, a failed read of the body included.
                 response?.Close();
             }
         }

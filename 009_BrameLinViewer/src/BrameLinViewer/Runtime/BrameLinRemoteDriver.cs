@@ -95,8 +95,6 @@ namespace BrameLinViewer.Runtime
                     responseText = streamReader.ReadToEnd();
                 }
 
-                httpResponse.Close();
-
                 return new Dradeno.RalnerelResponseData { Response = responseText };
             }
             catch (Exception exe)
@@ -107,7 +105,7 @@ namespace BrameLinViewer.Runtime
             }
             finally
             {
-                // A failed read of the body leaves the response open.
+                // The response is closed on every path, a failed read of the body included.
                 httpResponse?.Close();
             }
         }

@@ -141,8 +141,6 @@ namespace BrameLinViewer.Runtime
                     }
                 }
 
-                httpResponse.Close();
-
                 return new RalnerelResponseData() { Response = result, Exception = null };
             }
             catch (WebException ex)
@@ -167,7 +165,8 @@ namespace BrameLinViewer.Runtime
             }
             finally
             {
-                // A failed read of the body or of the output file leaves the response open.
+                // The response is closed on every path, a failed read of the body or of the output
+                // file included.
                 httpResponse?.Close();
             }
         }
